@@ -177,8 +177,8 @@ namespace Garlevik.PresenceNotifier
                                 tlv = new Tlv(tag, length, intValue, byteOrder);
                                 break;
                             default:
-                                string value = BitConverter.ToString(valueArray, 0);
-                                tlv = new Tlv(tag, length, value);
+                                // Other values keep their bytes (decimal texts are UTF-16LE).
+                                tlv = new Tlv(tag, length, valueArray);
                                 break;
                         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Pritatro;
-using Garlevik.RadioInfo;
+using Garlevik;
 using System.Timers;
 
 namespace Garlevik.Route
@@ -83,16 +83,16 @@ namespace Garlevik.Route
         /// Returns true if there is _ANY_ route defined for the radios. This means, if some data is sent to a destination belonging to the radio, that data is 
         /// Routed by the radio. Worth mentioning, we're not checking the direction here!
         /// </summary>
-        public bool IsThereAnyRouteForRadios(IList<RadioInfo.RadioInfo> radios)
+        public bool IsThereAnyRouteForRadios(IList<RadioInfo> radios)
         {
             return LocalRadiosWithRoutes(radios).Count > 0;
         }
 
         /// <summary> returns the radios we already have a route to, setting the RouteAdded appropriately </summary>
-        public List<RadioInfo.RadioInfo> LocalRadiosWithRoutes(IList<RadioInfo.RadioInfo> radios)
+        public List<RadioInfo> LocalRadiosWithRoutes(IList<RadioInfo> radios)
         {
-            List<RadioInfo.RadioInfo> ret = new List<RadioInfo.RadioInfo>();
-            foreach (RadioInfo.RadioInfo r in radios)
+            List<RadioInfo> ret = new List<RadioInfo>();
+            foreach (RadioInfo r in radios)
             {
                 // Each radio runs RoutePrint separately, so with the cache off this spawns one
                 // route print per radio.
@@ -109,7 +109,7 @@ namespace Garlevik.Route
             return ret;
         }
 
-        public bool RouteAddedForRadio(RadioInfo.RadioInfo r)
+        public bool RouteAddedForRadio(RadioInfo r)
         {
             bool ret = false;
             // A radio with ID 0 or no local address counts as routeless without reading the table.
@@ -122,7 +122,7 @@ namespace Garlevik.Route
 
         #region Routes
         /// <summary> Returns the routes towards the local radio other end (remote radio) route</summary>
-        public List<RadioRoute> GetRoutes(RadioInfo.RadioInfo r)
+        public List<RadioRoute> GetRoutes(RadioInfo r)
         {
             List<RadioRoute> ret = new List<RadioRoute>();
 
@@ -177,7 +177,7 @@ namespace Garlevik.Route
         /// <summary> returns the mask for the route defined for me (this radio routes through). If multiple routes exist, we look for the first one, if none, we return -1 </summary>
         /// <param name="r"></param>
         /// <returns></returns>
-        public int GetMaskForRadio(RadioInfo.RadioInfo r)
+        public int GetMaskForRadio(RadioInfo r)
         {
             int ret = -1;
             String[] routes = this.RoutePrint();
@@ -198,7 +198,7 @@ namespace Garlevik.Route
         /// <summary>
         /// replaces the routes through the radio, putting the given network ID as the first part of each destination
         /// </summary>
-        public int UpdateRoutes(Garlevik.RadioInfo.RadioInfo ri, int netID, int grpNetID)
+        public int UpdateRoutes(Garlevik.RadioInfo ri, int netID, int grpNetID)
         {
             // The old routes must be read before deleting them, because afterwards the table no
             // longer lists them.

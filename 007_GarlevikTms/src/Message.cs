@@ -130,9 +130,6 @@ namespace Garlevik.Tms {
                 // Bits are only ORed in, so set this once on a fresh message; a second assignment
                 // would mix with the old bits.
                 this.SecondHeader = ((byte)((this.SecondHeader | (value & 0x1F))));
-                if ((this.SecondHeader != 0)) {
-                    this.FirstHeader = ((byte)((this.FirstHeader | EXTENSION_MASK)));
-                }
                 // E.g. 101 (0x65) puts 0x05 in the second header and 0x60 in the third, which then
                 // sets the second header's extension bit and, for a Message, adds encoding 4,
                 // giving 0x64.
@@ -142,6 +139,10 @@ namespace Garlevik.Tms {
                     if ((this.PduType == PduTypeEnum.Message)) {
                         this.ThirdHeader = ((byte)((this.ThirdHeader | ((byte)(EncodingEnum.UnicodeLE)))));
                     }
+                }
+                // Set once the second header is non-zero, also when only the third header made it so (e.g. 32).
+                if ((this.SecondHeader != 0)) {
+                    this.FirstHeader = ((byte)((this.FirstHeader | EXTENSION_MASK)));
                 }
             }
         }
