@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Garlevik;
+using Garlevik.MnisUtility;
+using Garlevik.Pn2Watcher.Messages;
+using Garlevik.PresenceNotifier;
+using Garlevik.Route;
+using Garlevik.Tms;
+using Garlevik.Tms.Controller;
+using Xunit;
+
+namespace Tests
+{
+    public class LibraryTests
+    {
+        [Fact]
+        public void TmsMessageArrivesWithSubjectAndTextAndItsAckReachesTheSender()
+        {
+            TmsController sender = new TmsController();
+            TmsController radio = new TmsController();
+            sender.Connect("127.0.2.1", 4107, 4107, 127, 127);
+            radio.Connect("127.0.2.2", 4107, 4107, 127, 127);
+            try
+            {
+                Message received = null;
+                object acked = null;
+                radio.OnMessageReceived += m => received = m;
+                sender.StartListen();
+                radio.StartListen();
+                // Radio 0x000202 on CAI network 127 is 127.0.2.2.
+                Assert.True(sender.SendIndividualMessage(0x0202, 127, "Subject", "Hello radio", t => acked = t, "tag"));
+                for (int i = 0; i < 100 && acked == null; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                Assert.Equal("Subject", received.MessageSubject);
+                Assert.Equal("Hello radio", received.MessageText);
+                Assert.Equal("tag", acked);
+            }
+            finally
+            {
+                sender.Disconnect();
+                radio.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void SequenceNumbersWithOnlyThirdHeaderBitsRoundTrip()
+        {
+            foreach (byte sequence in new byte[] { 32, 64, 96, 101 })
+            {
+                Message message = new Message(PduTypeEnum.Message, false);
+                message.SequenceNumber = sequence;
+                message.MessageText = "text";
+                Message read = Message.ReadFromByteArray(message.ToByteArray());
+                Assert.Equal(sequence, read.SequenceNumber);
+                Assert.Equal("text", read.MessageText);
+            }
+        }
+
+        [Fact]
+        public void RouteForARadioIsAddedFoundAndRemovedThroughTheRouteCommand()
+        {
+            string table = Support.UseRouteStandIn();
+            Route.Instance.UseCache = false;
+            RadioInfo radio = new RadioInfo { ID = 5 };
+            radio.LocalIPAddress = System.Net.IPAddress.Parse("127.0.2.9");
+            RadioRoute route = new RadioRoute { ip1 = "13.0.0.0", mask = "255.0.0.0", ip2 = "127.0.2.9", metric = "1" };
+
+            Assert.Equal(0, Route.Instance.AddRouteToSystem(route, false));
+            Assert.True(Route.Instance.IsThereRouteForRadio(route));
+            RadioRoute found = Route.Instance.GetRoutes(radio).Single();
+            Assert.Equal(new[] { "13.0.0.0", "255.0.0.0", "127.0.2.9", "1" }, new[] { found.ip1, found.mask, found.ip2, found.metric });
+            // Adding the same route again fails, and the failure is thrown.
+            Assert.Throws<RouteNoAddedException>(() => Route.Instance.AddRouteToSystem(route, false));
+
+            Assert.Equal(0, Route.Instance.RemoveRouteFromSystem("13.0.0.0", "255.0.0.0"));
+            Assert.False(Route.Instance.IsThereRouteForRadio(route));
+            Assert.NotEqual(0, Route.Instance.RemoveRouteFromSystem("13.0.0.0", "255.0.0.0"));
+            File.Delete(table);
+        }
+
+        [Fact]
+        public void ReliableSubscribeMessageRoundTripsWithItsTlvs()
+        {
+            ReliableSubscribeMessage message = new ReliableSubscribeMessage();
+            message.CreateSubscribeMessageNotUnknown();
+            PnMessage read = PnMessage.ReadFromByteArray(message.ToByteArray(), Pritatro.ByteOrder.Pritatro);
+
+            Assert.Equal((byte)PnMessageEnum.ReliableSubscribe, read.MessageID);
+            Assert.Equal(new[] { MessageBodyTags.Expires, MessageBodyTags.DeviceID, MessageBodyTags.Event }, read.MessageBody.Select(t => t.Tag).ToArray());
+            Assert.Equal(int.MaxValue, BitConverter.ToInt32(read.MessageBody[0].Value, 0));
+            Assert.Equal("*", Pritatro.Util.byteArrayDecimalToString(read.MessageBody[1].Value));
+            Assert.Equal("1", Pritatro.Util.byteArrayDecimalToString(read.MessageBody[2].Value));
+        }
+
+        [Fact]
+        public void PnMessageTlvRunningPastTheEndKeepsTheTlvsBeforeIt()
+        {
+            // Length 9, Notify, dialog 0, DeviceID "5" (2 bytes), then a DeviceID claiming 4 bytes with 1 left.
+            byte[] data = { 0, 9, 2, 0, 0, 0x0A, 2, (byte)'5', 0, 0x0A, 4, 1 };
+            PnMessage read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
+            Assert.Equal("5", Pritatro.Util.byteArrayDecimalToString(read.MessageBody.Single().Value));
+        }
+
+        [Fact]
+        public void MnisConfigIsReadFromTheActiveConfigFile()
+        {
+            string folder = MnisUtility.GetMnisProgramDataPath().Replace('\\', Path.DirectorySeparatorChar);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "gw_index.xml"), "<index><active_cfg name=\"gw_file_1.xml\"/></index>");
+                File.WriteAllText(Path.Combine(folder, "gw_file_1.xml"),
+                    "<gw><cai_individual_network_id value=\"127\"/><cai_group_network_id value=\"230\"/>" +
+                    "<tunnel_configuration ip=\"127.0.2.6\"/><ars_udp_port_id value=\"4105\"/>" +
+                    "<tms_udp_port_id value=\"4107\"/><mnis_tcp_Server_port value=\"abc\"/></gw>");
+                Assert.True(MnisUtility.ReadMnisConfig());
+                Assert.Equal(127, MnisUtility.CaiNetworkID);
+                Assert.Equal(230, MnisUtility.CaiGroupNetworkID);
+                Assert.Equal("127.0.2.6", MnisUtility.TunnelIP.ToString());
+                Assert.Equal("127.0.2.5", MnisUtility.LocalIP.ToString());
+                Assert.Equal(4105, MnisUtility.ArsPort);
+                Assert.Equal(4107, MnisUtility.TmsPort);
+
+                File.WriteAllText(Path.Combine(folder, "gw_index.xml"), "<index><active_cfg name=\"missing.xml\"/></index>");
+                Assert.False(MnisUtility.ReadMnisConfig());
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
