@@ -9,7 +9,7 @@ using Garlevik;
 using Garlevik.Ars;
 using Garlevik.Ddms;
 using Garlevik.Lrrp;
-using Garlevik.Tmp;
+using Garlevik.Tms;
 using Garlevik.Pn2Watcher;
 using Garlevik.PresenceNotifier;
 using Garlevik.MnisUtility;
@@ -17,7 +17,7 @@ using Garlevik.Controller;
 using Garlevik.Route;
 using ConfigAdvisorUI.Model;
 
-using Motorola;
+using Pritatro;
 
 namespace ConfigAdvisorUI.Controllers {
     /// <summary>
@@ -336,7 +336,7 @@ namespace ConfigAdvisorUI.Controllers {
                         // The analog flag is true for every topology except CapacityPlus,
                         // including an unset topology.
                         bool analogRadio = (_topology != RepeaterTopology.CapacityPlus);
-                        if (Motorola.Util.ValidID(id, analogRadio)) {
+                        if (Pritatro.Util.ValidID(id, analogRadio)) {
                             r = ConstructRadioObj(id);
                             r.Radio.Type = RadioType.UNKNOWN;
                             if (r.Radio != null && !_rRemote.Contains(r)) {
@@ -422,7 +422,7 @@ namespace ConfigAdvisorUI.Controllers {
             bool result = false;
             if (_localRadio != null) {
                 foreach (RadioRoute route in Route.Instance.GetRoutes(_localRadio)) {
-                    if (route.ip1.Equals(Motorola.Util.GetIPAddress(_localRadio.CaiNetworkID, 0).ToString())) {
+                    if (route.ip1.Equals(Pritatro.Util.GetIPAddress(_localRadio.CaiNetworkID, 0).ToString())) {
                         if (route.ip2.Equals(_localRadio.LocalIPAddress.ToString())) {
                             result = true;
                             break;

@@ -12,8 +12,8 @@ namespace ConfigAdvisorUI.Controllers {
 
         #region Constantes e variáveis
         /// <summary>
-        /// Starting values. Load then overwrites ports, CAI IDs, MNIS IP and DDMS IP with the
-        /// stored ones.
+        /// Starting values. Load then overwrites ports, timeouts, CAI IDs, MNIS IP and DDMS IP
+        /// with the stored ones.
         /// </summary>
         private int _msgTimeout = 30;
         private int _pingTimeout = 15;
@@ -235,6 +235,10 @@ namespace ConfigAdvisorUI.Controllers {
                 Settings.Default.MnisIP = _mnisIP;
                 Settings.Default.XrcPort = _xrcPort;
                 Settings.Default.PnPort = _pnPort;
+                Settings.Default.DdmsIP = _ddmsIP;
+                Settings.Default.PingTimeout = _pingTimeout;
+                Settings.Default.TmsTimeout = _msgTimeout;
+                Settings.Default.LrrpTimeout = _lrrpTimeout;
                 Settings.Default.Save();
             } else {
                 return false;
@@ -252,8 +256,13 @@ namespace ConfigAdvisorUI.Controllers {
             _caiGroupNetwork = Settings.Default.CaiGroupNetwork;
             _mnisPort = Settings.Default.MnisPort;
             _mnisIP = Settings.Default.MnisIP;
+            _xrcPort = Settings.Default.XrcPort;
+            _pnPort = Settings.Default.PnPort;
 
             _ddmsIP = Settings.Default.DdmsIP;
+            _pingTimeout = Settings.Default.PingTimeout;
+            _msgTimeout = Settings.Default.TmsTimeout;
+            _lrrpTimeout = Settings.Default.LrrpTimeout;
         }
 
         /// <summary>

@@ -3,8 +3,6 @@ using ConfigAdvisorUI.Model;
 using ConfigAdvisorUI.View.Controls;
 using ConfigAdvisorUI.View.Controls.NonConnectPlus;
 using ConfigAdvisorUI.View.Controls.Sidebar;
-using Motorola.ConfigAdvisor.NETV2.MnisUtility;
-using Motorola.ConfigAdvisor.NETV2.NetTransport;
 using System;
 using System.IO;
 using System.Reflection;
@@ -13,9 +11,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
-using Motorola.Licensing;
-using Motorola.Licensing.Common;
-using Motorola.Licensing.Util;
+using Stubs.Licensing;
 using System.Configuration;
 using ConfigAdvisorUI.Properties;
 
@@ -345,10 +341,10 @@ namespace ConfigAdvisorUI.View
             btnActiveTips.Visible = true;
             tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis screen logs radios discovered by the Automatic Registration Service (ARS). Configuration Advisor will automatically turn ARS on when it is possible and start listening for the registration messages sent by radios in the field. In addition, an option to query presence is available.\\par\r\nTo configure radios to send registration messages, use GARLEVIK CPS. Go to Network -> Services in order to set ARS ID and Port.\\par\r\nP.S.: Reboot a radio usually does it send a registration message.\\par\r\n}");
 
-            _sideActionsButtonsControl.SetButtonChoosed(SideActionsButtonsNonConnectPlusControl.Buttons.Ars);
             // Control station is never a remote MNIS setup. This clears any flag left over from an
             // earlier remote MNIS session.
             _sideActionsButtonsControl.RemoteMnisEnvironment = false;
+            _sideActionsButtonsControl.SetButtonChoosed(SideActionsButtonsNonConnectPlusControl.Buttons.Ars);
             _sideActionsButtonsControl.BlockArsButton(false);
         }
 

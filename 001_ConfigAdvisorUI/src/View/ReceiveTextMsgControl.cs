@@ -62,18 +62,18 @@ namespace ConfigAdvisorUI.View
         {
             // TextBox raises TextChanged again only when the value actually changes, so this
             // settles after one pass.
-            txPortNumber.Text = Motorola.Util.IntOnly(txPortNumber.Text);
+            txPortNumber.Text = Pritatro.Util.IntOnly(txPortNumber.Text);
             EnableOkButton();
         }
 
         private void EnableOkButton()
         {
-            btnOk.Enabled = Motorola.Util.ValidPortNumber(txPortNumber.Text);
+            btnOk.Enabled = Pritatro.Util.ValidPortNumber(txPortNumber.Text);
         }
 
         private bool ValidateFields()
         {
-            return Motorola.Util.ValidPortNumber(txPortNumber.Text);
+            return Pritatro.Util.ValidPortNumber(txPortNumber.Text);
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 using ConfigAdvisorUI.Controllers;
 using ConfigAdvisorUI.Model;
-using ConfigAdvisorUI.Model.DataObjects;
 using ConfigAdvisorUI.View.Actions;
 using ConfigAdvisorUI.View.Controls;
 using System;
@@ -411,7 +410,7 @@ namespace ConfigAdvisorUI.View
 
         private void txTimeout_TextChanged(object sender, EventArgs e)
         {
-            txTimeout.Text = global::Motorola.Util.IntOnly(txTimeout.Text);
+            txTimeout.Text = global::Pritatro.Util.IntOnly(txTimeout.Text);
             EnableRequestButton();
         }
 
@@ -441,7 +440,7 @@ namespace ConfigAdvisorUI.View
 
         private void txPortNumber_TextChanged(object sender, EventArgs e)
         {
-            txPortNumber.Text = global::Motorola.Util.IntOnly(txPortNumber.Text);
+            txPortNumber.Text = global::Pritatro.Util.IntOnly(txPortNumber.Text);
         }
 
         #endregion

@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 using ConfigAdvisorUI.Controllers;
-using ConfigAdvisorUI.Logic;
 using Pritatro;
 using ConfigAdvisorUI.View.Actions;
 using ConfigAdvisorUI.Properties;
-using ConfigAdvisorUI.View.Forms;
-using ConfigAdvisorUI.Classes;
 using System.Drawing;
 using System.Threading;
 using System.Threading.Tasks;

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Garlevik;
-using Motorola;
+using Pritatro;
 
 using ConfigAdvisorUI.Controllers;
 using ConfigAdvisorUI.Model;
@@ -247,7 +247,7 @@ namespace ConfigAdvisorUI.View.Controls
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke((Action)(() => OnPingErrorResult(radio)));
+                this.BeginInvoke((Action)(() => OnUnreachableRadio(radio)));
                 return;
             }
 
@@ -353,7 +353,7 @@ namespace ConfigAdvisorUI.View.Controls
         {
             // Removes every character that is not a digit from typed input before the button state
             // is recomputed.
-            txTimeout.Text = Motorola.Util.IntOnly(txTimeout.Text);
+            txTimeout.Text = Pritatro.Util.IntOnly(txTimeout.Text);
             EnableCheckButton();
         }
 

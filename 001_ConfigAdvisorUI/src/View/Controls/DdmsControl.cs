@@ -216,7 +216,7 @@ namespace ConfigAdvisorUI.View.Controls
 
         private Boolean ValidateFields()
         {
-            return (Motorola.Util.ValidIP(this.txIP.Text) && Motorola.Util.ValidPortNumber(this.txPortNumber.Text));
+            return (Pritatro.Util.ValidIP(this.txIP.Text) && Pritatro.Util.ValidPortNumber(this.txPortNumber.Text));
         }
 
         #region TEXT CHANGED event handles
@@ -225,7 +225,7 @@ namespace ConfigAdvisorUI.View.Controls
         {
             // Both text boxes share this handler, so the port text is filtered on every edit to
             // either box.
-            this.txPortNumber.Text = Motorola.Util.IntOnly(this.txPortNumber.Text);
+            this.txPortNumber.Text = Pritatro.Util.IntOnly(this.txPortNumber.Text);
             this.EnableOkButton();
         }
 

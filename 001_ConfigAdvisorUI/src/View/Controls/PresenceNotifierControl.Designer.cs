@@ -22,7 +22,7 @@ namespace ConfigAdvisorUI.View.Controls
             this.lblPort = new System.Windows.Forms.Label();
             this.btnQuery = new System.Windows.Forms.Button();
             this.lblIP = new System.Windows.Forms.Label();
-            this.radiosControl1 = new ConfigAdvisorUI.View.Controls.RadiosControl();
+            this.radiosControl1 = new RadiosControl();
             this.pTop.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbWaitQuery)).BeginInit();
             this.SuspendLayout();

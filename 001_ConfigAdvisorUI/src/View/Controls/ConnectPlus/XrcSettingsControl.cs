@@ -122,10 +122,10 @@ namespace ConfigAdvisorUI.View.Controls.ConnectPlus
         {
             // Each field is first passed through IntOnly and then through its ID check, in that
             // order.
-            this.txCaiNetworkID.Text = Motorola.Util.IntOnly(txCaiNetworkID.Text);
-            this.txCaiNetworkID.Text = Motorola.Util.ValidNetID(txCaiNetworkID.Text);
-            this.txCaiGroupNetworkID.Text = Motorola.Util.IntOnly(txCaiGroupNetworkID.Text);
-            this.txCaiGroupNetworkID.Text = Motorola.Util.ValidPartialGrpNetID(txCaiGroupNetworkID.Text);
+            this.txCaiNetworkID.Text = Pritatro.Util.IntOnly(txCaiNetworkID.Text);
+            this.txCaiNetworkID.Text = Pritatro.Util.ValidNetID(txCaiNetworkID.Text);
+            this.txCaiGroupNetworkID.Text = Pritatro.Util.IntOnly(txCaiGroupNetworkID.Text);
+            this.txCaiGroupNetworkID.Text = Pritatro.Util.ValidPartialGrpNetID(txCaiGroupNetworkID.Text);
 
             EnableOkButton();
         }
@@ -136,8 +136,8 @@ namespace ConfigAdvisorUI.View.Controls.ConnectPlus
         /// </summary>
         private bool EnableOkButton()
         {
-            return this.btnOk.Enabled = (Motorola.Util.ValidIP(txIPAddress.Text) && !string.IsNullOrEmpty(txCaiNetworkID.Text) &&
-                                       !string.IsNullOrEmpty(txCaiGroupNetworkID.Text) && Motorola.Util.ValidGrpNetID(txCaiGroupNetworkID.Text).Equals(txCaiGroupNetworkID.Text));
+            return this.btnOk.Enabled = (Pritatro.Util.ValidIP(txIPAddress.Text) && !string.IsNullOrEmpty(txCaiNetworkID.Text) &&
+                                       !string.IsNullOrEmpty(txCaiGroupNetworkID.Text) && Pritatro.Util.ValidGrpNetID(txCaiGroupNetworkID.Text).Equals(txCaiGroupNetworkID.Text));
         }
 
         /// <summary>

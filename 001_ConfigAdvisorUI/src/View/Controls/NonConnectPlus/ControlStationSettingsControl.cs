@@ -159,11 +159,11 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
 
         private void Tx_TextChanged(Object sender, EventArgs e)
         {
-            txCaiNetworkID.Text = Motorola.Util.IntOnly(txCaiNetworkID.Text);
-            txCaiNetworkID.Text = Motorola.Util.ValidNetID(txCaiNetworkID.Text);
+            txCaiNetworkID.Text = Pritatro.Util.IntOnly(txCaiNetworkID.Text);
+            txCaiNetworkID.Text = Pritatro.Util.ValidNetID(txCaiNetworkID.Text);
 
-            txCaiGroupNetworkID.Text = Motorola.Util.IntOnly(txCaiGroupNetworkID.Text);
-            txCaiGroupNetworkID.Text = Motorola.Util.ValidPartialGrpNetID(txCaiGroupNetworkID.Text);
+            txCaiGroupNetworkID.Text = Pritatro.Util.IntOnly(txCaiGroupNetworkID.Text);
+            txCaiGroupNetworkID.Text = Pritatro.Util.ValidPartialGrpNetID(txCaiGroupNetworkID.Text);
 
             EnableOkButton();
         }
@@ -177,7 +177,7 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
                     && cbLocalRadios.SelectedIndex != -1
                     && !String.IsNullOrEmpty(txCaiNetworkID.Text)
                     && !String.IsNullOrEmpty(txCaiGroupNetworkID.Text)
-                    && Motorola.Util.ValidGrpNetID(txCaiGroupNetworkID.Text).Equals(txCaiGroupNetworkID.Text)
+                    && Pritatro.Util.ValidGrpNetID(txCaiGroupNetworkID.Text).Equals(txCaiGroupNetworkID.Text)
                     && !pbWait.Visible;
         }
 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ConfigAdvisorUI.Controllers;
-using ConfigAdvisorUI.Exceptions;
 using ConfigAdvisorUI.Properties;
-using ConfigAdvisorUI.View.Forms;
 using ConfigAdvisorUI.View.Controls.NonConnectPlus;
 using Garlevik.MnisUtility;
 using System.Net;

@@ -33,9 +33,9 @@ namespace ConfigAdvisorUI.View.Controls.Sidebar
             this.btnSendGroupTextMsg = new System.Windows.Forms.Button();
             this.btnRequestLocation = new System.Windows.Forms.Button();
             this.pbBackToMainMenu = new System.Windows.Forms.PictureBox();
-            this.btnPn = new ConfigAdvisorUI.View.Controls.NonConnectPlus.StatusButton();
+            this.btnPn = new ConfigAdvisorUI.View.Controls.StatusButton();
             this.sendGroupTextMsgControl = new ConfigAdvisorUI.View.Actions.SendGroupTextMsgControl();
-            this.btnReceiveTextMsg = new ConfigAdvisorUI.View.Controls.NonConnectPlus.StatusButton();
+            this.btnReceiveTextMsg = new ConfigAdvisorUI.View.Controls.StatusButton();
             this.flowLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbBackToMainMenu)).BeginInit();
             this.SuspendLayout();
@@ -178,7 +178,7 @@ namespace ConfigAdvisorUI.View.Controls.Sidebar
         private System.Windows.Forms.Button btnSendGroupTextMsg;
         private System.Windows.Forms.Button btnSendIndTextMsg;
         private System.Windows.Forms.PictureBox pbBackToMainMenu;
-        private NonConnectPlus.StatusButton btnPn;
-        private NonConnectPlus.StatusButton btnReceiveTextMsg;
+        private StatusButton btnPn;
+        private StatusButton btnReceiveTextMsg;
     }
 }
