@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Threading;
 
 namespace Stubs
 {
@@ -12,12 +15,34 @@ namespace Stubs
         {
             string name = args.Length > 0 ? args[0] : string.Empty;
             string[] rest = args.Skip(1).ToArray();
+            Dictionary<string, string> options = Options(rest);
             switch (name)
             {
+                case "ddms":
+                    new DdmsServer(IPAddress.Parse(options["ip"]), options).Start();
+                    Thread.Sleep(Timeout.Infinite);
+                    return 0;
+                case "xrc":
+                    new XrcServer(IPAddress.Parse(options["ip"]), options).Start();
+                    Thread.Sleep(Timeout.Infinite);
+                    return 0;
                 default:
                     Console.Error.WriteLine("usage: Stubs.exe radio|ddms|xrc [options]");
                     return 2;
             }
+        }
+
+        /// <summary>
+        /// "--name value" pairs, names without the dashes and in any case.
+        /// </summary>
+        public static Dictionary<string, string> Options(string[] args)
+        {
+            Dictionary<string, string> options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                options[args[i].TrimStart('-')] = args[i + 1];
+            }
+            return options;
         }
     }
 }

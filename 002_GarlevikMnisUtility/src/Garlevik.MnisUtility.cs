@@ -28,6 +28,7 @@ namespace Garlevik.MnisUtility
         ContinuePending = 5,
         PausePending = 6,
         Paused = 7,
+        CONSOLE_CONFIG = 8,
         Unknown = 99999
     }
 

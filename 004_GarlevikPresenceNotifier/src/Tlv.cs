@@ -20,7 +20,13 @@ namespace Garlevik.PresenceNotifier
         SlotNumberTag = 0x1a,
         SlotTypeTag = 0x1b,
         PeerIdTag = 0x1c,
-        CsbkDataCapabilityTag = 0x1d
+        CsbkDataCapabilityTag = 0x1d,
+        Type = 0x1e,
+        PAYLOAD_TAG = 0x1f,
+        RadioID = DeviceID,
+        SOURCE_IP_TAG = DeviceID,
+        EVENT_TYPE_TAG = Event,
+        OBCapability = CsbkDataCapabilityTag
     }
 
     public enum TlvSubscriptionState : uint

@@ -86,7 +86,7 @@ namespace ConfigAdvisorUI.Controllers
 
         private void Ddms_OnMessageReceived(Garlevik.PresenceNotifier.PnMessage message)
         {
-            if (message.MessageID == (byte) Garlevik.PresenceNotifier.MessageIDs.AnnounceV2)
+            if (message.MessageID == (byte) Garlevik.PresenceNotifier.PnMessageEnum.UpdateMobility)
             {
                 string radioID = string.Empty;
                 bool isCapableOfOB = false;
@@ -99,12 +99,12 @@ namespace ConfigAdvisorUI.Controllers
                         // Any Type value other than a mobile radio greys the entry out. byte.Parse
                         // throws if the decoded text is not a number from 0 to 255, and that
                         // exception reaches whoever raises the receive event.
-                        if (byte.Parse(Motorola.Util.byteArrayDecimalToString(tlv.Value)) != (byte)Garlevik.PresenceNotifier.RadioType.MobileRadio)
+                        if (byte.Parse(Pritatro.Util.byteArrayDecimalToString(tlv.Value)) != (byte)Garlevik.RadioType.MOBILE)
                             color = Color.Gray;
                     }
 
                     if (tlv.Tag == Garlevik.PresenceNotifier.MessageBodyTags.RadioID)
-                        radioID = Motorola.Util.byteArrayDecimalToString(tlv.Value);
+                        radioID = Pritatro.Util.byteArrayDecimalToString(tlv.Value);
 
                     // Only the first byte matters: 0x01 means over-the-air capable, and any other
                     // value means not capable. An empty value keeps the default of false.

@@ -121,7 +121,7 @@ namespace ConfigAdvisorUI.Controllers
         {
             switch (message.MessageID)
             {
-                case (Int32)MessageID.Notify:
+                case (Int32)PnMessageEnum.Notify:
                     String srcId = String.Empty;
                     Boolean hasSmartPowerFeature = false;
                     Color color = Color.Black;
