@@ -24,6 +24,8 @@ namespace Stubs
                     return 0;
                 case "xrc":
                     new XrcServer(IPAddress.Parse(options["ip"]), options).Start();
+                    // XRC also takes the Connect Plus text and location traffic.
+                    new FieldRadio(IPAddress.Parse(options["ip"]), options).Start();
                     Thread.Sleep(Timeout.Infinite);
                     return 0;
                 default:
@@ -33,14 +35,16 @@ namespace Stubs
         }
 
         /// <summary>
-        /// "--name value" pairs, names without the dashes and in any case.
+        /// "--name value" pairs, names without the dashes and in any case; a flag ("--name" before
+        /// another "--name" or at the end) gets an empty value.
         /// </summary>
         public static Dictionary<string, string> Options(string[] args)
         {
             Dictionary<string, string> options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            for (int i = 0; i + 1 < args.Length; i += 2)
+            for (int i = 0; i < args.Length; i++)
             {
-                options[args[i].TrimStart('-')] = args[i + 1];
+                bool flag = i + 1 == args.Length || args[i + 1].StartsWith("--");
+                options[args[i].TrimStart('-')] = flag ? string.Empty : args[++i];
             }
             return options;
         }
