@@ -33,7 +33,7 @@ namespace Tests
         /// <summary>
         /// CAI networks 127 and this file's ports, in memory; nothing connected, no radios.
         /// </summary>
-        public static void Reset()
+        public static void Settings()
         {
             RadioController.Instance.DisconnectAll();
             SettingsController s = SettingsController.Instance;
@@ -50,7 +50,7 @@ namespace Tests
         /// </summary>
         public static void ControlStation(RadioInfo local)
         {
-            Reset();
+            Settings();
             local.PeripheralIPAddress = IPAddress.Parse(Pc);
             Assert.True(RadioController.Instance.SetControlStationForSettingsScreen(local));
             RadioController.Instance.SetSystemConfiguration(SystemConfig.CONTROL_STATION);
@@ -61,6 +61,15 @@ namespace Tests
             RadioInfo local = new RadioInfo(0x0801, 127, 127, "local");
             local.LocalIPAddress = IPAddress.Parse(LocalRadio);
             ControlStation(local);
+        }
+
+        /// <summary>
+        /// After a test: nothing connected, and a control station set, so that radios the
+        /// controllers still hear from other tests' stand-ins are only listed.
+        /// </summary>
+        public static void Reset()
+        {
+            ControlStation();
         }
 
         /// <summary>
@@ -187,6 +196,7 @@ namespace Tests
                 closeBox.Stop();
                 Application.ThreadException -= onError;
                 splash.BeginInvoke(new Action(splash.Close));
+                Advisor.Reset();
             }
 
             Assert.Equal("Authorization Failed", refused);
@@ -256,6 +266,193 @@ namespace Tests
             Assert.Equal(new[] { "1541" }, Advisor.Shown(screen));
             Assert.Equal(new[] { 1541 }, RadioController.Instance.StoreRemote.Select(r => r.Radio.ID).ToArray());
             Advisor.Reset();
+        }
+    }
+
+    /// <summary>
+    /// A control station with field radios on CAI network 127: ARS, texts, location, reachability.
+    /// </summary>
+    public class ConfigAdvisorUIFieldTests
+    {
+        [Fact]
+        public void ControlStationStartsArsAndTextAndTheArsScreenListsRegisteringAndAnsweringRadios()
+        {
+            Advisor.ControlStation();
+            ArsControl screen = Advisor.Screen<ArsControl>();
+            ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
+            FieldRadio registering = Advisor.Radio("127.0.6.5", "register", "");
+            FieldRadio answering = Advisor.Radio("127.0.6.7", "csbk", "");
+            registering.OnReport += reports.Enqueue;
+            try
+            {
+                RadioController.Instance.CreateConnections();
+                Assert.True(Advisor.Wait(() => ArsUtility.Instance.IsConnected && TextUtility.Instance.IsConnected));
+
+                registering.Start();
+                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Contains("1541")));
+                Assert.True(Advisor.Wait(() => reports.Contains("ARS registration acknowledged by " + Advisor.Pc)));
+
+                // Radios 1542-1544: only 1543 (127.0.6.7) answers.
+                answering.Start();
+                screen.UpdateRadiosList();
+                Advisor.Controls(screen).First(c => c.Name == "txSearchStart").Text = "1542";
+                Advisor.Controls(screen).First(c => c.Name == "txSearchEnd").Text = "1544";
+                Advisor.Click(screen, "btnSearch_Click");
+                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Contains("1543")));
+                Thread.Sleep(500);
+                Assert.Equal(new[] { "1541", "1543" }, Advisor.Shown(screen));
+                Assert.True(RadioController.Instance.StoreRemoteDiscovery.Single(r => r.Radio.ID == 1543).Csbk);
+            }
+            finally
+            {
+                registering.Stop();
+                answering.Stop();
+                Advisor.Reset();
+            }
+        }
+
+        [Fact]
+        public void IndividualTextIsAckedAndASilentRadioTimesOut()
+        {
+            Advisor.ControlStation();
+            SendIndividualTextMsgControl screen = Advisor.Screen<SendIndividualTextMsgControl>();
+            ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
+            FieldRadio radio = Advisor.Radio("127.0.6.5", "ack", "");
+            radio.OnReport += reports.Enqueue;
+            try
+            {
+                radio.Start();
+                TextUtility.Instance.Connect();
+                TextUtility.Instance.StartListen();
+                RadioController.Instance.AddRadio(new[] { "1541", "1542" });
+                screen.UpdateRadiosList();
+
+                Advisor.Select(screen, 1541);
+                Advisor.Click(screen, "btnSend_Click");
+                Assert.True(Advisor.Wait(() => Advisor.Remote(1541).IndividualTextMsgStatus == RadioTestStatus.Successfully_Tested));
+                Assert.Contains(reports, r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default individual message.\""));
+
+                // Nothing listens on 127.0.6.6; the wait is cut to a second once the text is out.
+                Advisor.Select(screen, 1542);
+                Advisor.Click(screen, "btnSend_Click");
+                SettingsController.Instance.TmsTimeout = 1;
+                Assert.True(Advisor.Wait(() => Advisor.Remote(1542).IndividualTextMsgStatus == RadioTestStatus.Unsuccessfully_Tested));
+            }
+            finally
+            {
+                radio.Stop();
+                Advisor.Reset();
+            }
+        }
+
+        [Fact]
+        public void GroupTextGoesToTheGroupAddressAndTextsFromRadiosShowOnTheReceiveScreen()
+        {
+            Advisor.ControlStation();
+            RadioController.Instance.Topology = RepeaterTopology.Conventional;
+            SendGroupTextMsgControl group = Advisor.Screen<SendGroupTextMsgControl>();
+            ReceiveTextMsgControl receive = Advisor.Screen<ReceiveTextMsgControl>();
+            ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
+            // Group 1545 on group network 127 is 127.0.6.9.
+            FieldRadio member = Advisor.Radio("127.0.6.9");
+            FieldRadio sender = Advisor.Radio("127.0.6.5", "send-text", "Hello PC");
+            member.OnReport += reports.Enqueue;
+            try
+            {
+                member.Start();
+                TextUtility.Instance.Connect();
+                TextUtility.Instance.StartListen();
+
+                Advisor.Controls(group).OfType<TextBox>().Single().Text = "1545";
+                Advisor.Click(group, "btnSend_Click");
+                Assert.True(Advisor.Wait(() => reports.Any(r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default group message.\""))));
+
+                sender.Start();
+                Assert.True(Advisor.Wait(() => Advisor.List(receive).Items.Count == 1));
+                ListViewItem shown = Advisor.List(receive).Items[0];
+                Assert.Equal(new[] { "1541", Advisor.TmsPort.ToString(), "Hello PC" }, new[] { shown.SubItems[1].Text, shown.SubItems[2].Text, shown.SubItems[5].Text });
+            }
+            finally
+            {
+                member.Stop();
+                sender.Stop();
+                Advisor.Reset();
+            }
+        }
+
+        [Fact]
+        public void LocationGivesPositionInsufficientGpsErrorAndTimeout()
+        {
+            Advisor.ControlStation();
+            Advisor.RouteThroughLocalRadio();
+            RequestLocationControl screen = Advisor.Screen<RequestLocationControl>();
+            FieldRadio[] radios =
+            {
+                Advisor.Radio("127.0.6.5", "latitude", "41.15", "longitude", "-8.61", "confidence", "5"),
+                Advisor.Radio("127.0.6.6", "lrrp-result", "insufficient-gps"),
+                Advisor.Radio("127.0.6.7", "lrrp-result", "7"),
+            };
+            ConcurrentQueue<string> failures = new ConcurrentQueue<string>();
+            ErrorLrrpDelegate onError = (ri, code) => failures.Enqueue(ri.ID + " error " + code);
+            ResponseLrrpDelegate onTimeout = ri => failures.Enqueue(ri.ID + " timeout");
+            LrrpUtility.Instance.OnError += onError;
+            LrrpUtility.Instance.OnTimeout += onTimeout;
+            try
+            {
+                Array.ForEach(radios, r => r.Start());
+                RadioController.Instance.AddRadio(new[] { "1541", "1542", "1543", "1544" });
+                screen.UpdateRadiosList();
+
+                Func<int, RadioTestStatus> request = id =>
+                {
+                    Advisor.Select(screen, id);
+                    Advisor.Click(screen, "btnRequest_Click");
+                    // Nothing answers 1544 (127.0.6.8): the wait is cut to a second.
+                    SettingsController.Instance.LrrpTimeout = 1;
+                    Advisor.Wait(() => Advisor.Remote(id).LocationStatus != RadioTestStatus.Not_Tested);
+                    return Advisor.Remote(id).LocationStatus;
+                };
+                Assert.Equal(RadioTestStatus.Successfully_Tested, request(1541));
+                Assert.Equal(new[] { 41.15, -8.61, 5 }, new[] { Advisor.Remote(1541).Radio.Latitude, Advisor.Remote(1541).Radio.Longitude, Advisor.Remote(1541).Radio.LevelOfConfidence });
+                // Insufficient GPS still means the radio answered.
+                Assert.Equal(RadioTestStatus.Successfully_Tested, request(1542));
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, request(1543));
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, request(1544));
+                Assert.Equal(new[] { "1543 error 7", "1544 timeout" }, failures);
+            }
+            finally
+            {
+                LrrpUtility.Instance.OnError -= onError;
+                LrrpUtility.Instance.OnTimeout -= onTimeout;
+                Array.ForEach(radios, r => r.Stop());
+                Advisor.Reset();
+            }
+        }
+
+        [Fact]
+        public void ARadioIsReachedOnlyWithARouteThroughTheLocalRadio()
+        {
+            Advisor.ControlStation();
+            Advisor.RouteThroughLocalRadio();
+            CheckReachabilityControl screen = Advisor.Screen<CheckReachabilityControl>();
+            RadioController.Instance.AddRadio(new[] { "1541", "1542" });
+            screen.UpdateRadiosList();
+            try
+            {
+                Advisor.Select(screen, 1541);
+                Advisor.Click(screen, "btnCheck_Click");
+                Assert.True(Advisor.Wait(() => Advisor.Remote(1541).ReachabilityStatus == RadioTestStatus.Successfully_Tested, 5000));
+
+                // Without the route the check fails before any ping.
+                Support.UseRouteStandIn();
+                Advisor.Select(screen, 1542);
+                Advisor.Click(screen, "btnCheck_Click");
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1542).ReachabilityStatus);
+            }
+            finally
+            {
+                Advisor.Reset();
+            }
         }
     }
 }

@@ -177,11 +177,12 @@ namespace ConfigAdvisorUI.Controllers
         }
 
         /// <summary>
-        /// Tells a radio XRC found which services it can use.
+        /// Tells a radio XRC found which services it can use; false without an XRC address.
         /// </summary>
         public bool SendServiceAvailabilityMessagesToRadio(int radioID)
         {
-            return _tms.SendServiceAvailabilityMessage(XrcAddress, radioID);
+            IPAddress xrc;
+            return IPAddress.TryParse(SettingsController.Instance.XRCIP, out xrc) && _tms.SendServiceAvailabilityMessage(xrc, radioID);
         }
 
         private IPAddress XrcAddress
