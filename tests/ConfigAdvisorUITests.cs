@@ -455,4 +455,72 @@ namespace Tests
             }
         }
     }
+
+    /// <summary>
+    /// Discovery through DDMS (remote MNIS at 127.0.7.1) and through XRC presence (127.0.7.9).
+    /// </summary>
+    public class ConfigAdvisorUIPresenceTests
+    {
+        static Dictionary<string, string> Options(string port, string radios)
+        {
+            return new Dictionary<string, string> { { "port", port }, { "radios", radios } };
+        }
+
+        [Fact]
+        public void DdmsQueryListsTheAnnouncedRadiosForDiscovery()
+        {
+            Advisor.Settings();
+            SettingsController.Instance.MnisIP = SettingsController.Instance.DdmsIP = "127.0.7.1";
+            RadioController.Instance.SetSystemConfiguration(SystemConfig.REMOTE_MNIS);
+            DdmsServer ddms = new DdmsServer(IPAddress.Parse("127.0.7.1"), Options(Advisor.DdmsPort.ToString(), "1793,1794"));
+            DdmsControl screen = Advisor.Screen<DdmsControl>();
+            try
+            {
+                ddms.Start();
+                DdmsUtility.Instance.Connect(IPAddress.Parse("127.0.7.1"));
+                Advisor.Click(screen, "btnSearch_Click");
+                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Length == 2));
+                Assert.Equal(new[] { "1793", "1794" }, Advisor.Shown(screen));
+                Assert.Equal(IPAddress.Parse("127.0.7.2"), RadioController.Instance.StoreRemoteDiscovery.Single(r => r.Radio.ID == 1794).Radio.CaiIPAddress);
+            }
+            finally
+            {
+                ddms.Stop();
+                Advisor.Reset();
+            }
+        }
+
+        [Fact]
+        public void XrcSubscriptionListsTheNotifiedRadiosAndSendsThemServiceAvailability()
+        {
+            Advisor.Settings();
+            SettingsController.Instance.XRCIP = "127.0.7.9";
+            RadioController.Instance.SetSystemConfiguration(SystemConfig.XRC);
+            XrcServer presence = new XrcServer(IPAddress.Parse("127.0.7.9"), Options(Advisor.PnPort.ToString(), "1795,1796"));
+            // The core's text service, where service availability goes.
+            FieldRadio core = Advisor.Radio("127.0.7.9", "xrc", "1795");
+            ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
+            core.OnReport += reports.Enqueue;
+            PresenceNotifierControl screen = Advisor.Screen<PresenceNotifierControl>();
+            try
+            {
+                presence.Start();
+                core.Start();
+                RadioController.Instance.CreateConnections();
+                Assert.True(Advisor.Wait(() => PresenceNotifierUtility.Instance.IsConnected && TextUtility.Instance.IsConnected));
+
+                Advisor.Click(screen, "btnSearch_Click");
+                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Length == 2 && reports.Count(r => r.Contains("TMS control message")) >= 2));
+                Assert.Equal(new[] { "1795", "1796" }, Advisor.Shown(screen));
+                Assert.Contains(reports, r => r.EndsWith("to \"1795.1\""));
+                Assert.Contains(reports, r => r.EndsWith("to \"1796.1\""));
+            }
+            finally
+            {
+                presence.Stop();
+                core.Stop();
+                Advisor.Reset();
+            }
+        }
+    }
 }
