@@ -7,6 +7,8 @@ namespace Garlevik
     {
         Unknown = 0x00000000,
         GobBootLoader = 0x80000000,
-        ThirdParty = 0x80008000
+        ThirdParty = 0x80008000,
+        OseBase = GobBootLoader,
+        TpaBase = ThirdParty
     }
 }

@@ -338,9 +338,8 @@ namespace Garlevik.Controller
                         if (dataBroadcast.DataPayload.Payload[0] == 0x08)
                         {
                             // A payload starting with 0x08 carries the active app. A second byte
-                            // of 0x01 gives 0x80000000 (GobBootLoader), and any other value gives
-                            // 0x80010000.
-                            activeApp = (StartVectorAddress)(((uint)(dataBroadcast.DataPayload.Payload[1] == 0x01 ? 0x8000 : 0x8001) << 16));
+                            // of 0x01 gives GobBootLoader, and any other value gives ThirdParty.
+                            activeApp = dataBroadcast.DataPayload.Payload[1] == 0x01 ? StartVectorAddress.GobBootLoader : StartVectorAddress.ThirdParty;
                         }
                     }
                     // Close is sent even for an empty payload. Its reply makes

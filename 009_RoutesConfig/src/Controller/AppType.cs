@@ -7,6 +7,7 @@ namespace RoutesConfig.Controller
         /// GobBootLoader is first, so it is the default value of an unset AppType.
         /// </summary>
         GobBootLoader,
-        ThirdPart
+        ThirdPart,
+        Os = GobBootLoader
     }
 }

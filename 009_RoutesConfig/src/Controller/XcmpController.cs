@@ -7,7 +7,7 @@ using Garlevik.Controller;
 using System.Linq;
 using Garlevik;
 using System.Text;
-using Motorola;
+using Pritatro;
 using Garlevik.Xnl;
 using System.IO;
 namespace RoutesConfig.Controller
