@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 namespace Stubs
 {
@@ -14,10 +16,27 @@ namespace Stubs
             string[] rest = args.Skip(1).ToArray();
             switch (name)
             {
+                case "radio":
+                    new Radio(Options(rest)).Start();
+                    Thread.Sleep(Timeout.Infinite);
+                    return 0;
                 default:
                     Console.Error.WriteLine("usage: Stubs.exe radio|ddms|xrc [options]");
                     return 2;
             }
+        }
+
+        /// <summary>
+        /// "--name value" pairs, names without the dashes and in any case.
+        /// </summary>
+        public static Dictionary<string, string> Options(string[] args)
+        {
+            Dictionary<string, string> options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                options[args[i].TrimStart('-')] = args[i + 1];
+            }
+            return options;
         }
     }
 }
