@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading;
 
 namespace Stubs
@@ -14,10 +15,21 @@ namespace Stubs
         {
             string name = args.Length > 0 ? args[0] : string.Empty;
             string[] rest = args.Skip(1).ToArray();
+            Dictionary<string, string> options = Options(rest);
             switch (name)
             {
                 case "radio":
-                    new Radio(Options(rest)).Start();
+                    new Radio(options).Start();
+                    Thread.Sleep(Timeout.Infinite);
+                    return 0;
+                case "ddms":
+                    new DdmsServer(IPAddress.Parse(options["ip"]), options).Start();
+                    Thread.Sleep(Timeout.Infinite);
+                    return 0;
+                case "xrc":
+                    new XrcServer(IPAddress.Parse(options["ip"]), options).Start();
+                    // XRC also takes the Connect Plus text and location traffic.
+                    new FieldRadio(IPAddress.Parse(options["ip"]), options).Start();
                     Thread.Sleep(Timeout.Infinite);
                     return 0;
                 default:
@@ -27,14 +39,16 @@ namespace Stubs
         }
 
         /// <summary>
-        /// "--name value" pairs, names without the dashes and in any case.
+        /// "--name value" pairs, names without the dashes and in any case; a flag ("--name" before
+        /// another "--name" or at the end) gets an empty value.
         /// </summary>
         public static Dictionary<string, string> Options(string[] args)
         {
             Dictionary<string, string> options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            for (int i = 0; i + 1 < args.Length; i += 2)
+            for (int i = 0; i < args.Length; i++)
             {
-                options[args[i].TrimStart('-')] = args[i + 1];
+                bool flag = i + 1 == args.Length || args[i + 1].StartsWith("--");
+                options[args[i].TrimStart('-')] = flag ? string.Empty : args[++i];
             }
             return options;
         }
