@@ -20,6 +20,8 @@ namespace Stubs
             {
                 case "radio":
                     new Radio(options).Start();
+                    // The same radio's UDP services on its CAI address.
+                    new FieldRadio(IPAddress.Parse(options["ip"]), options).Start();
                     Thread.Sleep(Timeout.Infinite);
                     return 0;
                 case "ddms":
