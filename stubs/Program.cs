@@ -18,6 +18,12 @@ namespace Stubs
             Dictionary<string, string> options = Options(rest);
             switch (name)
             {
+                case "radio":
+                    new Radio(options).Start();
+                    // The same radio's UDP services on its CAI address.
+                    new FieldRadio(IPAddress.Parse(options["ip"]), options).Start();
+                    Thread.Sleep(Timeout.Infinite);
+                    return 0;
                 case "ddms":
                     new DdmsServer(IPAddress.Parse(options["ip"]), options).Start();
                     Thread.Sleep(Timeout.Infinite);
