@@ -14,6 +14,7 @@ using ConfigAdvisorUI.View;
 using ConfigAdvisorUI.View.Actions;
 using ConfigAdvisorUI.View.Controls;
 using Garlevik;
+using Garlevik.Controller;
 using Garlevik.Route;
 using Stubs;
 using Xunit;
@@ -69,7 +70,32 @@ namespace Tests
         /// </summary>
         public static void Reset()
         {
+            DetachScreens();
             ControlStation();
+        }
+
+        /// <summary>
+        /// Screens subscribe to the controllers' events for good; a test's screens are taken off
+        /// them, so later stand-ins reach none (their error handlers open message boxes).
+        /// </summary>
+        static void DetachScreens()
+        {
+            object[] controllers = { ArsUtility.Instance, DdmsUtility.Instance, PresenceNotifierUtility.Instance, TextUtility.Instance, LrrpUtility.Instance, PingController.Instance, RadioController.Instance };
+            foreach (object controller in controllers)
+            {
+                foreach (FieldInfo field in controller.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+                {
+                    Delegate handlers = (Delegate)field.GetValue(controller);
+                    foreach (Delegate handler in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
+                    {
+                        if (handler.Target is Control)
+                        {
+                            handlers = Delegate.Remove(handlers, handler);
+                        }
+                    }
+                    field.SetValue(controller, handlers);
+                }
+            }
         }
 
         /// <summary>
@@ -277,7 +303,20 @@ namespace Tests
         [Fact]
         public void ControlStationStartsArsAndTextAndTheArsScreenListsRegisteringAndAnsweringRadios()
         {
-            Advisor.ControlStation();
+            // The local radio is read over XNL at its address, as the settings screen's list has it.
+            Radio localRadio = new Radio(new Dictionary<string, string> { { "ip", Advisor.LocalRadio }, { "id", "2049" }, { "serial", "CS0801" } });
+            localRadio.Start();
+            RadioInfo local;
+            try
+            {
+                local = RadioInfoController.Instance.GetRadioInfo(IPAddress.Parse(Advisor.LocalRadio), 127, 127);
+            }
+            finally
+            {
+                localRadio.Stop();
+            }
+            Assert.Equal(new object[] { 2049, "CS0801" }, new object[] { local.ID, local.SerialNumber });
+            Advisor.ControlStation(local);
             ArsControl screen = Advisor.Screen<ArsControl>();
             ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
             FieldRadio registering = Advisor.Radio("127.0.6.5", "register", "");
@@ -485,8 +524,8 @@ namespace Tests
             }
             finally
             {
-                ddms.Stop();
                 Advisor.Reset();
+                ddms.Stop();
             }
         }
 
@@ -517,9 +556,10 @@ namespace Tests
             }
             finally
             {
+                // Disconnected first: a server going away is an error the screen shows in a box.
+                Advisor.Reset();
                 presence.Stop();
                 core.Stop();
-                Advisor.Reset();
             }
         }
     }
