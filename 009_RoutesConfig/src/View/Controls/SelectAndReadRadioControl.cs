@@ -13,7 +13,7 @@ namespace RoutesConfig.View.Controls
     /// <summary>
     /// Select and Read Radio (SEARO) Control. 
     /// </summary>
-    public class SelectAndReadRadioControl : UserControlBase
+    public partial class SelectAndReadRadioControl : UserControlBase
     {
         /// <summary>
         /// These defaults match the designer's initial text box values, "12" and "225".
