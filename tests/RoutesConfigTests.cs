@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,15 +9,36 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Garlevik;
+using Garlevik.Controller;
 using Garlevik.Route;
+using Garlevik.Xcmp.Messages;
+using RoutesConfig.Controller;
 using RoutesConfig.View.Controls;
+using Stubs;
 using Xunit;
 
 namespace Tests
 {
     public class RoutesConfigTests
     {
-        const string RadioIp = "127.0.9.2";
+        /// <summary>
+        /// A radio stand-in with a GOB on ip, started; later options replace earlier ones.
+        /// </summary>
+        static Radio StartRadio(string ip, params string[] more)
+        {
+            List<string> args = new List<string> { "--ip", ip, "--id", "2306", "--serial", "SN0902", "--radio-fw", "R01.06.05", "--gob-fw", "R02.00.01" };
+            args.AddRange(more);
+            Radio radio = new Radio(Program.Options(args.ToArray()));
+            radio.Start();
+            return radio;
+        }
+
+        static RadioInfo At(string ip)
+        {
+            RadioInfo radio = new RadioInfo();
+            radio.LocalIPAddress = IPAddress.Parse(ip);
+            return radio;
+        }
 
         static T Find<T>(Control parent, string name) where T : Control
         {
@@ -23,7 +46,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the test thread's messages until done or five seconds have passed.
+        /// Runs the test thread's messages until done or about five seconds have passed.
         /// </summary>
         static void Pump(Func<bool> done)
         {
@@ -42,19 +65,23 @@ namespace Tests
             typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
         }
 
-        static RadioInfo ReadRadio()
-        {
-            RadioInfo radio = new RadioInfo { ID = 0x0902, SerialNumber = "SN0902" };
-            radio.LocalIPAddress = IPAddress.Parse(RadioIp);
-            return radio;
-        }
-
         /// <summary>
-        /// Shows the control in a form, waits for its radio detection to end (WMI is absent: an
-        /// empty list, Refresh enabled again), then selects the radio and waits for the panel.
+        /// Reads radio 0x0902 from the stand-in on 127.0.9.2 and shows the control in a form. Once
+        /// its radio detection has ended (WMI is absent: an empty list, Refresh enabled again), the
+        /// radio is selected and the panel awaited.
         /// </summary>
-        static SelectAndReadRadioControl ShowWithRadio(Form form, RadioInfo radio)
+        static SelectAndReadRadioControl ShowWithRadio(Form form)
         {
+            Radio stand = StartRadio("127.0.9.2");
+            RadioInfo radio;
+            try
+            {
+                radio = RadioInfoController.Instance.GetRadioInfo(IPAddress.Parse("127.0.9.2"), 127, 127);
+            }
+            finally
+            {
+                stand.Stop();
+            }
             SelectAndReadRadioControl control = new SelectAndReadRadioControl(c => { });
             form.Controls.Add(control);
             form.Show();
@@ -76,21 +103,20 @@ namespace Tests
         {
             string table = Support.UseRouteStandIn();
             Route.Instance.UseCache = false;
-            // CAI network 12 (the control's default): CAI+1 and the group route through the
-            // radio, CAI+2 through another gateway.
+            // CAI network 12, the control's default (only table entries here): CAI+1 and the group
+            // route through the radio, CAI+2 through another gateway.
             File.WriteAllText(table, "13.0.0.0 255.0.0.0 127.0.9.2 1\n225.0.0.0 255.0.0.0 127.0.9.2 1\n14.0.0.0 255.0.0.0 127.0.9.5 1\n");
-            RadioInfo radio = ReadRadio();
             using (Form form = new Form())
             {
-                SelectAndReadRadioControl control = ShowWithRadio(form, radio);
+                SelectAndReadRadioControl control = ShowWithRadio(form);
                 try
                 {
-                    Assert.Equal(new[] { radio.ID.ToString(), radio.SerialNumber, RadioIp },
+                    Assert.Equal(new[] { "2306", "SN0902", "127.0.9.2" },
                         new[] { "lblRadioIDvalue", "lblRadioSerialValue", "lblRadioIPvalue" }.Select(n => Find<Label>(control, n).Text));
-                    CheckBox cai = Find<CheckBox>(control, "cbCAI");
                     Assert.Equal(new[] { false, true, false, true },
                         new[] { "cbCAI", "cbCAI1", "cbCAI2", "cbCAIGroup" }.Select(n => Find<CheckBox>(control, n).Checked));
 
+                    CheckBox cai = Find<CheckBox>(control, "cbCAI");
                     Click(cai);
                     Assert.Contains("12.0.0.0 255.0.0.0 127.0.9.2 1", File.ReadAllLines(table));
                     Click(cai);
@@ -112,7 +138,7 @@ namespace Tests
             File.WriteAllText(table, "13.0.0.0 255.0.0.0 127.0.9.2 1\n");
             using (Form form = new Form())
             {
-                SelectAndReadRadioControl control = ShowWithRadio(form, ReadRadio());
+                SelectAndReadRadioControl control = ShowWithRadio(form);
                 try
                 {
                     CheckBox cai1 = Find<CheckBox>(control, "cbCAI1");
@@ -130,6 +156,97 @@ namespace Tests
                 {
                     control.CloseRadios();
                 }
+            }
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 120 && !done(); i++)
+            {
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void FlashWaitsForConfirmationThenSendsEveryHexLineAndResetsTheGob()
+        {
+            Radio stand = StartRadio("127.0.9.3", "--app", "thirdparty");
+            string hex = Path.GetTempFileName();
+            // 25 lines go out as 10, 10 and 5.
+            string[] lines = Enumerable.Range(0, 25).Select(i => string.Format(":10{0:X4}00{1}F0", i * 16, new string('0', 32))).ToArray();
+            File.WriteAllLines(hex, lines);
+            ConcurrentQueue<Status> statuses = new ConcurrentQueue<Status>();
+            try
+            {
+                // Cancelled at the confirmation: nothing reaches the radio.
+                Assert.Throws<Exception>(() => XcmpController.Instance.Flash(At("127.0.9.3"), hex, AppType.ThirdPart, s =>
+                {
+                    if (s == Status.FlashingRadio) XcmpController.Instance.FlashContinue(false);
+                }));
+                Thread.Sleep(200);
+                Assert.Empty(stand.HexLines);
+
+                // The image type matches the running application, so flashing starts at once.
+                XcmpController.Instance.Flash(At("127.0.9.3"), hex, AppType.ThirdPart, s =>
+                {
+                    statuses.Enqueue(s);
+                    if (s == Status.FlashingRadio) XcmpController.Instance.FlashContinue(true);
+                });
+                WaitFor(() => stand.GobResets == 1);
+                Assert.Equal(lines, stand.HexLines);
+                Assert.Equal(new[] { Status.DoesNotNeedSettingBeginAddress, Status.FlashingRadio, Status.SendingHEXFile,
+                    Status.SendingHEXFile, Status.SendingHEXFile, Status.EndFlashingRadio }, statuses.ToArray());
+                Assert.Equal(1, stand.GobResets);
+            }
+            finally
+            {
+                XcmpController.Instance.Disconnect();
+                stand.Stop();
+                File.Delete(hex);
+            }
+        }
+
+        [Fact]
+        public void UpdateBeginAddressSetsTheOtherStartVectorAndResetsTheGob()
+        {
+            // Radio firmware 1.6.11, the last that resets only the GOB.
+            Radio stand = StartRadio("127.0.9.4", "--app", "thirdparty", "--radio-fw", "R01.06.11");
+            try
+            {
+                RadioInfo radio = At("127.0.9.4");
+                XcmpController.Instance.GetCurrentRadioInfo(radio);
+                XcmpController.Instance.UpdateBeginAddress(StartVectorAddress.TpaBase, radio, s => { });
+                WaitFor(() => stand.GobResets == 1);
+                Assert.Equal(StartVectorAddress.OseBase, stand.ActiveApp);
+                Assert.Equal(1, stand.GobResets);
+                Assert.Equal(0, stand.Shutdowns);
+            }
+            finally
+            {
+                XcmpController.Instance.Disconnect();
+                stand.Stop();
+            }
+        }
+
+        [Fact]
+        public void ForceBootModeStartsTheBootloaderAndShutsDownANewerRadio()
+        {
+            // Radio firmware above 1.6.11 is shut down instead of resetting the GOB.
+            Radio stand = StartRadio("127.0.9.5", "--app", "thirdparty", "--radio-fw", "R01.07.00");
+            try
+            {
+                RadioInfo radio = At("127.0.9.5");
+                XcmpController.Instance.GetCurrentRadioInfo(radio);
+                XcmpController.Instance.ForceBootMode(GobFunction.ForceBootMode, radio, s => { });
+                WaitFor(() => stand.Shutdowns == 1);
+                Assert.Equal(StartVectorAddress.GobBootLoader, stand.ActiveApp);
+                Assert.Equal(1, stand.Shutdowns);
+                Assert.Equal(0, stand.GobResets);
+            }
+            finally
+            {
+                XcmpController.Instance.Disconnect();
+                stand.Stop();
             }
         }
     }
