@@ -9,12 +9,14 @@
 //        --longitude and --confidence (default 0), or with --lrrp-result insufficient-gps|<code>.
 //   --xrc ID: the text sent with --send-text comes from radio ID through the core
 //        (address "ID.1@tserv<mailto:65534.4>"); requests addressed to any radio are answered.
+//   --radios ID,ID: as the core, a text to one of these radios is reported delivered after its ack.
 // Options are "--name value" pairs (keys with or without the dashes); flags need no value.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Text;
+using System.Threading.Tasks;
 using Garlevik.Ars;
 using Garlevik.Lrrp;
 using Garlevik.Tms;
@@ -37,6 +39,7 @@ namespace Stubs
         private readonly ushort _lrrpResult;
         private readonly double _latitude, _longitude, _confidence;
         private readonly string _xrcRadio;
+        private readonly string[] _radios;
         private UdpSocket _ars, _tms, _lrrp;
 
         public FieldRadio(IPAddress ip, IDictionary<string, string> options)
@@ -55,6 +58,7 @@ namespace Stubs
             _longitude = double.Parse(Option("longitude") ?? "0", CultureInfo.InvariantCulture);
             _confidence = double.Parse(Option("confidence") ?? "0", CultureInfo.InvariantCulture);
             _xrcRadio = Option("xrc");
+            _radios = (Option("radios") ?? "").Split(',');
         }
 
         public void Start()
@@ -148,6 +152,22 @@ namespace Stubs
                 ack.SequenceNumber = message.SequenceNumber;
                 _tms.SendData(ack.ToByteArray(), from);
                 Report("TMS ack {0} sent to {1}", message.SequenceNumber, from.Address);
+            }
+            // The core's address for a radio is "65534.4@tserv<mailto:ID.1>"; once the radio has the
+            // text, the core's delivery report comes from it with the text's sequence number.
+            int mailto = address.IndexOf("<mailto:");
+            string recipient = mailto < 0 ? null : address.Substring(mailto + 8).Split('.')[0];
+            if (recipient != null && Array.IndexOf(_radios, recipient) >= 0)
+            {
+                Message delivered = new Message(PduTypeEnum.Message, true);
+                delivered.SequenceNumber = message.SequenceNumber;
+                delivered.Address = Encoding.Unicode.GetBytes(String.Format("{0}.1@tserv<mailto:65534.4>", recipient));
+                IPEndPoint pc = new IPEndPoint(from.Address, from.Port);
+                Task.Delay(200).ContinueWith(t =>
+                {
+                    _tms.SendData(delivered.ToByteArray(), pc);
+                    Report("TMS delivery report {0} for radio {1} sent to {2}", message.SequenceNumber, recipient, pc.Address);
+                });
             }
         }
 

@@ -214,6 +214,7 @@ namespace Tests
             try
             {
                 Assert.True(Advisor.Wait(() => splash.Visible), "splash shown");
+                Assert.NotNull(splash.Controls.OfType<PictureBox>().Single().Image);
                 closeBox.Start();
                 Application.Run(main);
             }
@@ -496,7 +497,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// Discovery through DDMS (remote MNIS at 127.0.7.1) and through XRC presence (127.0.7.9).
+    /// Discovery through DDMS (remote MNIS at 127.0.7.1) and through XRC presence (127.0.7.9); texts
+    /// through XRC.
     /// </summary>
     public class ConfigAdvisorUIPresenceTests
     {
@@ -526,6 +528,35 @@ namespace Tests
             {
                 Advisor.Reset();
                 ddms.Stop();
+            }
+        }
+
+        [Fact]
+        public void ConnectPlusIndividualTextIsAckedByXrcThenDelivered()
+        {
+            Advisor.Settings();
+            SettingsController.Instance.XRCIP = "127.0.7.9";
+            RadioController.Instance.SetSystemConfiguration(SystemConfig.XRC);
+            SendIndividualTextMsgControl screen = Advisor.Screen<SendIndividualTextMsgControl>();
+            FieldRadio xrc = Advisor.Radio("127.0.7.9", "radios", "1797,1798", "ack", "");
+            try
+            {
+                xrc.Start();
+                TextUtility.Instance.Connect();
+                TextUtility.Instance.StartListen();
+                RadioController.Instance.AddRadio(new[] { "1797", "1798" });
+                screen.UpdateRadiosList();
+                foreach (int id in new[] { 1797, 1798 })
+                {
+                    Advisor.Select(screen, id);
+                    Advisor.Click(screen, "btnSend_Click");
+                    Assert.True(Advisor.Wait(() => Advisor.Remote(id).IndividualTextMsgStatus == RadioTestStatus.Successfully_Tested));
+                }
+            }
+            finally
+            {
+                xrc.Stop();
+                Advisor.Reset();
             }
         }
 

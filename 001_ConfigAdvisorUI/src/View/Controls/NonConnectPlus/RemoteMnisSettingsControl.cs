@@ -26,20 +26,12 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
         }
 
         /// <summary>
-        /// A blank message hides the warning.
-        /// </summary>
-        public void ValidateWarning(String errorMsg)
-        {
-            lblWarning.Text = errorMsg;
-            lblWarning.Visible = !String.IsNullOrWhiteSpace(errorMsg);
-        }
-
-        /// <summary>
-        /// The values stay in memory even when Save refuses them (its own ranges).
+        /// The values stay in memory even when Save refuses them (its own ranges). DDMS runs on the
+        /// remote gateway, so DdmsIP takes the MNIS address.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            SettingsController.Instance.MnisIP = txIPAddress.Text.Trim();
+            SettingsController.Instance.MnisIP = SettingsController.Instance.DdmsIP = txIPAddress.Text.Trim();
             SettingsController.Instance.CaiNetwork = Byte.Parse(txCaiNetworkID.Text);
             SettingsController.Instance.CaiGroupNetwork = Byte.Parse(txCaiGroupNetworkID.Text);
             SettingsController.Instance.Save();
