@@ -1,10 +1,10 @@
+// Stands in for the licensing library the configuration advisor checks its licence with (a licence
+// server behind it). This one ALWAYS REFUSES: Check raises OnAuthorizationFailed, whatever the host
+// says, and nothing makes it pass. It is a library the program references, not a command.
 using System;
 using System.Collections.Generic;
 using System.IO;
 
-// Stands in for the licensing library the configuration advisor checks its licence with (a licence
-// server behind it). This one ALWAYS REFUSES: Check raises OnAuthorizationFailed, whatever the host
-// says, and nothing makes it pass. It is a library the program references, not a command.
 namespace Stubs.Licensing
 {
     public delegate void LicensingEventHandler(EventArgs e);

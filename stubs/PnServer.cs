@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using Garlevik.PresenceNotifier;
 using Pritatro;
 
@@ -13,16 +12,13 @@ namespace Stubs
 {
     /// <summary>
     /// Listens on ip and options["port"]; every message a client sends is answered with Answer's
-    /// messages. Stop closes the listener and every connection.
+    /// messages.
     /// </summary>
-    public abstract class PnServer
+    public abstract class PnServer : TcpServer
     {
-        private readonly TcpListener _listener;
-        private readonly List<TcpClient> _clients = new List<TcpClient>();
-
         protected PnServer(IPAddress ip, IDictionary<string, string> options, int defaultPort)
+            : base(ip, int.Parse(Option(options, "port", defaultPort.ToString())))
         {
-            _listener = new TcpListener(ip, int.Parse(Option(options, "port", defaultPort.ToString())));
             Radios = Option(options, "radios", string.Empty)
                 .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(int.Parse)
@@ -33,27 +29,6 @@ namespace Stubs
         /// The radio ids given by options["radios"] (comma-separated).
         /// </summary>
         protected int[] Radios { get; private set; }
-
-        public void Start()
-        {
-            _listener.Start();
-            Thread accept = new Thread(Accept);
-            accept.IsBackground = true;
-            accept.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-            lock (_clients)
-            {
-                foreach (TcpClient client in _clients)
-                {
-                    client.Close();
-                }
-                _clients.Clear();
-            }
-        }
 
         protected abstract IEnumerable<PnMessage> Answer(PnMessage request);
 
@@ -71,72 +46,21 @@ namespace Stubs
             return new Tlv(tag, (ushort)(2 * text.Length), text);
         }
 
-        private void Accept()
+        protected override void Serve(NetworkStream stream)
         {
-            try
+            while (true)
             {
-                while (true)
-                {
-                    TcpClient client = _listener.AcceptTcpClient();
-                    lock (_clients)
-                    {
-                        _clients.Add(client);
-                    }
-                    Thread serve = new Thread(() => Serve(client));
-                    serve.IsBackground = true;
-                    serve.Start();
-                }
-            }
-            catch (Exception)
-            {
-                // The listener was stopped.
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            try
-            {
-                NetworkStream stream = client.GetStream();
                 byte[] length = new byte[2];
-                while (Read(stream, length, 0))
+                Util.ReadExactly(stream, length, 0);
+                byte[] data = new byte[2 + BitConverter.ToUInt16(Util.ReverseBytes((byte[])length.Clone(), ByteOrder.Pritatro), 0)];
+                length.CopyTo(data, 0);
+                Util.ReadExactly(stream, data, 2);
+                foreach (PnMessage answer in Answer(PnMessage.ReadFromByteArray(data, ByteOrder.Pritatro)))
                 {
-                    byte[] data = new byte[2 + BitConverter.ToUInt16(Util.ReverseBytes((byte[])length.Clone(), ByteOrder.Pritatro), 0)];
-                    length.CopyTo(data, 0);
-                    if (!Read(stream, data, 2))
-                    {
-                        break;
-                    }
-                    foreach (PnMessage answer in Answer(PnMessage.ReadFromByteArray(data, ByteOrder.Pritatro)))
-                    {
-                        byte[] bytes = answer.ToByteArray();
-                        stream.Write(bytes, 0, bytes.Length);
-                    }
+                    byte[] bytes = answer.ToByteArray();
+                    stream.Write(bytes, 0, bytes.Length);
                 }
             }
-            catch (Exception)
-            {
-                // The connection was closed.
-            }
-            lock (_clients)
-            {
-                _clients.Remove(client);
-            }
-            client.Close();
-        }
-
-        private static bool Read(NetworkStream stream, byte[] data, int offset)
-        {
-            while (offset < data.Length)
-            {
-                int n = stream.Read(data, offset, data.Length - offset);
-                if (n == 0)
-                {
-                    return false;
-                }
-                offset += n;
-            }
-            return true;
         }
     }
 }

@@ -1,3 +1,4 @@
+// Starts the stand-ins that run on their own (radio, DDMS server, XRC server): Stubs.exe NAME [options].
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,14 @@
+// Stands in for a radio's XNL/XCMP side, the link RadioInfoController and XcmpController use: it
+// listens on its own 127.x address (XNL port 8002 unless told otherwise), accepts any login key,
+// sends its sysmap (with a GOB unless "--gob no") and device init status, and answers radio id,
+// serial number, versions, flash access and GetActiveApp, data sessions, hex data (keeping the
+// lines), start vectors, factory and self tests, device management and shutdown. Its values come
+// from the options (see README.md); a version not given is answered as not readable.
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Garlevik;
 using Garlevik.Xcmp.Messages;
 using Garlevik.Xnl.Messages;
@@ -11,41 +16,29 @@ using Pritatro;
 
 namespace Stubs
 {
-    /// <summary>
-    /// Stands in for a radio's XNL/XCMP side, the link RadioInfoController and XcmpController use: it
-    /// listens on its own 127.x address (XNL port 8002 unless told otherwise), accepts any login key,
-    /// sends its sysmap (with a GOB unless "--gob no") and device init status, and answers radio id,
-    /// serial number, versions, flash access and GetActiveApp, data sessions, hex data (keeping the
-    /// lines), start vectors, factory and self tests, device management and shutdown. Its values come
-    /// from the options (see README.md); a version not given is answered as not readable.
-    /// </summary>
-    public class Radio
+    public class Radio : TcpServer
     {
-        const ushort RadioAddress = 0x0001;
-        const ushort GobAddress = 0x0002;
+        private const ushort RADIO_ADDRESS = 0x0001;
+        private const ushort GOB_ADDRESS = 0x0002;
         // The device type is in bits 8-15: 1 the radio, 7 the GOB.
-        const ushort RadioIdentifier = 0x0101;
-        const ushort GobIdentifier = 0x0701;
+        private const ushort RADIO_IDENTIFIER = 0x0101;
+        private const ushort GOB_IDENTIFIER = 0x0701;
         // First byte of the factory test results broadcast (XcmpController.AnalyseFactoryTestResults).
-        const byte FactoryTestResults = 0x10;
+        private const byte FACTORY_TEST_RESULTS = 0x10;
 
-        readonly IPAddress _ip;
-        readonly int _port;
-        readonly int _id;
-        readonly string _serial;
-        readonly string _radioFw;
-        readonly string _gobHw;
-        readonly string _gobFw;
-        readonly bool _gob;
-        readonly byte _radioType;
-        readonly bool _accelerometerPasses;
-        readonly bool _serialFlashPasses;
-        readonly bool _acceptsHex;
-        readonly object _lock = new object();
-        readonly List<TcpClient> _clients = new List<TcpClient>();
-        TcpListener _listener;
-        Thread _thread;
-        ushort _nextAddress = 0x0100;
+        private readonly IPAddress _ip;
+        private readonly int _id;
+        private readonly string _serial;
+        private readonly string _radioFw;
+        private readonly string _gobHw;
+        private readonly string _gobFw;
+        private readonly bool _gob;
+        private readonly byte _radioType;
+        private readonly bool _accelerometerPasses;
+        private readonly bool _serialFlashPasses;
+        private readonly bool _acceptsHex;
+        private readonly object _lock = new object();
+        private ushort _nextAddress = 0x0100;
 
         /// <summary>
         /// Options: ip, id and serial are needed; port, radio-fw, gob-hw, gob-fw,
@@ -53,9 +46,9 @@ namespace Stubs
         /// accelerometer and serial-flash (pass|fail), hex (accept|refuse).
         /// </summary>
         public Radio(IDictionary<string, string> options)
+            : base(IPAddress.Parse(options["ip"]), options.ContainsKey("port") ? int.Parse(options["port"]) : 8002)
         {
             _ip = IPAddress.Parse(options["ip"]);
-            _port = options.ContainsKey("port") ? int.Parse(options["port"]) : 8002;
             _id = int.Parse(options["id"]);
             _serial = options["serial"];
             options.TryGetValue("radio-fw", out _radioFw);
@@ -84,141 +77,84 @@ namespace Stubs
 
         public int Shutdowns { get; private set; }
 
-        public void Start()
+        public override void Start()
         {
-            _listener = new TcpListener(_ip, _port);
-            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            _listener.Start();
-            _thread = new Thread(Accept);
-            _thread.IsBackground = true;
-            _thread.Start();
-            Console.WriteLine("radio {0}: XNL on port {1}, id {2}, serial {3}", _ip, _port, _id, _serial);
+            base.Start();
+            Console.WriteLine("radio {0}: XNL up, id {1}, serial {2}", _ip, _id, _serial);
         }
 
-        public void Stop()
-        {
-            _listener.Stop();
-            lock (_lock)
-            {
-                foreach (TcpClient client in _clients)
-                {
-                    client.Close();
-                }
-            }
-            _thread.Join(2000);
-        }
-
-        static string Option(IDictionary<string, string> options, string name, string value)
+        private static string Option(IDictionary<string, string> options, string name, string value)
         {
             string given;
             return options.TryGetValue(name, out given) ? given.ToLowerInvariant() : value;
         }
 
-        void Accept()
+        protected override void Serve(NetworkStream stream)
         {
-            while (true)
-            {
-                TcpClient client;
-                try
-                {
-                    client = _listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                lock (_lock)
-                {
-                    _clients.Add(client);
-                }
-                Thread thread = new Thread(() => Serve(client));
-                thread.IsBackground = true;
-                thread.Start();
-            }
-        }
-
-        void Serve(TcpClient client)
-        {
-            NetworkStream stream = client.GetStream();
             ushort address = 0;
             byte sessions = 0;
-            try
+            while (true)
             {
-                while (true)
+                XnlPacket packet = XnlPacket.Read(stream);
+                switch (packet.OpCode)
                 {
-                    XnlPacket packet = XnlPacket.Read(stream);
-                    switch (packet.OpCode)
-                    {
-                        case XnlOpCode.AuthKeyRequest:
-                            byte[] challenge = new byte[8];
-                            new Random().NextBytes(challenge);
-                            Send(stream, XnlOpCode.AuthKeyReply, 0, 0, challenge);
-                            break;
-                        case XnlOpCode.ConnectionRequest:
+                    case XnlOpCode.AuthKeyRequest:
+                        byte[] challenge = new byte[8];
+                        new Random().NextBytes(challenge);
+                        Send(stream, XnlOpCode.AuthKeyReply, 0, 0, challenge);
+                        break;
+                    case XnlOpCode.ConnectionRequest:
+                        lock (_lock)
+                        {
+                            address = _nextAddress++;
+                        }
+                        Send(stream, XnlOpCode.ConnectionReply, address, 0, new byte[] { XnlPacket.CONNECTION_ACCEPTED });
+                        List<SysmapDevice> devices = new List<SysmapDevice>();
+                        devices.Add(new SysmapDevice { LogicalIdentifier = RADIO_IDENTIFIER, XNLAddress = RADIO_ADDRESS });
+                        if (_gob)
+                        {
+                            devices.Add(new SysmapDevice { LogicalIdentifier = GOB_IDENTIFIER, XNLAddress = GOB_ADDRESS });
+                        }
+                        Send(stream, XnlOpCode.SysMapBroadcast, address, 0, SysmapDevice.ToPayload(devices.ToArray()));
+                        XcmpDevInitStatus status = new XcmpDevInitStatus();
+                        status.DeviceStatusInfo.DevType = DeviceType.Radio;
+                        status.DeviceStatusInfo.Descriptors = new byte[] { (byte)XcmpDeviceAttribute.RadioType, _radioType };
+                        Send(stream, XnlOpCode.DataMessage, address, 0, status.ToBytes());
+                        break;
+                    case XnlOpCode.DataMessage:
+                        XcmpMessage message = XcmpMessage.FromBytes(packet.Payload);
+                        if (message is XcmpShutDownRequest)
+                        {
                             lock (_lock)
                             {
-                                address = _nextAddress++;
+                                Shutdowns++;
                             }
-                            Send(stream, XnlOpCode.ConnectionReply, address, 0, new byte[] { XnlPacket.ConnectionAccepted });
-                            List<SysmapDevice> devices = new List<SysmapDevice>();
-                            devices.Add(new SysmapDevice { LogicalIdentifier = RadioIdentifier, XNLAddress = RadioAddress });
-                            if (_gob)
-                            {
-                                devices.Add(new SysmapDevice { LogicalIdentifier = GobIdentifier, XNLAddress = GobAddress });
-                            }
-                            Send(stream, XnlOpCode.SysMapBroadcast, address, 0, SysmapDevice.ToPayload(devices.ToArray()));
-                            XcmpDevInitStatus status = new XcmpDevInitStatus();
-                            status.DeviceStatusInfo.DevType = DeviceType.Radio;
-                            status.DeviceStatusInfo.Descriptors = new byte[] { (byte)XcmpDeviceAttribute.RadioType, _radioType };
-                            Send(stream, XnlOpCode.DataMessage, address, 0, status.ToBytes());
-                            break;
-                        case XnlOpCode.DataMessage:
-                            XcmpMessage message = XcmpMessage.FromBytes(packet.Payload);
-                            if (message is XcmpShutDownRequest)
-                            {
-                                lock (_lock)
-                                {
-                                    Shutdowns++;
-                                }
-                                Console.WriteLine("radio {0}: shutting down", _ip);
-                                return;
-                            }
-                            XcmpMessage answer = Answer(message, ref sessions);
-                            if (answer != null)
-                            {
-                                // Replies carry their request's transaction id, broadcasts 0.
-                                Send(stream, XnlOpCode.DataMessage, address, answer is XcmpDataBroadcast ? (ushort)0 : packet.TransactionId, answer.ToBytes());
-                            }
-                            break;
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                // The PC closed the link or the radio was stopped.
-            }
-            finally
-            {
-                client.Close();
-                lock (_lock)
-                {
-                    _clients.Remove(client);
+                            Console.WriteLine("radio {0}: shutting down", _ip);
+                            return;
+                        }
+                        XcmpMessage answer = Answer(message, ref sessions);
+                        if (answer != null)
+                        {
+                            // Replies carry their request's transaction id, broadcasts 0.
+                            Send(stream, XnlOpCode.DataMessage, address, answer is XcmpDataBroadcast ? (ushort)0 : packet.TransactionId, answer.ToBytes());
+                        }
+                        break;
                 }
             }
         }
 
-        static void Send(NetworkStream stream, XnlOpCode opCode, ushort destination, ushort transactionId, byte[] payload)
+        private static void Send(NetworkStream stream, XnlOpCode opCode, ushort destination, ushort transactionId, byte[] payload)
         {
             XnlPacket packet = new XnlPacket();
             packet.OpCode = opCode;
             packet.Destination = destination;
-            packet.Source = RadioAddress;
+            packet.Source = RADIO_ADDRESS;
             packet.TransactionId = transactionId;
             packet.Payload = payload;
             packet.Write(stream);
         }
 
-        XcmpMessage Answer(XcmpMessage message, ref byte sessions)
+        private XcmpMessage Answer(XcmpMessage message, ref byte sessions)
         {
             if (message is XcmpRadioStatusRequest)
             {
@@ -296,7 +232,7 @@ namespace Stubs
             return null;
         }
 
-        XcmpDataBroadcast AnswerBroadcast(XcmpDataBroadcast broadcast)
+        private XcmpDataBroadcast AnswerBroadcast(XcmpDataBroadcast broadcast)
         {
             byte[] payload = broadcast.DataPayload.Payload;
             if (!_gob || payload.Length == 0)
@@ -331,7 +267,7 @@ namespace Stubs
                     break;
                 case GobFlashMessageType.BeginFactoryTest:
                     // Test 1 is the serial flash, test 2 the accelerometer; 0 means passed.
-                    answer = new byte[] { FactoryTestResults, 0x01, (byte)(_serialFlashPasses ? 0 : 1), 0x02, (byte)(_accelerometerPasses ? 0 : 1) };
+                    answer = new byte[] { FACTORY_TEST_RESULTS, 0x01, (byte)(_serialFlashPasses ? 0 : 1), 0x02, (byte)(_accelerometerPasses ? 0 : 1) };
                     break;
                 default:
                     return null;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -109,19 +108,6 @@ namespace Tests
             Route.Instance.AddRouteToSystem(new RadioRoute { ip1 = "127.0.0.0", mask = "255.0.0.0", ip2 = LocalRadio, metric = "1" }, false);
         }
 
-        public static FieldRadio Radio(string ip, params string[] pairs)
-        {
-            Dictionary<string, string> options = new Dictionary<string, string>
-            {
-                { "ars-port", ArsPort.ToString() }, { "tms-port", TmsPort.ToString() }, { "lrrp-port", LrrpPort.ToString() }, { "pc", Pc }
-            };
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                options[pairs[i]] = pairs[i + 1];
-            }
-            return new FieldRadio(IPAddress.Parse(ip), options);
-        }
-
         /// <summary>
         /// A screen with its window handle, so the events it posts to itself arrive in Wait.
         /// </summary>
@@ -130,21 +116,6 @@ namespace Tests
             T screen = new T();
             IntPtr handle = screen.Handle;
             return screen;
-        }
-
-        /// <summary>
-        /// Runs the UI thread's events until done, for at most ms milliseconds.
-        /// </summary>
-        public static bool Wait(Func<bool> done, int ms = 3000)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Application.DoEvents();
-            return done();
         }
 
         /// <summary>
@@ -213,7 +184,7 @@ namespace Tests
             Form splash = (Form)typeof(FrmMain).GetField("splash", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
             try
             {
-                Assert.True(Advisor.Wait(() => splash.Visible), "splash shown");
+                Assert.True(Support.Wait(() => splash.Visible), "splash shown");
                 Assert.NotNull(splash.Controls.OfType<PictureBox>().Single().Image);
                 closeBox.Start();
                 Application.Run(main);
@@ -305,8 +276,7 @@ namespace Tests
         public void ControlStationStartsArsAndTextAndTheArsScreenListsRegisteringAndAnsweringRadios()
         {
             // The local radio is read over XNL at its address, as the settings screen's list has it.
-            Radio localRadio = new Radio(new Dictionary<string, string> { { "ip", Advisor.LocalRadio }, { "id", "2049" }, { "serial", "CS0801" } });
-            localRadio.Start();
+            Radio localRadio = Support.StartRadio(Advisor.LocalRadio, "--id", "2049", "--serial", "CS0801");
             RadioInfo local;
             try
             {
@@ -320,17 +290,17 @@ namespace Tests
             Advisor.ControlStation(local);
             ArsControl screen = Advisor.Screen<ArsControl>();
             ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
-            FieldRadio registering = Advisor.Radio("127.0.6.5", "register", "");
-            FieldRadio answering = Advisor.Radio("127.0.6.7", "csbk", "");
+            FieldRadio registering = Support.FieldRadioAt("127.0.6.5", "register", "");
+            FieldRadio answering = Support.FieldRadioAt("127.0.6.7", "csbk", "");
             registering.OnReport += reports.Enqueue;
             try
             {
                 RadioController.Instance.CreateConnections();
-                Assert.True(Advisor.Wait(() => ArsUtility.Instance.IsConnected && TextUtility.Instance.IsConnected));
+                Assert.True(Support.Wait(() => ArsUtility.Instance.IsConnected && TextUtility.Instance.IsConnected));
 
                 registering.Start();
-                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Contains("1541")));
-                Assert.True(Advisor.Wait(() => reports.Contains("ARS registration acknowledged by " + Advisor.Pc)));
+                Assert.True(Support.Wait(() => Advisor.Shown(screen).Contains("1541")));
+                Assert.True(Support.Wait(() => reports.Contains("ARS registration acknowledged by " + Advisor.Pc)));
 
                 // Radios 1542-1544: only 1543 (127.0.6.7) answers.
                 answering.Start();
@@ -338,7 +308,7 @@ namespace Tests
                 Advisor.Controls(screen).First(c => c.Name == "txSearchStart").Text = "1542";
                 Advisor.Controls(screen).First(c => c.Name == "txSearchEnd").Text = "1544";
                 Advisor.Click(screen, "btnSearch_Click");
-                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Contains("1543")));
+                Assert.True(Support.Wait(() => Advisor.Shown(screen).Contains("1543")));
                 Thread.Sleep(500);
                 Assert.Equal(new[] { "1541", "1543" }, Advisor.Shown(screen));
                 Assert.True(RadioController.Instance.StoreRemoteDiscovery.Single(r => r.Radio.ID == 1543).Csbk);
@@ -357,7 +327,7 @@ namespace Tests
             Advisor.ControlStation();
             SendIndividualTextMsgControl screen = Advisor.Screen<SendIndividualTextMsgControl>();
             ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
-            FieldRadio radio = Advisor.Radio("127.0.6.5", "ack", "");
+            FieldRadio radio = Support.FieldRadioAt("127.0.6.5", "ack", "");
             radio.OnReport += reports.Enqueue;
             try
             {
@@ -369,14 +339,14 @@ namespace Tests
 
                 Advisor.Select(screen, 1541);
                 Advisor.Click(screen, "btnSend_Click");
-                Assert.True(Advisor.Wait(() => Advisor.Remote(1541).IndividualTextMsgStatus == RadioTestStatus.Successfully_Tested));
+                Assert.True(Support.Wait(() => Advisor.Remote(1541).IndividualTextMsgStatus == RadioTestStatus.Successfully_Tested));
                 Assert.Contains(reports, r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default individual message.\""));
 
                 // Nothing listens on 127.0.6.6; the wait is cut to a second once the text is out.
                 Advisor.Select(screen, 1542);
                 Advisor.Click(screen, "btnSend_Click");
                 SettingsController.Instance.TmsTimeout = 1;
-                Assert.True(Advisor.Wait(() => Advisor.Remote(1542).IndividualTextMsgStatus == RadioTestStatus.Unsuccessfully_Tested));
+                Assert.True(Support.Wait(() => Advisor.Remote(1542).IndividualTextMsgStatus == RadioTestStatus.Unsuccessfully_Tested));
             }
             finally
             {
@@ -394,8 +364,8 @@ namespace Tests
             ReceiveTextMsgControl receive = Advisor.Screen<ReceiveTextMsgControl>();
             ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
             // Group 1545 on group network 127 is 127.0.6.9.
-            FieldRadio member = Advisor.Radio("127.0.6.9");
-            FieldRadio sender = Advisor.Radio("127.0.6.5", "send-text", "Hello PC");
+            FieldRadio member = Support.FieldRadioAt("127.0.6.9");
+            FieldRadio sender = Support.FieldRadioAt("127.0.6.5", "send-text", "Hello PC");
             member.OnReport += reports.Enqueue;
             try
             {
@@ -405,10 +375,10 @@ namespace Tests
 
                 Advisor.Controls(group).OfType<TextBox>().Single().Text = "1545";
                 Advisor.Click(group, "btnSend_Click");
-                Assert.True(Advisor.Wait(() => reports.Any(r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default group message.\""))));
+                Assert.True(Support.Wait(() => reports.Any(r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default group message.\""))));
 
                 sender.Start();
-                Assert.True(Advisor.Wait(() => Advisor.List(receive).Items.Count == 1));
+                Assert.True(Support.Wait(() => Advisor.List(receive).Items.Count == 1));
                 ListViewItem shown = Advisor.List(receive).Items[0];
                 Assert.Equal(new[] { "1541", Advisor.TmsPort.ToString(), "Hello PC" }, new[] { shown.SubItems[1].Text, shown.SubItems[2].Text, shown.SubItems[5].Text });
             }
@@ -428,9 +398,9 @@ namespace Tests
             RequestLocationControl screen = Advisor.Screen<RequestLocationControl>();
             FieldRadio[] radios =
             {
-                Advisor.Radio("127.0.6.5", "latitude", "41.15", "longitude", "-8.61", "confidence", "5"),
-                Advisor.Radio("127.0.6.6", "lrrp-result", "insufficient-gps"),
-                Advisor.Radio("127.0.6.7", "lrrp-result", "7"),
+                Support.FieldRadioAt("127.0.6.5", "latitude", "41.15", "longitude", "-8.61", "confidence", "5"),
+                Support.FieldRadioAt("127.0.6.6", "lrrp-result", "insufficient-gps"),
+                Support.FieldRadioAt("127.0.6.7", "lrrp-result", "7"),
             };
             ConcurrentQueue<string> failures = new ConcurrentQueue<string>();
             ErrorLrrpDelegate onError = (ri, code) => failures.Enqueue(ri.ID + " error " + code);
@@ -449,7 +419,7 @@ namespace Tests
                     Advisor.Click(screen, "btnRequest_Click");
                     // Nothing answers 1544 (127.0.6.8): the wait is cut to a second.
                     SettingsController.Instance.LrrpTimeout = 1;
-                    Advisor.Wait(() => Advisor.Remote(id).LocationStatus != RadioTestStatus.Not_Tested);
+                    Support.Wait(() => Advisor.Remote(id).LocationStatus != RadioTestStatus.Not_Tested);
                     return Advisor.Remote(id).LocationStatus;
                 };
                 Assert.Equal(RadioTestStatus.Successfully_Tested, request(1541));
@@ -481,7 +451,7 @@ namespace Tests
             {
                 Advisor.Select(screen, 1541);
                 Advisor.Click(screen, "btnCheck_Click");
-                Assert.True(Advisor.Wait(() => Advisor.Remote(1541).ReachabilityStatus == RadioTestStatus.Successfully_Tested, 5000));
+                Assert.True(Support.Wait(() => Advisor.Remote(1541).ReachabilityStatus == RadioTestStatus.Successfully_Tested));
 
                 // Without the route the check fails before any ping.
                 Support.UseRouteStandIn();
@@ -520,7 +490,7 @@ namespace Tests
                 ddms.Start();
                 DdmsUtility.Instance.Connect(IPAddress.Parse("127.0.7.1"));
                 Advisor.Click(screen, "btnSearch_Click");
-                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Length == 2));
+                Assert.True(Support.Wait(() => Advisor.Shown(screen).Length == 2));
                 Assert.Equal(new[] { "1793", "1794" }, Advisor.Shown(screen));
                 Assert.Equal(IPAddress.Parse("127.0.7.2"), RadioController.Instance.StoreRemoteDiscovery.Single(r => r.Radio.ID == 1794).Radio.CaiIPAddress);
             }
@@ -538,7 +508,7 @@ namespace Tests
             SettingsController.Instance.XRCIP = "127.0.7.9";
             RadioController.Instance.SetSystemConfiguration(SystemConfig.XRC);
             SendIndividualTextMsgControl screen = Advisor.Screen<SendIndividualTextMsgControl>();
-            FieldRadio xrc = Advisor.Radio("127.0.7.9", "radios", "1797,1798", "ack", "");
+            FieldRadio xrc = Support.FieldRadioAt("127.0.7.9", "radios", "1797,1798", "ack", "");
             try
             {
                 xrc.Start();
@@ -550,7 +520,7 @@ namespace Tests
                 {
                     Advisor.Select(screen, id);
                     Advisor.Click(screen, "btnSend_Click");
-                    Assert.True(Advisor.Wait(() => Advisor.Remote(id).IndividualTextMsgStatus == RadioTestStatus.Successfully_Tested));
+                    Assert.True(Support.Wait(() => Advisor.Remote(id).IndividualTextMsgStatus == RadioTestStatus.Successfully_Tested));
                 }
             }
             finally
@@ -568,7 +538,7 @@ namespace Tests
             RadioController.Instance.SetSystemConfiguration(SystemConfig.XRC);
             XrcServer presence = new XrcServer(IPAddress.Parse("127.0.7.9"), Options(Advisor.PnPort.ToString(), "1795,1796"));
             // The core's text service, where service availability goes.
-            FieldRadio core = Advisor.Radio("127.0.7.9", "xrc", "1795");
+            FieldRadio core = Support.FieldRadioAt("127.0.7.9", "xrc", "1795");
             ConcurrentQueue<string> reports = new ConcurrentQueue<string>();
             core.OnReport += reports.Enqueue;
             PresenceNotifierControl screen = Advisor.Screen<PresenceNotifierControl>();
@@ -577,10 +547,10 @@ namespace Tests
                 presence.Start();
                 core.Start();
                 RadioController.Instance.CreateConnections();
-                Assert.True(Advisor.Wait(() => PresenceNotifierUtility.Instance.IsConnected && TextUtility.Instance.IsConnected));
+                Assert.True(Support.Wait(() => PresenceNotifierUtility.Instance.IsConnected && TextUtility.Instance.IsConnected));
 
                 Advisor.Click(screen, "btnSearch_Click");
-                Assert.True(Advisor.Wait(() => Advisor.Shown(screen).Length == 2 && reports.Count(r => r.Contains("TMS control message")) >= 2));
+                Assert.True(Support.Wait(() => Advisor.Shown(screen).Length == 2 && reports.Count(r => r.Contains("TMS control message")) >= 2));
                 Assert.Equal(new[] { "1795", "1796" }, Advisor.Shown(screen));
                 Assert.Contains(reports, r => r.EndsWith("to \"1795.1\""));
                 Assert.Contains(reports, r => r.EndsWith("to \"1796.1\""));

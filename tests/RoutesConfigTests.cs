@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -21,18 +20,6 @@ namespace Tests
 {
     public class RoutesConfigTests
     {
-        /// <summary>
-        /// A radio stand-in with a GOB on ip, started; later options replace earlier ones.
-        /// </summary>
-        static Radio StartRadio(string ip, params string[] more)
-        {
-            List<string> args = new List<string> { "--ip", ip, "--id", "2306", "--serial", "SN0902", "--radio-fw", "R01.06.05", "--gob-fw", "R02.00.01" };
-            args.AddRange(more);
-            Radio radio = new Radio(Program.Options(args.ToArray()));
-            radio.Start();
-            return radio;
-        }
-
         static RadioInfo At(string ip)
         {
             RadioInfo radio = new RadioInfo();
@@ -43,18 +30,6 @@ namespace Tests
         static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>
-        /// Runs the test thread's messages until done or about five seconds have passed.
-        /// </summary>
-        static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
         }
 
         /// <summary>
@@ -72,7 +47,7 @@ namespace Tests
         /// </summary>
         static SelectAndReadRadioControl ShowWithRadio(Form form)
         {
-            Radio stand = StartRadio("127.0.9.2");
+            Radio stand = Support.StartRadio("127.0.9.2");
             RadioInfo radio;
             try
             {
@@ -87,14 +62,14 @@ namespace Tests
             form.Show();
             CustomButtom refresh = Find<CustomButtom>(control, "btnRefresh");
             ListBox list = Find<RadiosControl>(control, "radiosControl1").Controls.OfType<ListBox>().Single();
-            Pump(() => refresh.Enabled);
+            Support.Wait(() => refresh.Enabled);
             Assert.True(refresh.Enabled);
             Assert.Empty(list.Items);
 
             list.Items.Add(radio);
             list.SelectedIndex = 0;
             Label id = Find<Label>(control, "lblRadioIDvalue");
-            Pump(() => id.Text != string.Empty);
+            Support.Wait(() => id.Text != string.Empty);
             return control;
         }
 
@@ -159,18 +134,10 @@ namespace Tests
             }
         }
 
-        static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 120 && !done(); i++)
-            {
-                Thread.Sleep(50);
-            }
-        }
-
         [Fact]
         public void FlashWaitsForConfirmationThenSendsEveryHexLineAndResetsTheGob()
         {
-            Radio stand = StartRadio("127.0.9.3", "--app", "thirdparty");
+            Radio stand = Support.StartRadio("127.0.9.3", "--app", "thirdparty");
             string hex = Path.GetTempFileName();
             // 25 lines go out as 10, 10 and 5.
             string[] lines = Enumerable.Range(0, 25).Select(i => string.Format(":10{0:X4}00{1}F0", i * 16, new string('0', 32))).ToArray();
@@ -192,7 +159,7 @@ namespace Tests
                     statuses.Enqueue(s);
                     if (s == Status.FlashingRadio) XcmpController.Instance.FlashContinue(true);
                 });
-                WaitFor(() => stand.GobResets == 1);
+                Support.Wait(() => stand.GobResets == 1);
                 Assert.Equal(lines, stand.HexLines);
                 Assert.Equal(new[] { Status.DoesNotNeedSettingBeginAddress, Status.FlashingRadio, Status.SendingHEXFile,
                     Status.SendingHEXFile, Status.SendingHEXFile, Status.EndFlashingRadio }, statuses.ToArray());
@@ -210,13 +177,13 @@ namespace Tests
         public void UpdateBeginAddressSetsTheOtherStartVectorAndResetsTheGob()
         {
             // Radio firmware 1.6.11, the last that resets only the GOB.
-            Radio stand = StartRadio("127.0.9.4", "--app", "thirdparty", "--radio-fw", "R01.06.11");
+            Radio stand = Support.StartRadio("127.0.9.4", "--app", "thirdparty", "--radio-fw", "R01.06.11");
             try
             {
                 RadioInfo radio = At("127.0.9.4");
                 XcmpController.Instance.GetCurrentRadioInfo(radio);
                 XcmpController.Instance.UpdateBeginAddress(StartVectorAddress.TpaBase, radio, s => { });
-                WaitFor(() => stand.GobResets == 1);
+                Support.Wait(() => stand.GobResets == 1);
                 Assert.Equal(StartVectorAddress.OseBase, stand.ActiveApp);
                 Assert.Equal(1, stand.GobResets);
                 Assert.Equal(0, stand.Shutdowns);
@@ -232,13 +199,13 @@ namespace Tests
         public void ForceBootModeStartsTheBootloaderAndShutsDownANewerRadio()
         {
             // Radio firmware above 1.6.11 is shut down instead of resetting the GOB.
-            Radio stand = StartRadio("127.0.9.5", "--app", "thirdparty", "--radio-fw", "R01.07.00");
+            Radio stand = Support.StartRadio("127.0.9.5", "--app", "thirdparty", "--radio-fw", "R01.07.00");
             try
             {
                 RadioInfo radio = At("127.0.9.5");
                 XcmpController.Instance.GetCurrentRadioInfo(radio);
                 XcmpController.Instance.ForceBootMode(GobFunction.ForceBootMode, radio, s => { });
-                WaitFor(() => stand.Shutdowns == 1);
+                Support.Wait(() => stand.Shutdowns == 1);
                 Assert.Equal(StartVectorAddress.GobBootLoader, stand.ActiveApp);
                 Assert.Equal(1, stand.Shutdowns);
                 Assert.Equal(0, stand.GobResets);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Net;
 using Garlevik;
 using Garlevik.Controller;
@@ -9,30 +8,21 @@ namespace Tests
 {
     public class XcmpTests
     {
-        static Radio StartRadio(string ip, params string[] more)
-        {
-            List<string> args = new List<string> { "--ip", ip, "--id", "4660", "--serial", "SN1234567", "--radio-fw", "R01.06.05" };
-            args.AddRange(more);
-            Radio radio = new Radio(Program.Options(args.ToArray()));
-            radio.Start();
-            return radio;
-        }
-
         [Fact]
         public void GetRadioInfoReadsIdSerialVersionsActiveAppAndType()
         {
-            Radio radio = StartRadio("127.0.3.1", "--gob-hw", "H01.02", "--gob-fw", "R02.00.01", "--app", "thirdparty", "--type", "portable");
+            Radio radio = Support.StartRadio("127.0.3.1", "--gob-hw", "H01.02", "--app", "thirdparty", "--type", "portable");
             try
             {
                 RadioInfo ri = RadioInfoController.Instance.GetRadioInfo(IPAddress.Parse("127.0.3.1"), 127, 127);
-                Assert.Equal(4660, ri.ID);
-                Assert.Equal("SN1234567", ri.SerialNumber);
+                Assert.Equal(2306, ri.ID);
+                Assert.Equal("SN0902", ri.SerialNumber);
                 Assert.Equal("R01.06.05", ri.RadioFwVer);
                 Assert.Equal("H01.02", ri.GobHWVer);
                 Assert.Equal("R02.00.01", ri.GobFWVer);
                 Assert.Equal(StartVectorAddress.ThirdParty, ri.GOBActiveApp);
                 Assert.Equal(RadioType.PORTABLE, ri.Type);
-                Assert.Equal(IPAddress.Parse("127.0.18.52"), ri.CaiIPAddress);
+                Assert.Equal(IPAddress.Parse("127.0.9.2"), ri.CaiIPAddress);
             }
             finally
             {
@@ -43,7 +33,7 @@ namespace Tests
         [Fact]
         public void RadioWithoutGobOrWithoutVersionsGivesCanNotBeRead()
         {
-            Radio radio = StartRadio("127.0.3.2", "--gob", "no", "--gob-hw", "H01.02", "--gob-fw", "R02.00.01");
+            Radio radio = Support.StartRadio("127.0.3.2", "--gob", "no", "--gob-hw", "H01.02");
             Radio bare = new Radio(Program.Options(new[] { "--ip", "127.0.3.3", "--id", "7", "--serial", "SN7" }));
             bare.Start();
             try

@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 
 namespace Pritatro
@@ -103,6 +105,18 @@ namespace Pritatro
             radioId = (bytes[1] << 16) | (bytes[2] << 8) | bytes[3];
         }
 
+        /// <summary>
+        /// The local address this machine sends from toward peer:port (a UDP connect sends nothing).
+        /// </summary>
+        public static IPAddress LocalAddressToward(IPAddress peer, int port)
+        {
+            using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                s.Connect(peer, port);
+                return ((IPEndPoint)s.LocalEndPoint).Address;
+            }
+        }
+
         public static string PreviousIP(string ip)
         {
             byte[] bytes = IPAddress.Parse(ip).GetAddressBytes();
@@ -197,6 +211,22 @@ namespace Pritatro
         public static string byteArrayDecimalToString(byte[] data)
         {
             return System.Text.Encoding.Unicode.GetString(data).Replace("\0", string.Empty);
+        }
+
+        /// <summary>
+        /// Fills data from offset to its end; throws EndOfStreamException when the stream ends first.
+        /// </summary>
+        public static void ReadExactly(Stream stream, byte[] data, int offset)
+        {
+            while (offset < data.Length)
+            {
+                int read = stream.Read(data, offset, data.Length - offset);
+                if (read <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                offset += read;
+            }
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Garlevik.Xnl
             return result;
         }
 
-        static uint HexWord(string text)
+        private static uint HexWord(string text)
         {
             uint value;
             return uint.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;

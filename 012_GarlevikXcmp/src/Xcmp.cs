@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Garlevik.Xcmp.Messages;
@@ -16,15 +15,14 @@ namespace Garlevik.Xcmp
     /// </summary>
     public class Xcmp : IXcmp
     {
-        public const int DefaultPort = 8002;
-        const int ConnectTimeout = 5000;
+        public const int DEFAULT_PORT = 8002;
 
         public event XcmpConnectionDelegate OnConnect;
         public event XcmpMessageReceived OnMessageReceived;
         public event XcmpSysMapBroadcastDelegate OnSysMapBroadcast;
 
-        readonly object _lock = new object();
-        Link _link;
+        private readonly object _lock = new object();
+        private Link _link;
 
         public Xcmp()
         {
@@ -50,28 +48,12 @@ namespace Garlevik.Xcmp
 
         public void Connect(string ip, string authKey, string delta)
         {
-            Connect(ip, DefaultPort, authKey, delta);
+            Connect(ip, DEFAULT_PORT, authKey, delta);
         }
 
         public void Connect(string ip, int port, string authKey, string delta)
         {
-            TcpClient client = new TcpClient();
-            try
-            {
-                IAsyncResult result = client.BeginConnect(IPAddress.Parse(ip), port, null, null);
-                if (!result.AsyncWaitHandle.WaitOne(ConnectTimeout))
-                {
-                    throw new TimeoutException("No XNL answer from " + ip + ":" + port);
-                }
-                client.EndConnect(result);
-            }
-            catch (Exception)
-            {
-                client.Close();
-                throw;
-            }
-
-            Link link = new Link(client, authKey, delta);
+            Link link = new Link(new TcpClient(ip, port), authKey, delta);
             lock (_lock)
             {
                 _link = link;
@@ -121,11 +103,6 @@ namespace Garlevik.Xcmp
             {
                 link = _link;
             }
-            if (link == null || link.Closed)
-            {
-                throw new InvalidOperationException("XCMP is not connected");
-            }
-
             XnlPacket packet = new XnlPacket();
             packet.OpCode = XnlOpCode.DataMessage;
             packet.Payload = message.ToBytes();
@@ -142,7 +119,7 @@ namespace Garlevik.Xcmp
             }
         }
 
-        void Receive(Link link)
+        private void Receive(Link link)
         {
             try
             {
@@ -174,7 +151,7 @@ namespace Garlevik.Xcmp
                             }
                             break;
                         case XnlOpCode.ConnectionReply:
-                            if (packet.Payload.Length == 0 || packet.Payload[0] != XnlPacket.ConnectionAccepted)
+                            if (packet.Payload.Length == 0 || packet.Payload[0] != XnlPacket.CONNECTION_ACCEPTED)
                             {
                                 return;
                             }
@@ -228,7 +205,7 @@ namespace Garlevik.Xcmp
         /// <summary>
         /// One connection: its socket, login values, addresses and the states of unanswered requests.
         /// </summary>
-        class Link
+        private class Link
         {
             public Link(TcpClient client, string authKey, string delta)
             {

@@ -7,7 +7,7 @@ namespace Garlevik.Xcmp
     /// </summary>
     public class XcmpDataTransfer
     {
-        readonly Xcmp _xcmp;
+        private readonly Xcmp _xcmp;
 
         internal XcmpDataTransfer(Xcmp xcmp)
         {

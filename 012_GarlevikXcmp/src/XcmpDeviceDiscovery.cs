@@ -7,7 +7,7 @@ namespace Garlevik.Xcmp
     /// </summary>
     public class XcmpDeviceDiscovery
     {
-        readonly Xcmp _xcmp;
+        private readonly Xcmp _xcmp;
 
         internal XcmpDeviceDiscovery(Xcmp xcmp)
         {

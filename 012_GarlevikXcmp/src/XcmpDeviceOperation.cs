@@ -7,7 +7,7 @@ namespace Garlevik.Xcmp
     /// </summary>
     public class XcmpDeviceOperation
     {
-        readonly Xcmp _xcmp;
+        private readonly Xcmp _xcmp;
 
         internal XcmpDeviceOperation(Xcmp xcmp)
         {

@@ -23,10 +23,7 @@ namespace Garlevik.Lrrp
 
         private int _port;
 
-        /// <summary>
-        /// Starts at a random value, so a restart is unlikely to reuse the IDs of the previous run.
-        /// </summary>
-        private ushort _requestId = (ushort)new Random().Next(ushort.MaxValue);
+        private ushort _requestId;
 
         /// <summary>
         /// Drops any earlier socket, then binds ip:port and listens; throws if the address is not

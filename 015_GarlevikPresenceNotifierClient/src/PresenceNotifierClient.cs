@@ -157,10 +157,10 @@ namespace Garlevik.PresenceNotifier
                 while (true)
                 {
                     byte[] length = new byte[2];
-                    ReadExactly(stream, length, 0);
+                    Pritatro.Util.ReadExactly(stream, length, 0);
                     byte[] data = new byte[2 + BitConverter.ToUInt16(Pritatro.Util.ReverseBytes((byte[])length.Clone(), ByteOrder), 0)];
                     length.CopyTo(data, 0);
-                    ReadExactly(stream, data, 2);
+                    Pritatro.Util.ReadExactly(stream, data, 2);
 
                     PnMessage message;
                     if (data.Length > 2 && data[2] == (byte)PnMessageEnum.Heartbeat)
@@ -202,22 +202,6 @@ namespace Garlevik.PresenceNotifier
             if (OnError != null)
             {
                 OnError(error);
-            }
-        }
-
-        /// <summary>
-        /// Fills data from offset to its end; throws when the connection ends first.
-        /// </summary>
-        private static void ReadExactly(NetworkStream stream, byte[] data, int offset)
-        {
-            while (offset < data.Length)
-            {
-                int n = stream.Read(data, offset, data.Length - offset);
-                if (n == 0)
-                {
-                    throw new SocketException((int)SocketError.ConnectionReset);
-                }
-                offset += n;
             }
         }
     }

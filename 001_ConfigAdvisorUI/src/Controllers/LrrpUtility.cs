@@ -1,9 +1,9 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Garlevik;
 using Garlevik.Lrrp;
+using Pritatro;
 
 namespace ConfigAdvisorUI.Controllers
 {
@@ -58,7 +58,7 @@ namespace ConfigAdvisorUI.Controllers
         public void Connect(RadioInfo radio, bool csbk)
         {
             RadioInfo local = RadioController.Instance.LocalRadio;
-            IPAddress ip = (local.PeripheralIPAddress != null) ? local.PeripheralIPAddress : LocalAddressToward(local.LocalIPAddress);
+            IPAddress ip = (local.PeripheralIPAddress != null) ? local.PeripheralIPAddress : Util.LocalAddressToward(local.LocalIPAddress, SettingsController.Instance.LrrpPort);
             Open(ip, radio);
             _csbk = csbk;
             _xrc = null;
@@ -71,7 +71,7 @@ namespace ConfigAdvisorUI.Controllers
         public void XrcConnect(RadioInfo radio, string xrcIP)
         {
             _xrc = IPAddress.Parse(xrcIP);
-            Open(LocalAddressToward(_xrc), radio);
+            Open(Util.LocalAddressToward(_xrc, SettingsController.Instance.LrrpPort), radio);
         }
 
         /// <summary>
@@ -101,15 +101,6 @@ namespace ConfigAdvisorUI.Controllers
             StopWaiting();
             _lrrp.Connect(ip.ToString(), SettingsController.Instance.LrrpPort);
             _radio = radio;
-        }
-
-        private IPAddress LocalAddressToward(IPAddress peer)
-        {
-            using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
-            {
-                s.Connect(peer, SettingsController.Instance.LrrpPort);
-                return ((IPEndPoint)s.LocalEndPoint).Address;
-            }
         }
 
         private void StartWaiting()

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Garlevik;
@@ -78,11 +77,7 @@ namespace ConfigAdvisorUI.Controllers
                 }
                 else if (local != null && local.LocalIPAddress != null)
                 {
-                    using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
-                    {
-                        s.Connect(local.LocalIPAddress, SettingsController.Instance.TmsPort);
-                        ip = ((IPEndPoint)s.LocalEndPoint).Address;
-                    }
+                    ip = Util.LocalAddressToward(local.LocalIPAddress, SettingsController.Instance.TmsPort);
                 }
                 _tms.Connect(ip.ToString(), SettingsController.Instance.TmsPort, SettingsController.Instance.TmsPort,
                     SettingsController.Instance.CaiNetwork, SettingsController.Instance.CaiGroupNetwork);

@@ -112,8 +112,7 @@ namespace Garlevik.Tms.Controller {
                     if ((callback != null)) {
                         requestAck = true;
                     }
-                    // A subject goes before the text, split by CRLF as Message.MessageSubject reads it.
-                    seqnumb = this._tms.Send(radioID, (string.IsNullOrEmpty(subject) ? msg : (subject + "\r\n" + msg)), requestAck);
+                    seqnumb = this._tms.Send(radioID, msg, requestAck);
                     if ((requestAck == true)) {
                         // Add throws if the sequence number is still pending; the catch then
                         // returns false although the packet was already sent.

@@ -13,7 +13,7 @@ namespace Garlevik.Xnl.Messages
         /// <summary>
         /// A ConnectionReply payload starting with this byte accepts the login.
         /// </summary>
-        public const byte ConnectionAccepted = 0x01;
+        public const byte CONNECTION_ACCEPTED = 0x01;
 
         public XnlPacket()
         {
@@ -70,27 +70,14 @@ namespace Garlevik.Xnl.Messages
         public static XnlPacket Read(Stream stream)
         {
             byte[] data = new byte[2];
-            ReadFully(stream, data, 0);
+            Util.ReadExactly(stream, data, 0);
             int length = (data[0] << 8) | data[1];
             System.Array.Resize(ref data, 2 + length);
-            ReadFully(stream, data, 2);
+            Util.ReadExactly(stream, data, 2);
 
             XnlPacket packet = new XnlPacket();
             Util.Read(packet, data, 0, ByteOrder.Pritatro, false);
             return packet;
-        }
-
-        static void ReadFully(Stream stream, byte[] data, int offset)
-        {
-            while (offset < data.Length)
-            {
-                int read = stream.Read(data, offset, data.Length - offset);
-                if (read <= 0)
-                {
-                    throw new EndOfStreamException();
-                }
-                offset += read;
-            }
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Garlevik.Xcmp.Messages
             return message;
         }
 
-        static XcmpMessage Create(XcmpOpCode opCode)
+        private static XcmpMessage Create(XcmpOpCode opCode)
         {
             switch (opCode)
             {
