@@ -58,9 +58,20 @@ namespace Tests
 
             Assert.Equal((byte)PnMessageEnum.ReliableSubscribe, read.MessageID);
             Assert.Equal(new[] { MessageBodyTags.Expires, MessageBodyTags.DeviceID, MessageBodyTags.Event }, read.MessageBody.Select(t => t.Tag).ToArray());
-            Assert.Equal(int.MaxValue, BitConverter.ToInt32(read.MessageBody[0].Value, 0));
+            Assert.Equal(new byte[] { 0x7F, 0xFF, 0xFF, 0xFF }, read.MessageBody[0].Value);
             Assert.Equal("*", Pritatro.Util.byteArrayDecimalToString(read.MessageBody[1].Value));
             Assert.Equal("1", Pritatro.Util.byteArrayDecimalToString(read.MessageBody[2].Value));
+            Assert.Equal(message.ToByteArray(), read.ToByteArray());
+
+            // The dialog id goes in the message's byte order, both ways.
+            foreach (Pritatro.ByteOrder order in new[] { Pritatro.ByteOrder.Pritatro, Pritatro.ByteOrder.LittleEndian })
+            {
+                PnMessage dialog = new ReliableSubscribeMessage(0x0102, message.MessageBody[1], message.MessageBody[2]);
+                dialog.ByteOrder = order;
+                byte[] data = dialog.ToByteArray();
+                Assert.Equal(order == Pritatro.ByteOrder.Pritatro ? new byte[] { 1, 2 } : new byte[] { 2, 1 }, data.Skip(3).Take(2).ToArray());
+                Assert.Equal(0x0102, PnMessage.ReadFromByteArray(data, order).DialogID);
+            }
         }
 
         [Fact]
@@ -70,6 +81,11 @@ namespace Tests
             byte[] data = { 0, 9, 2, 0, 0, 0x0A, 2, (byte)'5', 0, 0x0A, 4, 1 };
             PnMessage read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
             Assert.Equal("5", Pritatro.Util.byteArrayDecimalToString(read.MessageBody.Single().Value));
+
+            // A two-byte port (8080) in Pritatro order is sent on as it came.
+            data = new byte[] { 0, 7, 2, 0, 0, 0x06, 2, 0x1F, 0x90 };
+            read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
+            Assert.Equal(data, read.ToByteArray());
         }
 
         [Fact]

@@ -88,9 +88,9 @@ namespace Garlevik.PresenceNotifier
             if (!MessageID.Equals(PnMessageEnum.DeleteMobility) ||
                 !MessageID.Equals(PnMessageEnum.UpdateMobility))
             {
-                // DialogID is written in the platform's native byte order, unlike the length
-                // prefix, which follows ByteOrder.
+                // DialogID follows ByteOrder, as the length prefix does.
                 Byte[] verByte = BitConverter.GetBytes(DialogID);
+                Pritatro.Util.ReverseBytes(verByte, ByteOrder);
                 Array.Copy(verByte, 0, msg, count, verByte.Length);
                 count += verByte.Length;
             }
@@ -117,9 +117,8 @@ namespace Garlevik.PresenceNotifier
         {
             PnMessage pnMessage = new PnMessage();
             pnMessage.ByteOrder = byteOrder;
-            // The header is always read in Pritatro order, whatever byteOrder was passed; byteOrder
-            // only reaches the integer Tlvs.
-            int count = (int)Pritatro.Util.Read(pnMessage, data, 0, Pritatro.ByteOrder.Pritatro, false);
+            // The header is read in byteOrder, as ToByteArray writes it.
+            int count = (int)Pritatro.Util.Read(pnMessage, data, 0, byteOrder, false);
 
             //grab the tlvs from the rest of the data
             while (count < data.Length)
@@ -159,9 +158,13 @@ namespace Garlevik.PresenceNotifier
                             case (uint)MessageBodyTags.Expires:
                             case (uint)MessageBodyTags.SubscriptionState:
                             case (uint)MessageBodyTags.TCPPortNumber:
-                                // Short integer values are zero-padded on the right to four bytes.
-                                // For example, the two bytes 0x1F 0x90 become 0x1F 0x90 0x00 0x00
-                                // before ToInt32.
+                                // The value is turned from byteOrder into little-endian, then
+                                // zero-padded on the right to four bytes. For example, the Pritatro
+                                // bytes 0x1F 0x90 become 0x90 0x1F 0x00 0x00, which is 8080.
+                                if (byteOrder == Pritatro.ByteOrder.Pritatro)
+                                {
+                                    Array.Reverse(valueArray);
+                                }
                                 if (valueArray.Length < 4)
                                 {
                                     Byte[] temp = new Byte[4];
@@ -173,7 +176,7 @@ namespace Garlevik.PresenceNotifier
                                     }
                                     valueArray = temp;
                                 }
-                                int intValue = BitConverter.ToInt32(valueArray, 0);
+                                int intValue = BitConverter.ToInt32(Pritatro.Util.ReverseBytes(valueArray, Pritatro.ByteOrder.LittleEndian), 0);
                                 tlv = new Tlv(tag, length, intValue, byteOrder);
                                 break;
                             default:

@@ -68,10 +68,17 @@ namespace Garlevik.PresenceNotifier
             ByteOrder = byteOrder;
             this.Tag = tag;
             this.Length = length;
-            // Value always holds four bytes from the int, while Length stays as passed in.
-            // toByteArray copies only Length bytes.
+            // Value holds the int in ByteOrder, and Length stays as passed in. toByteArray copies
+            // the first Length bytes, so in Pritatro order (low bytes last) a Length under four
+            // keeps only the low Length bytes in Value.
             this.Value = BitConverter.GetBytes(value);
             Pritatro.Util.ReverseBytes(this.Value, ByteOrder);
+            if (ByteOrder == ByteOrder.Pritatro && length < this.Value.Length)
+            {
+                Byte[] low = new Byte[length];
+                Array.Copy(this.Value, this.Value.Length - length, low, 0, length);
+                this.Value = low;
+            }
         }
 
         public Tlv(MessageBodyTags tag, UInt16 length, byte[] value)
