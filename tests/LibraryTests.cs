@@ -82,6 +82,11 @@ namespace Tests
             PnMessage read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
             Assert.Equal("5", Pritatro.Util.byteArrayDecimalToString(read.MessageBody.Single().Value));
 
+            // A tag of no MessageBodyTags value is passed over with its length and value.
+            data = new byte[] { 0, 11, 2, 0, 0, 0x30, 2, 0x0A, 0, 0x0A, 2, (byte)'5', 0 };
+            read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
+            Assert.Equal("5", Pritatro.Util.byteArrayDecimalToString(read.MessageBody.Single(t => t.Tag == MessageBodyTags.DeviceID).Value));
+
             // A two-byte port (8080) in Pritatro order is sent on as it came.
             data = new byte[] { 0, 7, 2, 0, 0, 0x06, 2, 0x1F, 0x90 };
             read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);

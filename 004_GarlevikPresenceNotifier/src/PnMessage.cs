@@ -134,9 +134,10 @@ namespace Garlevik.PresenceNotifier
                 }
 
                 count++;
-                // An unknown or zero tag byte is consumed alone with no length or value, so
-                // parsing resumes at the next byte.
-                if (tag != 0x00)
+                // A zero tag byte is consumed alone with no length or value, so parsing resumes
+                // at the next byte. A tag not in MessageBodyTags is read with its length and
+                // value, as Unknown.
+                if (data[count - 1] != 0x00)
                 {
                     if (count >= data.Length)
                     {
