@@ -91,6 +91,7 @@ namespace Tests
             data = new byte[] { 0, 7, 2, 0, 0, 0x06, 2, 0x1F, 0x90 };
             read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
             Assert.Equal(data, read.ToByteArray());
+            Assert.Equal(4, new Tlv(MessageBodyTags.TCPPortNumber, 3000).toByteArray().Length);
         }
 
         [Fact]

@@ -147,13 +147,13 @@ namespace Garlevik.PresenceNotifier
 
         public UInt16 CalculateLength(int value)
         {
-            // Each step of 255 adds one byte. For example, 254 gives 1, 255 gives 2, and 510 gives
-            // 3.
-            if (value < 255)
+            // Each further byte of the value adds one. For example, 255 gives 1, 256 gives 2, and
+            // 3000 gives 2.
+            if (value <= 0xFF)
             {
                 return 1;
             }
-            return (UInt16)(1 + Convert.ToUInt16(CalculateLength(value - 0xFF)));
+            return (UInt16)(1 + Convert.ToUInt16(CalculateLength(value >> 8)));
         }
     }
 }
