@@ -72,6 +72,8 @@ namespace Tests
                 Assert.Equal(order == Pritatro.ByteOrder.Pritatro ? new byte[] { 1, 2 } : new byte[] { 2, 1 }, data.Skip(3).Take(2).ToArray());
                 Assert.Equal(0x0102, PnMessage.ReadFromByteArray(data, order).DialogID);
             }
+            NotifyMessage notify = new NotifyMessage(0x0102, message.MessageBody[1], message.MessageBody[2], message.MessageBody[0]);
+            Assert.Equal(0x0102, PnMessage.ReadFromByteArray(notify.ToByteArray(), Pritatro.ByteOrder.Pritatro).DialogID);
         }
 
         [Fact]

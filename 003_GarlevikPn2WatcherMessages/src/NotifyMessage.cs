@@ -20,6 +20,7 @@ namespace Garlevik.Pn2Watcher.Messages
         public NotifyMessage(ushort dialogID, Tlv entities, Tlv events, Tlv attribute)
             : this()
         {
+            base.DialogID = dialogID;
             base.addTlv(entities);
             base.addTlv(events);
             base.addTlv(attribute);
