@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using Garlevik;
 using Garlevik.MnisUtility;
 using Garlevik.Pn2Watcher.Messages;
@@ -94,6 +96,33 @@ namespace Tests
             read = PnMessage.ReadFromByteArray(data, Pritatro.ByteOrder.Pritatro);
             Assert.Equal(data, read.ToByteArray());
             Assert.Equal(4, new Tlv(MessageBodyTags.TCPPortNumber, 3000).toByteArray().Length);
+        }
+
+        [Fact]
+        public void RadioInfoSortsByIdAndNetworkAndReadsBackItsSavedName()
+        {
+            List<RadioInfo> radios = new List<RadioInfo> { new RadioInfo(9, 127, 230, ""), new RadioInfo(5, 127, 230, ""), new RadioInfo(5, 126, 230, ""), new RadioInfo(5, 127, 230, "") };
+            radios.Sort();
+            Assert.Equal(new[] { "126.0.0.5", "127.0.0.5", "127.0.0.5", "127.0.0.9" }, radios.Select(r => r.CaiIPAddress.ToString()).ToArray());
+            Assert.Equal(0, radios[1].CompareTo(radios[2]));
+
+            RadioInfo saved = new RadioInfo(5, 127, 230, "");
+            saved.Type = RadioType.MOBILE;
+            saved.LocalIPAddress = System.Net.IPAddress.Parse("127.0.2.9");
+            saved.DeviceName = "127.0.2.9 / 5";
+            StringWriter xml = new StringWriter();
+            using (XmlWriter writer = XmlWriter.Create(xml))
+            {
+                writer.WriteStartElement("Radio");
+                saved.WriteXml(writer);
+                writer.WriteEndElement();
+            }
+            XmlReader reader = XmlReader.Create(new StringReader(xml.ToString()));
+            reader.MoveToContent();
+            RadioInfo read = new RadioInfo();
+            read.ReadXml(reader);
+            Assert.Equal("127.0.2.9 / 5", read.DeviceName);
+            Assert.Equal("127.0.0.5", read.CaiIPAddress.ToString());
         }
 
         [Fact]

@@ -215,7 +215,8 @@ namespace Garlevik
         public int CompareTo(object obj)
         {
             RadioInfo ri = (RadioInfo)obj;
-            return Equals(ri) ? 1 : 0;
+            int byID = ID.CompareTo(ri.ID);
+            return byID != 0 ? byID : CaiNetworkID.CompareTo(ri.CaiNetworkID);
         }
         #endregion
 
@@ -246,7 +247,6 @@ namespace Garlevik
         public void ReadXml(XmlReader reader)
         {
             this.PnpDeviceID = reader["PnpDeviceID"];
-            this.DeviceName = reader["DeviceName"];
             this.Service = reader["Service"];
             this.DriverPath = reader["DriverPath"];
             this.InfName = reader["InfName"];
@@ -259,10 +259,11 @@ namespace Garlevik
             
             Type = (RadioType)Convert.ToInt32(reader["Type"]);
             this.RouteAdded = Convert.ToBoolean(reader["RouteAdded"]);
-            // Order matters. ID and then CaiNetworkID recompute CaiIPAddress, and ID rebuilds
-            // DeviceName, replacing the values read above.
+            // Order matters. ID and then CaiNetworkID recompute CaiIPAddress, replacing the value
+            // read above, and ID rebuilds DeviceName, so the stored name is read after them.
             this.ID = Convert.ToInt32(reader["ID"]);
             this.CaiNetworkID = Convert.ToByte(reader["CaiNetworkID"]);
+            this.DeviceName = reader["DeviceName"];
             this.CaiGroupNetworkID = Convert.ToByte(reader["CaiGroupNetworkID"]);
 
             reader.Read();
