@@ -96,6 +96,11 @@ namespace Garlevik.Controller
                     info.ID = 0;
                     info.Type = RadioType.MNIS;
                     info.PeripheralIPAddress = GetIPAddress(ni);
+                    if (info.PeripheralIPAddress == null)
+                    {
+                        // A tunnel without an IPv4 address gives no entry.
+                        continue;
+                    }
                     byte[] mnisIp = info.PeripheralIPAddress.GetAddressBytes();
                     mnisIp[3]--;
                     info.LocalIPAddress = new IPAddress(mnisIp);
@@ -458,7 +463,9 @@ namespace Garlevik.Controller
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
             RadioInfo info = null;
 
-            foreach (ManagementObject o in searcher.Get())
+            using (ManagementObjectSearcher devices = searcher)
+            using (ManagementObjectCollection found = devices.Get())
+            foreach (ManagementObject o in found)
             {                
                 info = new RadioInfo();
                 info.PnpDeviceID = o["PNPDeviceID"] != null ? o["PNPDeviceID"].ToString() : string.Empty;
@@ -475,9 +482,9 @@ namespace Garlevik.Controller
                 {
                     
                     query = "SELECT PathName FROM Win32_SystemDriver WHERE Name='" + EscapeWql(info.Service) + "'";
-                    searcher = new ManagementObjectSearcher(query);
-
-                    foreach (ManagementObject os in searcher.Get())
+                    using (searcher = new ManagementObjectSearcher(query))
+                    using (ManagementObjectCollection drivers = searcher.Get())
+                    foreach (ManagementObject os in drivers)
                     {
                         // Every matching driver path is appended without a separator.
                         info.DriverPath += os["PathName"];
@@ -487,15 +494,16 @@ namespace Garlevik.Controller
                 if (DriverInfo)
                 {
                     query = "SELECT InfName FROM Win32_PnPSignedDriver WHERE FriendlyName='" + EscapeWql(info.DeviceName) + "'";
-                    searcher = new ManagementObjectSearcher(query);
-
-                    foreach (ManagementObject os in searcher.Get())
+                    using (searcher = new ManagementObjectSearcher(query))
+                    using (ManagementObjectCollection drivers = searcher.Get())
+                    foreach (ManagementObject os in drivers)
                     {
                         info.InfName += os["InfName"];
                     }
                 }
 
-                radioDictionary.Add(info.DeviceName.ToUpper(), info);
+                // Devices of one name share one entry, the last one found.
+                radioDictionary[info.DeviceName.ToUpper()] = info;
             }
             return radioDictionary;
         }
