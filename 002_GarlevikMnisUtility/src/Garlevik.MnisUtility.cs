@@ -215,8 +215,8 @@ namespace Garlevik.MnisUtility
 
         /// <summary>
         /// Returns Unknown when no service has the name MNIS_SERVICE_NAME. _mnisServiceExist is set
-        /// to true only after a service was found and its status read, and to false only when the
-        /// lookup throws.
+        /// to true only after a service was found and its status read, and to false when none is
+        /// found or the lookup throws.
         /// </summary>
         public static MnisStatus GetMnisServiceStatus()
         {
@@ -227,6 +227,7 @@ namespace Garlevik.MnisUtility
                 _mnisService = ServiceController.GetServices().FirstOrDefault(s => s.ServiceName == MNIS_SERVICE_NAME);
                 if (_mnisService == null)
                 {
+                    _mnisServiceExist = false;
                     emnisStatus = MnisStatus.Unknown;
                     return emnisStatus;
                 }
@@ -252,7 +253,9 @@ namespace Garlevik.MnisUtility
         {
             ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_Product WHERE Name = 'GARLEVIK Network Interface Service'");
             string installLocation = string.Empty;
-            foreach (ManagementObject msi in managementObjectSearcher.Get())
+            using (managementObjectSearcher)
+            using (ManagementObjectCollection products = managementObjectSearcher.Get())
+            foreach (ManagementObject msi in products)
             {
                 installLocation = msi["InstallLocation"].ToString();
             }
@@ -368,7 +371,7 @@ namespace Garlevik.MnisUtility
                         (reader.Name.Equals("active_cfg")) &&
                         (reader.HasAttributes))
                     {
-                        value = reader.GetAttribute("name");
+                        value = reader.GetAttribute("name") ?? string.Empty;
                     }
 
                     // Checked after every node. The loop exits as soon as a name has been found,
