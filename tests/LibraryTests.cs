@@ -40,11 +40,16 @@ namespace Tests
             Assert.True(Route.Instance.IsThereRouteForRadio(route));
             RadioRoute found = Route.Instance.GetRoutes(radio).Single();
             Assert.Equal(new[] { "13.0.0.0", "255.0.0.0", "127.0.2.9", "1" }, new[] { found.ip1, found.mask, found.ip2, found.metric });
+            // One route through the radio is a route for it.
+            Assert.True(Route.Instance.IsThereAnyRouteForRadios(new[] { radio }));
+            Assert.True(radio.RouteAdded);
             // Adding the same route again fails, and the failure is thrown.
             Assert.Throws<RouteNoAddedException>(() => Route.Instance.AddRouteToSystem(route, false));
 
             Assert.Equal(0, Route.Instance.RemoveRouteFromSystem("13.0.0.0", "255.0.0.0"));
             Assert.False(Route.Instance.IsThereRouteForRadio(route));
+            Assert.False(Route.Instance.IsThereAnyRouteForRadios(new[] { radio }));
+            Assert.False(radio.RouteAdded);
             Assert.NotEqual(0, Route.Instance.RemoveRouteFromSystem("13.0.0.0", "255.0.0.0"));
             File.Delete(table);
         }

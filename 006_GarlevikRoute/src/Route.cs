@@ -291,16 +291,20 @@ namespace Garlevik.Route
         {
             // Refetches when the cache is off or the timer has just emptied it; otherwise the list
             // can be up to CACHE_TIME seconds old.
-            if ((_routeCache.Count == 0 || !_timer.Enabled))
+            // Locked, as the timer empties the list on another thread.
+            lock (_routeCache)
             {
-                char[] arr = new char[1];
-                // Splits on the space character only; line breaks stay inside tokens.
-                arr[0] = (char)32;
-                string routePrint = RoutePrintFull();
-                _routeCache.Clear();
-                _routeCache.AddRange(routePrint.Split(arr, StringSplitOptions.RemoveEmptyEntries));                
+                if ((_routeCache.Count == 0 || !_timer.Enabled))
+                {
+                    char[] arr = new char[1];
+                    // Splits on the space character only; line breaks stay inside tokens.
+                    arr[0] = (char)32;
+                    string routePrint = RoutePrintFull();
+                    _routeCache.Clear();
+                    _routeCache.AddRange(routePrint.Split(arr, StringSplitOptions.RemoveEmptyEntries));                
+                }
+                return _routeCache.ToArray();
             }
-            return _routeCache.ToArray();
         }
 
         /// <summary>
@@ -344,9 +348,8 @@ namespace Garlevik.Route
         /// <summary> tries to find a route whose gateway is the one assigned to the current del radio</summary>
         private bool ParseRoute(String gateway, String[] routes)
         {
-            // True only for exactly three distinct routes through the gateway; two or four give
-            // false.
-            return GetRoutes(gateway, routes).Count == 3;
+            // True for any route through the gateway.
+            return GetRoutes(gateway, routes).Count > 0;
         }
 
         #region cache management
@@ -356,7 +359,10 @@ namespace Garlevik.Route
         /// </summary>
         void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            _routeCache.Clear();
+            lock (_routeCache)
+            {
+                _routeCache.Clear();
+            }
         }
         #endregion
         #endregion
