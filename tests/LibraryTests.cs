@@ -1,12 +1,17 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Garlevik;
 using Garlevik.MnisUtility;
 using Garlevik.Pn2Watcher.Messages;
 using Garlevik.PresenceNotifier;
 using Garlevik.Route;
 using Garlevik.Tms;
+using Garlevik.Tms.Controller;
+using Garlevik.Udp;
 using Xunit;
 
 namespace Tests
@@ -52,6 +57,75 @@ namespace Tests
             Assert.False(radio.RouteAdded);
             Assert.NotEqual(0, Route.Instance.RemoveRouteFromSystem("13.0.0.0", "255.0.0.0"));
             File.Delete(table);
+        }
+
+        [Fact]
+        public void TmsOverUdpMatchesAnAckAndDeliveryBackToBackAndSendsOnAfterTheSequenceWraps()
+        {
+            const int port = 46017;
+            IPEndPoint pc = new IPEndPoint(IPAddress.Parse("127.0.17.1"), port);
+            IPAddress core = IPAddress.Parse("127.0.17.2");
+            // Radio 0x1102 on CAI network 127 is 127.0.17.2 too.
+            const int radio = 0x1102;
+            TmsController tms = new TmsController();
+            tms.Connect(pc.Address.ToString(), port, port, 127, 225);
+            tms.StartListen();
+            using (UdpClient other = new UdpClient(new IPEndPoint(core, port)))
+            {
+                other.Client.ReceiveTimeout = 3000;
+                try
+                {
+                    // A datagram TMS cannot read leaves it listening.
+                    other.Send(new byte[] { 0 }, 1, pc);
+                    ConcurrentQueue<string> answers = new ConcurrentQueue<string>();
+                    Assert.True(tms.SendConnectPlusIndividualMessage(core, radio, "", "text", t => answers.Enqueue("ack"), (m, t) => answers.Enqueue("delivered"), null));
+                    IPEndPoint from = null;
+                    Message sent = Message.ReadFromByteArray(other.Receive(ref from));
+                    // The core's ack and its delivery report arrive back to back.
+                    Message ack = new Message(PduTypeEnum.Acknowledgment, true);
+                    ack.SequenceNumber = sent.SequenceNumber;
+                    Message delivered = new Message(PduTypeEnum.Message, true);
+                    delivered.SequenceNumber = sent.SequenceNumber;
+                    other.Send(ack.ToByteArray(), ack.ToByteArray().Length, pc);
+                    other.Send(delivered.ToByteArray(), delivered.ToByteArray().Length, pc);
+                    Assert.True(Support.Wait(() => answers.Count == 2));
+                    Assert.Equal(new[] { "ack", "delivered" }, answers.ToArray());
+
+                    // Unanswered texts: the 129th has the number of the first, still pending.
+                    for (int i = 0; i < 129; i++)
+                    {
+                        Assert.True(tms.SendIndividualMessage(radio, 127, "text", t => { }, null));
+                    }
+                    for (int i = 0; i < 129; i++)
+                    {
+                        Assert.True(tms.SendConnectPlusIndividualMessage(core, radio, "", "text", null, (m, t) => { }, null));
+                    }
+                }
+                finally
+                {
+                    tms.Disconnect();
+                }
+            }
+
+            // Without an endpoint a socket connected to its peer sends to it.
+            UdpSocket udp = new UdpSocket();
+            udp.Connect(pc.Address.ToString(), port, (d, e) => { });
+            using (UdpClient other = new UdpClient(new IPEndPoint(core, port)))
+            {
+                other.Client.ReceiveTimeout = 3000;
+                try
+                {
+                    udp.Client.Connect(new IPEndPoint(core, port));
+                    Assert.True(udp.IsConnected);
+                    Assert.True(udp.SendData(new byte[] { 7 }));
+                    IPEndPoint from = null;
+                    Assert.Equal(new byte[] { 7 }, other.Receive(ref from));
+                }
+                finally
+                {
+                    udp.Disconnect();
+                }
+            }
         }
 
         [Fact]

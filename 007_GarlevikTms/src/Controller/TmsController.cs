@@ -70,7 +70,8 @@ namespace Garlevik.Tms.Controller {
         public bool SendGroupMessage(int groupID, byte caiGroupNetworkID, string subject, string msg) {
             bool wasSent = false;
             try {
-                this._tms.Send(groupID, caiGroupNetworkID, msg);
+                // A subject goes before the text, split by CRLF as Message.MessageSubject reads it.
+                this._tms.Send(groupID, caiGroupNetworkID, (string.IsNullOrEmpty(subject) ? msg : (subject + "\r\n" + msg)));
                 wasSent = true;
             }
             catch (Exception ex) {
@@ -112,13 +113,13 @@ namespace Garlevik.Tms.Controller {
                     if ((callback != null)) {
                         requestAck = true;
                     }
-                    seqnumb = this._tms.Send(radioID, msg, requestAck);
+                    seqnumb = this._tms.Send(radioID, (string.IsNullOrEmpty(subject) ? msg : (subject + "\r\n" + msg)), requestAck);
                     if ((requestAck == true)) {
-                        // Add throws if the sequence number is still pending; the catch then
-                        // returns false although the packet was already sent.
-                        this.waitingAck.Add(seqnumb, new object[] {
+                        // Sequence numbers wrap, so an entry still pending under the same number
+                        // is an older message's and is replaced.
+                        this.waitingAck[seqnumb] = new object[] {
                                     callback,
-                                    tag});
+                                    tag};
                     }
                     wasSent = true;
                 }
@@ -139,16 +140,16 @@ namespace Garlevik.Tms.Controller {
                     }
                     seqnumb = this._tms.SendConnectPlusIndividualMessage(address, radioID, subject, msg, requestAck);
                     if ((requestAck == true)) {
-                        this.waitingAck.Add(seqnumb, new object[] {
+                        this.waitingAck[seqnumb] = new object[] {
                                     callback,
-                                    tag});
+                                    tag};
                     }
                     // A delivery notice can be awaited without an acknowledgment, and both can
-                    // share one sequence number.
+                    // share one sequence number; an older entry under the same number is replaced.
                     if ((deliveredCallback != null)) {
-                        this.waitingDelivered.Add(seqnumb, new object[] {
+                        this.waitingDelivered[seqnumb] = new object[] {
                                     deliveredCallback,
-                                    tag});
+                                    tag};
                     }
                     wasSent = true;
                 }
@@ -160,13 +161,14 @@ namespace Garlevik.Tms.Controller {
         
         public void Disconnect() {
             try {
-                // Cleared first so sends fail fast even if closing the socket throws.
+                // Cleared first so sends fail fast and no listener is reported even if closing
+                // the socket throws.
                 this._connected = false;
+                this._listenerActive = false;
                 if ((this._tms != null)) {
                     this._tms.Disconnect();
                     this._tms = null;
                 }
-                this._listenerActive = false;
             }
             catch (Exception ex) {
                 this._tms = null;
@@ -216,7 +218,9 @@ namespace Garlevik.Tms.Controller {
                 this.InvokeAck(message);
             }
             else {
-                if ((this.OnMessageReceived != null)) {
+                // A pending delivery is matched also when nothing subscribes to OnMessageReceived.
+                if (((this.OnMessageReceived != null) 
+                            || this.waitingDelivered.ContainsKey(message.SequenceNumber))) {
                     object tag;
                     // A message whose sequence number matches a pending delivery goes only to the
                     // delivery callback, not to OnMessageReceived.

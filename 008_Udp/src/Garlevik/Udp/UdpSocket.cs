@@ -51,6 +51,9 @@ namespace Garlevik.Udp
 				OnResponseReceived = callback;
 				_srcEndPoint = new IPEndPoint(IPAddress.Parse(ip), localPort);
 
+				// A client from an earlier Connect is closed first, so it holds no port or receive.
+				Disconnect();
+
 				// Binding throws a SocketException if the address is not local or the port is
 				// taken.
 				_udpClient = new UdpClient(_srcEndPoint);
@@ -61,7 +64,8 @@ namespace Garlevik.Udp
 					_asyncCallBack = ReceiveDataCallback;
 				}
 
-				_asyncResult = _udpClient.BeginReceive(_asyncCallBack, null);
+				// Each receive carries its client, so the callback can tell a replaced one.
+				_asyncResult = _udpClient.BeginReceive(_asyncCallBack, _udpClient);
 			}
 			catch (Exception ex)
 			{
@@ -82,11 +86,11 @@ namespace Garlevik.Udp
 
 				if (data != null)
 				{
-					// Without an endpoint, UdpClient sends to its default remote host and throws
-					// if none was set.
+					// Without an endpoint, the socket sends to its default remote host (set
+					// through Client.Connect, as IsConnected reads it) and throws if none was set.
 					if (ipEndPoint == null)
 					{
-						intlen = _udpClient.Send(data, data.Length);
+						intlen = _udpClient.Client.Send(data);
 					}
 					else
 					{
@@ -140,9 +144,12 @@ namespace Garlevik.Udp
 		{
 			try
 			{
-				// Each call adds another outstanding receive next to the one the callback keeps
-				// running.
-				_udpClient.BeginReceive(ReceiveDataCallback, null);
+				// Connect keeps one receive running until the client is closed, so none is added
+				// beside it: two receives on one client would share its buffer and source endpoint.
+				if (_asyncResult == null)
+				{
+					_asyncResult = _udpClient.BeginReceive(ReceiveDataCallback, _udpClient);
+				}
 			}
 			catch (Exception)
 			{
@@ -156,27 +163,32 @@ namespace Garlevik.Udp
 			{
 				Thread.Sleep(10);
 
-				if (_udpClient != null && _udpClient.Client != null)
+				// A receive of a client that a later Connect replaced ends with that client.
+				if (ar.AsyncState == _udpClient && _udpClient.Client != null)
 				{
-					// EndReceive overwrites _srcEndPoint with the sender's address, replacing the
-					// local bind address.
-					var result = _udpClient.EndReceive(ar, ref _srcEndPoint);
-
-					if (OnResponseReceived != null)
+					try
 					{
-						OnResponseReceived(result, _srcEndPoint);
-					}
+						// EndReceive overwrites _srcEndPoint with the sender's address, replacing the
+						// local bind address.
+						var result = _udpClient.EndReceive(ar, ref _srcEndPoint);
 
-					// Start the next receive only after the handler returns, so packets are
-					// delivered one at a time.
-					_udpClient.BeginReceive(ReceiveDataCallback, null);
+						if (OnResponseReceived != null)
+						{
+							OnResponseReceived(result, _srcEndPoint);
+						}
+					}
+					finally
+					{
+						// Start the next receive only after the handler returns, so packets are
+						// delivered one at a time; also after a failed receive or handler.
+						_udpClient.BeginReceive(ReceiveDataCallback, _udpClient);
+					}
 				}
 			}
 			catch (Exception)
 			{
-				// After any failure the client is dropped, so IsConnected reads false and no
-				// further receive is started.
-				_udpClient = null;
+				// A failed receive or handler is dropped and receiving goes on; the next receive
+				// fails to start only once the client is closed.
 			}
 		}
 	}
