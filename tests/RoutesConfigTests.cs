@@ -126,6 +126,17 @@ namespace Tests
                     Assert.False(cai1.Checked);
                     Assert.False(Find<Panel>(control, "pRoutes").Enabled);
                     Assert.Equal(string.Empty, Find<Label>(control, "lblRadioIDvalue").Text);
+
+                    // 126 is valid: its route can be added, but 127 (loopback) and 128 cannot.
+                    network.Text = "126";
+                    Assert.True(Support.Wait(() => Find<Label>(control, "lblRadioIDvalue").Text != string.Empty));
+                    Assert.Equal(new[] { true, false, false, true },
+                        new[] { "cbCAI", "cbCAI1", "cbCAI2", "cbCAIGroup" }.Select(n => Find<CheckBox>(control, n).Enabled));
+                    Click(Find<CheckBox>(control, "cbCAI"));
+                    Assert.Contains("126.0.0.0 255.0.0.0 127.0.9.2 1", File.ReadAllLines(table));
+                    network.Text = "12";
+                    Assert.True(Support.Wait(() => Find<Label>(control, "lblRadioIDvalue").Text != string.Empty));
+                    Assert.True(cai1.Enabled && cai1.Checked && Find<CheckBox>(control, "cbCAI2").Enabled);
                 }
                 finally
                 {

@@ -556,8 +556,10 @@ namespace RoutesConfig.Controller
 
             // Version compares numerically per part, so 1.6.9 is below 1.6.11. Versions from 1.6.0
             // to 1.6.11 reset only the board, versions above 1.6.11 shut the radio down, and lower
-            // versions send nothing. A version that fails to parse throws to the caller.
-            var radioFWVersion = new Version(_radio.RadioFwVer.Substring(1));
+            // versions send nothing. A version that fails to parse (e.g. "Can not be read") counts as
+            // 0.0 and sends nothing, so the session still ends.
+            Version parsed;
+            var radioFWVersion = Version.TryParse(_radio.RadioFwVer.Substring(1), out parsed) ? parsed : new Version();
 
 			if ((radioFWVersion >= radioFWMinVersion) && (radioFWVersion <= radioFWMaxVersion))
             {

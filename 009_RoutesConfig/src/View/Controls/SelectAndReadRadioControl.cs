@@ -80,6 +80,8 @@ namespace RoutesConfig.View.Controls
                 });
                 Task.Factory.StartNew(() => {
                     Thread.Sleep(2000);
+                    // The form may have been closed during the wait.
+                    if (this.IsDisposed) return;
                     this.Invoke(new MethodInvoker(delegate ()
                     {
                         // The selection can change or clear during the two-second wait, so it is
@@ -153,11 +155,14 @@ namespace RoutesConfig.View.Controls
             // removes a system route.
             cbCAI.Checked = Route.Instance.IsThereRouteForRadio(route);
 
+            // A box whose network would pass 126 (127 is loopback) cannot be used.
             route.ip1 = $"{_CaiNetworkID + 1}.0.0.0";
             cbCAI1.Checked = Route.Instance.IsThereRouteForRadio(route);
+            cbCAI1.Enabled = _CaiNetworkID + 1 <= CAI_NETWORK_MAXIMUM_VALUE;
 
             route.ip1 = $"{_CaiNetworkID + 2}.0.0.0";
             cbCAI2.Checked = Route.Instance.IsThereRouteForRadio(route);
+            cbCAI2.Enabled = _CaiNetworkID + 2 <= CAI_NETWORK_MAXIMUM_VALUE;
 
             route.ip1 = $"{_CaiGroupNetworkID}.0.0.0";
             cbCAIGroup.Checked = Route.Instance.IsThereRouteForRadio(route);
