@@ -247,6 +247,12 @@ namespace Tests
         [Fact]
         public void RadiosAddedByHandAppearAndAreRemoved()
         {
+            // Before an environment is chosen, a radio takes the CAI networks of the settings.
+            Advisor.Settings();
+            RadioController.Instance.SetSystemConfiguration(SystemConfig.NONE);
+            RadioController.Instance.AddRadio(new[] { "1541" });
+            Assert.Equal(IPAddress.Parse("127.0.6.5"), Advisor.Remote(1541).Radio.CaiIPAddress);
+
             Advisor.ControlStation();
             CheckReachabilityControl screen = Advisor.Screen<CheckReachabilityControl>();
             RadiosControl radios = Advisor.Controls(screen).OfType<RadiosControl>().Single();

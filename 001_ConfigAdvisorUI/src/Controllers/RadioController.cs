@@ -501,7 +501,8 @@ namespace ConfigAdvisorUI.Controllers {
         /// <param name="radioID">Identificador do rádio.</param>
         private RadioAdvisor ConstructRadioObj(int radioID) {
             // Each configuration takes its CAI IDs from the same source SetSystemConfiguration
-            // uses, so remote radios share the local network.
+            // uses, so remote radios share the local network; before one is chosen (NONE), from
+            // the settings.
             RadioInfo ri = null;
             switch (_systemConfiguration) {
                 case SystemConfig.CONTROL_STATION:
@@ -512,9 +513,8 @@ namespace ConfigAdvisorUI.Controllers {
                     break;
                 case SystemConfig.REMOTE_MNIS:
                 case SystemConfig.XRC:
-                    ri = new RadioInfo(radioID, SettingsController.Instance.CaiNetwork, SettingsController.Instance.CaiGroupNetwork, radioID.ToString());
-                    break;
                 case SystemConfig.NONE:
+                    ri = new RadioInfo(radioID, SettingsController.Instance.CaiNetwork, SettingsController.Instance.CaiGroupNetwork, radioID.ToString());
                     break;
             }
 
