@@ -84,6 +84,7 @@ namespace ConfigAdvisorUI.Controllers {
                 roundTripTime = Ping(out pingStatus);
             } catch (PingException) {
                 roundTripTime = string.Empty;
+                _errorOccurs = true;
             }
             Thread.Sleep(200);
 
@@ -106,7 +107,8 @@ namespace ConfigAdvisorUI.Controllers {
 
         /// <summary>
         /// Runs once per second while a ping is active, so the count is elapsed seconds. It stops
-        /// itself when the count equals PingTimeout, e.g. after tick 15 with the default of 15.
+        /// itself when the count equals PingTimeout, e.g. after tick 15 with the default of 15, and
+        /// Ping stops it when the send returns.
         /// </summary>
         private void TimerCallback(Object state) {
             _timeoutCounter++;
@@ -132,7 +134,13 @@ namespace ConfigAdvisorUI.Controllers {
             // once, then every 1000 ms.
             _timeoutAlert.Change(0, 1000);
 
-            PingReply reply = ping.Send(_radio.CaiIPAddress.ToString(), SettingsController.Instance.PingTimeoutInMilliSeconds);
+            PingReply reply;
+            try {
+                reply = ping.Send(_radio.CaiIPAddress.ToString(), SettingsController.Instance.PingTimeoutInMilliSeconds);
+            } finally {
+                _timeoutAlert.Change(Timeout.Infinite, Timeout.Infinite);
+                ping.Dispose();
+            }
 
             status = reply.Status;
             _errorOccurs = reply.Status != IPStatus.Success;
