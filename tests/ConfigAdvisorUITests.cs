@@ -203,6 +203,25 @@ namespace Tests
             {
                 Assert.NotNull(typeof(FrmMain).GetField(screen, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main));
             }
+
+            // A licence ready to start closes the splash from the main form's thread during Load;
+            // with the framework's cross-thread check on (as under a debugger) that must hold.
+            FrmMain next = new FrmMain();
+            Form nextSplash = (Form)typeof(FrmMain).GetField("splash", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(next);
+            Assert.True(Support.Wait(() => nextSplash.Visible), "splash shown");
+            IntPtr handle = next.Handle;
+            bool crossThreadCheck = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                typeof(FrmMain).GetMethod("licensing_OnReadyToStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { EventArgs.Empty });
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = crossThreadCheck;
+                next.Dispose();
+            }
+            Assert.True(Support.Wait(() => !nextSplash.Visible), "splash closed");
         }
 
         [Fact]

@@ -176,9 +176,9 @@ namespace ConfigAdvisorUI.View
             // WriteLog returns the path it actually used through filePath, and that path is the
             // one shown to the user below.
             LicensingLog.WriteLog("configadvisor.log",ex,out filePath);
-            // Invoke runs the close on this form's UI thread and blocks until it has finished. The
-            // splash screen is therefore gone before the error box appears.
-            Invoke((MethodInvoker)(() => { splash.Close(); }));
+            // Invoke runs the close on the splash screen's own thread and blocks until it has
+            // finished. The splash screen is therefore gone before the error box appears.
+            splash.Invoke((MethodInvoker)(() => { splash.Close(); }));
             MessageBox.Show(string.Format("An internal error has occurred in application. More information in \n{0}",filePath), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             // Close is called from inside the licensing check, which itself runs inside Load. When
             // Close returns, the rest of FrmMain_Load still runs, and FormClosing still
@@ -195,8 +195,8 @@ namespace ConfigAdvisorUI.View
         void licensing_OnReadyToStart(System.EventArgs e)
         {
             // The splash screen stays up for the whole licence check and is taken down only here,
-            // or by the error handler.
-            Invoke((MethodInvoker)(() => { splash.Close(); }));
+            // or by the error handler. It is closed on its own thread, where ShowDialog runs.
+            splash.Invoke((MethodInvoker)(() => { splash.Close(); }));
         }
 
         /// <summary>
@@ -745,7 +745,13 @@ namespace ConfigAdvisorUI.View
                 // child already present, index 0 is the screen being replaced. Example: the panel
                 // holds [ARS], adding DDMS gives [ARS, DDMS], and the removal leaves [DDMS].
                 p.Controls.Add(c);
-                if (p.Controls.Count > 1) p.Controls.RemoveAt(0);
+                if (p.Controls.Count > 1)
+                {
+                    Control replaced = p.Controls[0];
+                    p.Controls.RemoveAt(0);
+                    // A BlinkControl is made anew for each switch; the screens are kept for reuse.
+                    if (replaced is BlinkControl) replaced.Dispose();
+                }
             }
             catch (Exception ex)
             {
