@@ -283,6 +283,10 @@ namespace Tests
             Advisor.Click(radios, "btnAdd_Click");
             Assert.Equal(new[] { "1541", "1543" }, Advisor.Shown(screen));
             Assert.Equal(IPAddress.Parse("127.0.6.5"), Advisor.Remote(1541).Radio.CaiIPAddress);
+            // Sorted, the radios go by ID.
+            List<RadioAdvisor> sorted = new List<RadioAdvisor> { Advisor.Remote(1543), Advisor.Remote(1541) };
+            sorted.Sort();
+            Assert.Equal(new[] { 1541, 1543 }, sorted.Select(r => r.Radio.ID).ToArray());
 
             Advisor.Select(screen, 1543);
             Advisor.Click(radios, "pbDeleteItem_Click");

@@ -44,11 +44,11 @@ namespace ConfigAdvisorUI.Model
         public int CompareTo(object obj)
         {
             RadioAdvisor ra = (RadioAdvisor)obj;
-            if (!Equals(ra))
+            if (Equals(ra))
             {
                 return 0;
             }
-            return 1;
+            return Radio.ID != ra.Radio.ID ? Radio.ID.CompareTo(ra.Radio.ID) : Radio.CaiNetworkID.CompareTo(ra.Radio.CaiNetworkID);
         }
 
         public bool Equals(RadioAdvisor ra)
