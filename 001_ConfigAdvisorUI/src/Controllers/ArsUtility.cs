@@ -140,11 +140,11 @@ namespace ConfigAdvisorUI.Controllers
             int start = 0, end = 0;
             if (ValidateRange(first, last, out start, out end))
             {
+                if (this._arsThread != null)
+                    this._arsThread.Abort();
                 _arsSearch.Start = start;
                 _arsSearch.End = end;
                 _arsSearch.CAINetworkID = SettingsController.Instance.CaiNetwork;
-                if (this._arsThread != null)
-                    this._arsThread.Abort();
                 _arsThread = new Thread(_arsSearch.SearchRadios);
                 _arsThread.Start();
             }

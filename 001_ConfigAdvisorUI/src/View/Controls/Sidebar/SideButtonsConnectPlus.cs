@@ -109,6 +109,7 @@ namespace ConfigAdvisorUI.View.Controls.Sidebar
             switch (btnOption)
             {
                 case Buttons.PresenceNotifier:
+                    RestoreUnselectedButtonsColors(null);
                     btnPn.ChangeButtonColor();
                    
                     break;
@@ -116,6 +117,7 @@ namespace ConfigAdvisorUI.View.Controls.Sidebar
                     RestoreUnselectedButtonsColors(btnSendIndTextMsg);
                     break;
                 case Buttons.ReceiveTextMsg:
+                    RestoreUnselectedButtonsColors(null);
                     btnReceiveTextMsg.ChangeButtonColor();
                     break;
                 case Buttons.SendGroupTextMsg:
