@@ -203,6 +203,25 @@ namespace Tests
             {
                 Assert.NotNull(typeof(FrmMain).GetField(screen, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main));
             }
+
+            // A licence ready to start closes the splash from the main form's thread during Load;
+            // with the framework's cross-thread check on (as under a debugger) that must hold.
+            FrmMain next = new FrmMain();
+            Form nextSplash = (Form)typeof(FrmMain).GetField("splash", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(next);
+            Assert.True(Support.Wait(() => nextSplash.Visible), "splash shown");
+            IntPtr handle = next.Handle;
+            bool crossThreadCheck = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                typeof(FrmMain).GetMethod("licensing_OnReadyToStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { EventArgs.Empty });
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = crossThreadCheck;
+                next.Dispose();
+            }
+            Assert.True(Support.Wait(() => !nextSplash.Visible), "splash closed");
         }
 
         [Fact]
@@ -247,6 +266,12 @@ namespace Tests
         [Fact]
         public void RadiosAddedByHandAppearAndAreRemoved()
         {
+            // Before an environment is chosen, a radio takes the CAI networks of the settings.
+            Advisor.Settings();
+            RadioController.Instance.SetSystemConfiguration(SystemConfig.NONE);
+            RadioController.Instance.AddRadio(new[] { "1541" });
+            Assert.Equal(IPAddress.Parse("127.0.6.5"), Advisor.Remote(1541).Radio.CaiIPAddress);
+
             Advisor.ControlStation();
             CheckReachabilityControl screen = Advisor.Screen<CheckReachabilityControl>();
             RadiosControl radios = Advisor.Controls(screen).OfType<RadiosControl>().Single();
@@ -258,6 +283,10 @@ namespace Tests
             Advisor.Click(radios, "btnAdd_Click");
             Assert.Equal(new[] { "1541", "1543" }, Advisor.Shown(screen));
             Assert.Equal(IPAddress.Parse("127.0.6.5"), Advisor.Remote(1541).Radio.CaiIPAddress);
+            // Sorted, the radios go by ID.
+            List<RadioAdvisor> sorted = new List<RadioAdvisor> { Advisor.Remote(1543), Advisor.Remote(1541) };
+            sorted.Sort();
+            Assert.Equal(new[] { 1541, 1543 }, sorted.Select(r => r.Radio.ID).ToArray());
 
             Advisor.Select(screen, 1543);
             Advisor.Click(radios, "pbDeleteItem_Click");
