@@ -70,8 +70,7 @@ namespace Garlevik.Tms.Controller {
         public bool SendGroupMessage(int groupID, byte caiGroupNetworkID, string subject, string msg) {
             bool wasSent = false;
             try {
-                // A subject goes before the text, split by CRLF as Message.MessageSubject reads it.
-                this._tms.Send(groupID, caiGroupNetworkID, (string.IsNullOrEmpty(subject) ? msg : (subject + "\r\n" + msg)));
+                this._tms.Send(groupID, caiGroupNetworkID, msg);
                 wasSent = true;
             }
             catch (Exception ex) {
@@ -113,7 +112,7 @@ namespace Garlevik.Tms.Controller {
                     if ((callback != null)) {
                         requestAck = true;
                     }
-                    seqnumb = this._tms.Send(radioID, (string.IsNullOrEmpty(subject) ? msg : (subject + "\r\n" + msg)), requestAck);
+                    seqnumb = this._tms.Send(radioID, msg, requestAck);
                     if ((requestAck == true)) {
                         // Sequence numbers wrap, so an entry still pending under the same number
                         // is an older message's and is replaced.
