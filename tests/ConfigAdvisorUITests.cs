@@ -126,6 +126,34 @@ namespace Tests
             screen.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Runs act while a timer closes the message boxes it opens (modal, as the screens' error
+        /// handlers show them); returns how many were closed.
+        /// </summary>
+        public static int ClosingBoxes(Action act)
+        {
+            int closed = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    closed++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return closed;
+        }
+
         public static ListView List(Control screen)
         {
             return Controls(screen).OfType<ListView>().First();
@@ -369,11 +397,24 @@ namespace Tests
             member.OnReport += reports.Enqueue;
             try
             {
+                // Text service not connected: nothing is sent, the reason is shown in a box and
+                // the send can be tried again.
+                TextBox groupField = Advisor.Controls(group).OfType<TextBox>().Single();
+                groupField.Text = "1545";
+                Assert.Equal(1, Advisor.ClosingBoxes(() => Advisor.Click(group, "btnSend_Click")));
+                Assert.True(groupField.Enabled && Advisor.Controls(group).First(c => c.Name == "btnSend").Enabled);
+
+                // Local MNIS that is not running: the error stays, and no success follows.
+                RadioController.Instance.SetSystemConfiguration(SystemConfig.LOCAL_MNIS);
+                SettingsController.Instance.CaiNetwork = SettingsController.Instance.CaiGroupNetwork = 127;
+                Advisor.Click(group, "btnSend_Click");
+                Assert.False(((System.Windows.Forms.Timer)typeof(SendGroupTextMsgControl).GetField("_timer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(group)).Enabled);
+                Advisor.ControlStation();
+
                 member.Start();
                 TextUtility.Instance.Connect();
                 TextUtility.Instance.StartListen();
 
-                Advisor.Controls(group).OfType<TextBox>().Single().Text = "1545";
                 Advisor.Click(group, "btnSend_Click");
                 Assert.True(Support.Wait(() => reports.Any(r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default group message.\""))));
 

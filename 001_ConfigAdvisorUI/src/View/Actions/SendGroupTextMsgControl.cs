@@ -53,8 +53,8 @@ namespace ConfigAdvisorUI.View.Actions
 
         private void btnSend_Click(object sender, EventArgs e)
         {
-            // Input stays locked until the first timer tick or the local-interface error branch
-            // re-enables it.
+            // Input stays locked until the first timer tick, the local-interface error branch or
+            // the catch below re-enables it.
             btnSend.Enabled = false;
             txGroup.Enabled = false;
             pbFeedback.Visible = true;
@@ -79,19 +79,27 @@ namespace ConfigAdvisorUI.View.Actions
 
                         if (Controllers.RadioController.Instance.CheckLocalRadioInterface(true))
                         {
-                            Controllers.TextUtility.Instance.SendGroupTextMessage(DEFAULT_TEXT_MSG, group);
+                            if (!Controllers.TextUtility.Instance.SendGroupTextMessage(DEFAULT_TEXT_MSG, group))
+                            {
+                                throw new Exception(Properties.Resources.ERROR_TMS_CONN_UTILITY);
+                            }
                         }
                         else
                         {
                             pbFeedback.Image = Properties.Resources.error_sendmessage;
                             btnSend.Enabled = true;
                             txGroup.Enabled = true;
+                            // Nothing was sent: the error image stays and the timer is not started.
+                            return;
                         }
 
                         break;
                     // This topology sends without the local radio interface check.
                     case Controllers.RepeaterTopology.ConnectPlus:
-                        Controllers.TextUtility.Instance.SendConnectPlusGroupTextMessage(DEFAULT_TEXT_MSG, group);
+                        if (!Controllers.TextUtility.Instance.SendConnectPlusGroupTextMessage(DEFAULT_TEXT_MSG, group))
+                        {
+                            throw new Exception(Properties.Resources.ERROR_TMS_CONN_UTILITY);
+                        }
                         break;
                 }
              
@@ -100,6 +108,9 @@ namespace ConfigAdvisorUI.View.Actions
             }
             catch (Exception ex)
             {
+                pbFeedback.Visible = false;
+                btnSend.Enabled = true;
+                txGroup.Enabled = true;
                 MessageBox.Show(this, ex.Message, Properties.Resources.APPLICATION_NAME, MessageBoxButtons.OK);
             }
         }
