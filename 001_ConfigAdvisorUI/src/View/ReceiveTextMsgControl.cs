@@ -84,14 +84,17 @@ namespace ConfigAdvisorUI.View
 
             string taskNotification = string.Empty;
             pbFeedback.Visible = true;
+            // The port text is read here, on the UI thread; the task uses the copies.
+            bool valid = ValidateFields();
+            string port = txPortNumber.Text;
             // Reconnect runs off the UI thread. Control updates go back through BeginInvoke.
             Task.Factory.StartNew(() =>
                 {
-                    if (ValidateFields())
+                    if (valid)
                     {
                         // The port is set in memory before Reconnect but saved only when the
                         // reconnect raises no exception.
-                        SettingsController.Instance.TmsPort = Int32.Parse(txPortNumber.Text);
+                        SettingsController.Instance.TmsPort = Int32.Parse(port);
                         try
                         {
                             TextUtility.Instance.Reconnect();

@@ -267,13 +267,16 @@ namespace ConfigAdvisorUI.View.Controls
 
             pbFeedback.Visible = true;
             DisplayArsFields(false);
+            // The port text is read here, on the UI thread; the task uses the copies.
+            bool valid = ValidateFields();
+            string port = txPortNumber.Text;
             Task.Factory.StartNew(() =>
             {
-                if (ValidateFields())
+                if (valid)
                 {
                     // The port is stored before Reconnect is called. Parse is reached only after
                     // ValidateFields accepted the text.
-                    SettingsController.Instance.ArsPort = Int32.Parse(txPortNumber.Text);
+                    SettingsController.Instance.ArsPort = Int32.Parse(port);
                     bool connSuccess = false;
                     try
                     {

@@ -153,6 +153,9 @@ namespace ConfigAdvisorUI.View.Controls
             String taskNotification = string.Empty;
             this.pbFeedback.Visible = true;
 
+            // The fields are read here, on the UI thread; the task uses the copies.
+            bool valid = this.ValidateFields();
+            string ipText = this.txIP.Text, port = this.txPortNumber.Text;
             // Runs on a pool thread; every control update after the reconnect is posted back with
             // BeginInvoke. If the IP does not parse or the fields fail validation, nothing is
             // posted, so OK stays hidden and the feedback image stays shown.
@@ -160,13 +163,13 @@ namespace ConfigAdvisorUI.View.Controls
             {
                 IPAddress ip;                
 
-                if (IPAddress.TryParse(txIP.Text, out ip))
+                if (IPAddress.TryParse(ipText, out ip))
                 {
-                    if (this.ValidateFields())
+                    if (valid)
                     {
                         // The settings change before the reconnect is tried, but they are saved to
                         // disk only when it succeeds.
-                        SettingsController.Instance.DdmsPort = int.Parse(this.txPortNumber.Text);
+                        SettingsController.Instance.DdmsPort = int.Parse(port);
                         SettingsController.Instance.DdmsIP = ip.ToString();                    
 
                         try

@@ -113,17 +113,20 @@ namespace ConfigAdvisorUI.View.Controls
             radiosControl1.Clear();
             radiosControl1.ClearRadioList();
 
+            // The fields are read here, on the UI thread; the task uses the copies.
+            bool valid = ValidateFields();
+            string ip = txIP.Text, port = txPortNumber.Text;
             // Reconnect and subscribe run on a task so the UI thread does not wait on the network.
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-                    if (ValidateFields())
+                    if (valid)
                     {
                         // Saved before reconnecting because the timer callback copies these stored
                         // values back into the boxes.
-                        Controllers.SettingsController.Instance.PNPort = int.Parse(txPortNumber.Text);
-                        Controllers.SettingsController.Instance.XRCIP = txIP.Text;
+                        Controllers.SettingsController.Instance.PNPort = int.Parse(port);
+                        Controllers.SettingsController.Instance.XRCIP = ip;
 
                         Controllers.PresenceNotifierUtility.Instance.Reconnect(IPAddress.Parse(Controllers.SettingsController.Instance.XRCIP), Controllers.SettingsController.Instance.PNPort);
                         Controllers.PresenceNotifierUtility.Instance.SendSubscribeMessageNotUnkown();

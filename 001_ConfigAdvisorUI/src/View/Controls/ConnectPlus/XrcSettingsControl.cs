@@ -53,6 +53,8 @@ namespace ConfigAdvisorUI.View.Controls.ConnectPlus
             pbWait.Visible = true;
             string taskNotification = string.Empty;
 
+            // The fields are read here, on the UI thread; the task uses the copies.
+            string ipText = txIPAddress.Text, caiNetwork = txCaiNetworkID.Text, caiGroupNetwork = txCaiGroupNetworkID.Text;
             // The work runs on a pool thread, so every change to the controls below is posted back
             // to the UI thread with BeginInvoke.
             Task.Factory.StartNew(() =>
@@ -62,15 +64,15 @@ namespace ConfigAdvisorUI.View.Controls.ConnectPlus
                 // Verify IP address
                 System.Net.IPAddress ip;
                 // If the address does not parse, nothing is stored and no event is raised.
-                if (System.Net.IPAddress.TryParse(txIPAddress.Text, out ip))
+                if (System.Net.IPAddress.TryParse(ipText, out ip))
                 {
                     // The parsed address is stored in its ToString form rather than as the raw
                     // typed text.
                     SettingsController.Instance.XRCIP = ip.ToString();
                     // These settings are bytes, so each field must hold a number from 0 to 255 or
                     // Byte.Parse throws.
-                    SettingsController.Instance.CaiNetwork = Byte.Parse(txCaiNetworkID.Text);
-                    SettingsController.Instance.CaiGroupNetwork = Byte.Parse(txCaiGroupNetworkID.Text);
+                    SettingsController.Instance.CaiNetwork = Byte.Parse(caiNetwork);
+                    SettingsController.Instance.CaiGroupNetwork = Byte.Parse(caiGroupNetwork);
 
                     try
                     {
