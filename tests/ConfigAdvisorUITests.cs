@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -422,6 +423,18 @@ namespace Tests
                 Assert.True(Support.Wait(() => Advisor.List(receive).Items.Count == 1));
                 ListViewItem shown = Advisor.List(receive).Items[0];
                 Assert.Equal(new[] { "1541", Advisor.TmsPort.ToString(), "Hello PC" }, new[] { shown.SubItems[1].Text, shown.SubItems[2].Text, shown.SubItems[5].Text });
+
+                // A port another program holds for itself alone: the reconnect fails, and OK stays
+                // on for another try once the result icon is gone.
+                using (Socket taken = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+                {
+                    taken.Bind(new IPEndPoint(IPAddress.Parse(Advisor.Pc), 46017));
+                    Advisor.Controls(receive).First(c => c.Name == "txPortNumber").Text = "46017";
+                    Advisor.Click(receive, "btnOk_Click");
+                    Control ok = Advisor.Controls(receive).First(c => c.Name == "btnOk");
+                    Assert.True(Support.Wait(() => ok.Visible));
+                    Assert.True(ok.Enabled);
+                }
             }
             finally
             {
@@ -595,6 +608,10 @@ namespace Tests
                 Assert.Equal(new[] { "1795", "1796" }, Advisor.Shown(screen));
                 Assert.Contains(reports, r => r.EndsWith("to \"1795.1\""));
                 Assert.Contains(reports, r => r.EndsWith("to \"1796.1\""));
+                // The subscribe button comes back, ready for another subscription.
+                Control subscribe = Advisor.Controls(screen).First(c => c.Name == "btnQuery");
+                Assert.True(Support.Wait(() => subscribe.Visible));
+                Assert.True(subscribe.Enabled);
             }
             finally
             {

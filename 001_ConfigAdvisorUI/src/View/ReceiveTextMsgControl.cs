@@ -49,11 +49,11 @@ namespace ConfigAdvisorUI.View
                 return;
             }
 
-            // Puts the panel back to its idle state. OK stays disabled until the port text changes
-            // or a disconnect is reported.
+            // Puts the panel back to its idle state. While connected, OK stays disabled until the
+            // port text changes or a disconnect is reported; after a failed reconnect it stays on.
             pbFeedback.Visible = false;
             pbFeedback.Image = Properties.Resources.wait_bars;
-            btnOk.Enabled = false;
+            btnOk.Enabled = !TextUtility.Instance.IsConnected;
             btnOk.Visible = true;
             pbFeedback.Location = new Point(162, 14);
         }

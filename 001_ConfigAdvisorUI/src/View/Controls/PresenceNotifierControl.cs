@@ -135,10 +135,10 @@ namespace ConfigAdvisorUI.View.Controls
                         _timerSearchQuery.Change(2000, Timeout.Infinite);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // On failure the timer is never armed, so the button and wait icon are
-                    // restored here instead.
+                    // restored here instead, and the reason is shown.
                     if (this.InvokeRequired)
                     {
                         this.BeginInvoke(new Action(() =>
@@ -146,6 +146,7 @@ namespace ConfigAdvisorUI.View.Controls
                                 btnQuery.Enabled = true;
                                 pbWaitQuery.Visible = false;
                                 btnQuery.Visible = true;
+                                MessageBox.Show(this, ex.Message, Properties.Resources.APPLICATION_NAME, MessageBoxButtons.OK);
                             }));
                     }
                 }
@@ -201,6 +202,7 @@ namespace ConfigAdvisorUI.View.Controls
 
             pbWaitQuery.Visible = false;
             btnQuery.Visible = true;
+            btnQuery.Enabled = true;
             txIP.Text = Controllers.SettingsController.Instance.XRCIP;
             txPortNumber.Text = Controllers.SettingsController.Instance.PNPort.ToString();
         }
