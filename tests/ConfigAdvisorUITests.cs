@@ -292,6 +292,14 @@ namespace Tests
             Advisor.Click(radios, "pbDeleteItem_Click");
             Assert.Equal(new[] { "1541" }, Advisor.Shown(screen));
             Assert.Equal(new[] { 1541 }, RadioController.Instance.StoreRemote.Select(r => r.Radio.ID).ToArray());
+
+            // Without the add slot the first radio is at index 0, and a click on it counts.
+            radios.ShowAddItem = false;
+            int clicks = 0;
+            radios.OnLvRadiosClick += () => clicks++;
+            Advisor.Select(screen, 1541);
+            typeof(RadiosControl).GetMethod("lvRadios_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(radios, new object[] { Advisor.List(screen), EventArgs.Empty });
+            Assert.Equal(1, clicks);
             Advisor.Reset();
         }
     }
@@ -483,6 +491,12 @@ namespace Tests
                 Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, request(1543));
                 Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, request(1544));
                 Assert.Equal(new[] { "1543 error 7", "1544 timeout" }, failures);
+
+                // An empty port: the request fails before it is sent, and is recorded so.
+                Advisor.Controls(screen).First(c => c.Name == "txPortNumber").Text = "";
+                Advisor.Select(screen, 1541);
+                Assert.Equal(1, Advisor.ClosingBoxes(() => Advisor.Click(screen, "btnRequest_Click")));
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1541).LocationStatus);
             }
             finally
             {
@@ -512,6 +526,22 @@ namespace Tests
                 Advisor.Select(screen, 1542);
                 Advisor.Click(screen, "btnCheck_Click");
                 Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1542).ReachabilityStatus);
+
+                // An unreachable radio, as the ping thread reports it (before the real reply, which
+                // the ping's own 200 ms pause holds back): the first step is marked failed, and the
+                // radio can be checked again.
+                Advisor.RouteThroughLocalRadio();
+                Advisor.Select(screen, 1541);
+                Advisor.Click(screen, "btnCheck_Click");
+                PingController.ErrorResultDelegate unreachable = (PingController.ErrorResultDelegate)typeof(PingController).GetField("OnUnreachableRadio", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PingController.Instance);
+                Thread pingThread = new Thread(() => unreachable(Advisor.Remote(1541).Radio));
+                pingThread.Start();
+                pingThread.Join();
+                Application.DoEvents();
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1541).ReachabilityStatus);
+                Assert.False(Advisor.Controls(screen).OfType<WaitControl>().Single().Controls.Find("pbLoading2", true).Single().Visible);
+                Advisor.Select(screen, 1541);
+                Assert.True(Advisor.Controls(screen).First(c => c.Name == "btnCheck").Enabled);
             }
             finally
             {
@@ -539,6 +569,8 @@ namespace Tests
             RadioController.Instance.SetSystemConfiguration(SystemConfig.REMOTE_MNIS);
             DdmsServer ddms = new DdmsServer(IPAddress.Parse("127.0.7.1"), Options(Advisor.DdmsPort.ToString(), "1793,1794"));
             DdmsControl screen = Advisor.Screen<DdmsControl>();
+            // 1794 is also added by hand, so the announced 1794 is a discovery entry of its own.
+            RadioController.Instance.AddRadio(new[] { "1794" });
             try
             {
                 ddms.Start();
@@ -546,6 +578,8 @@ namespace Tests
                 Advisor.Click(screen, "btnSearch_Click");
                 Assert.True(Support.Wait(() => Advisor.Shown(screen).Length == 2));
                 Assert.Equal(new[] { "1793", "1794" }, Advisor.Shown(screen));
+                Advisor.Select(screen, 1794);
+                Assert.Equal(1794, Advisor.Controls(screen).OfType<RadiosControl>().Single().SelectedRadioAdvisor.Radio.ID);
                 Assert.Equal(IPAddress.Parse("127.0.7.2"), RadioController.Instance.StoreRemoteDiscovery.Single(r => r.Radio.ID == 1794).Radio.CaiIPAddress);
             }
             finally

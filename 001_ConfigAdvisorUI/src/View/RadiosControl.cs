@@ -212,7 +212,8 @@ namespace ConfigAdvisorUI.View
 		{
 			var listView = (ListView)sender;
 
-			if (listView.SelectedIndices.Count > 0 && listView.SelectedItems[0].Index != 0)
+			// Index 0 is the placeholder only while the add slot is shown.
+			if (listView.SelectedIndices.Count > 0 && (listView.SelectedItems[0].Index != 0 || !_showAddItem))
 			{
 				if (OnLvRadiosClick != null)
 					OnLvRadiosClick();
@@ -238,9 +239,9 @@ namespace ConfigAdvisorUI.View
 
 					_selectedItem = item;
 
-					if (RadioController.Instance.StoreRemote != null)
+					if (List != null)
 					{
-						foreach (RadioAdvisor radio in RadioController.Instance.StoreRemote)
+						foreach (RadioAdvisor radio in List)
 						{
 							// This matches the hash code written to the hidden column by FillList.
 							// The first equal hash wins. If nothing matches, _selectedRadio keeps

@@ -175,6 +175,12 @@ namespace ConfigAdvisorUI.View
             }
             catch (Exception ex)
             {
+                // A request that failed after the wait panel was shown is recorded as failed, and
+                // the panel offers its close button.
+                if (RadiosControl.SelectedRadioAdvisor != null)
+                {
+                    FailBeforeTest();
+                }
                 MessageBox.Show(
                     this,
                     ex.Message,

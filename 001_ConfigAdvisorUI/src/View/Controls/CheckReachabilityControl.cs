@@ -251,6 +251,8 @@ namespace ConfigAdvisorUI.View.Controls
                 return;
             }
 
+            // The ping has ended, so the check button may come back.
+            _running = false;
             FailBeforeTest();
         }
 
