@@ -204,6 +204,7 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
             DisplayControl(controlStationButtonsControl1, pLeft);
             DisplayControl(localMnisButtonsControl1, pMid);
             DisplayControl(_remoteMnisSettingsControl, pRight);
+            _remoteMnisSettingsControl.ValidateWarning(errorMessage);
         }
 
         private void DisplayDefaultScreen()

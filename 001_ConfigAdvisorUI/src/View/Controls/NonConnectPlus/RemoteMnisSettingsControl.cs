@@ -26,6 +26,15 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
         }
 
         /// <summary>
+        /// Shows errorMsg under the fields; a blank message hides the warning.
+        /// </summary>
+        public void ValidateWarning(String errorMsg)
+        {
+            lblWarning.Text = errorMsg;
+            lblWarning.Visible = !String.IsNullOrWhiteSpace(errorMsg);
+        }
+
+        /// <summary>
         /// The values stay in memory even when Save refuses them (its own ranges). DDMS runs on the
         /// remote gateway, so DdmsIP takes the MNIS address.
         /// </summary>
