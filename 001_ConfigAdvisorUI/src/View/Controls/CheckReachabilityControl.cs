@@ -390,6 +390,10 @@ namespace ConfigAdvisorUI.View.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _timerSuccess.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -10,6 +10,15 @@ namespace ConfigAdvisorUI.View.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                Controllers.DdmsUtility.Instance.OnError -= DdmsUtility_OnError;
+                Controllers.DdmsUtility.Instance.OnConnect -= DdmsUtility_OnConnect;
+                Controllers.DdmsUtility.Instance.OnMessageReceived -= Instance_OnMessageReceived;
+                _timerSearchQuery.Dispose();
+                _feedbackPortChangeTimer.Dispose();
+                _feedbackErrorTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -10,6 +10,10 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                Controllers.RadioController.Instance.OnError -= RadioController_OnError;
+            }
             base.Dispose(disposing);
         }
 

@@ -217,6 +217,15 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
                 };
                 // Marshals to the UI thread, because BindingRadioCombos touches controls.
                 this.Invoke(dispBindingRadioCombos);
+                try
+                {
+                    // Ends the load, so what it threw is shown as a radio error.
+                    ((Action)((System.Runtime.Remoting.Messaging.AsyncResult)result).AsyncDelegate).EndInvoke(result);
+                }
+                catch (Exception ex)
+                {
+                    RadioController_OnError(ex.Message);
+                }
             }
         }
 
