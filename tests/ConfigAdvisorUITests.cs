@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -124,6 +125,34 @@ namespace Tests
         public static void Click(object screen, string handler)
         {
             screen.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs act while a timer closes the message boxes it opens (modal, as the screens' error
+        /// handlers show them); returns how many were closed.
+        /// </summary>
+        public static int ClosingBoxes(Action act)
+        {
+            int closed = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    closed++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return closed;
         }
 
         public static ListView List(Control screen)
@@ -292,6 +321,14 @@ namespace Tests
             Advisor.Click(radios, "pbDeleteItem_Click");
             Assert.Equal(new[] { "1541" }, Advisor.Shown(screen));
             Assert.Equal(new[] { 1541 }, RadioController.Instance.StoreRemote.Select(r => r.Radio.ID).ToArray());
+
+            // Without the add slot the first radio is at index 0, and a click on it counts.
+            radios.ShowAddItem = false;
+            int clicks = 0;
+            radios.OnLvRadiosClick += () => clicks++;
+            Advisor.Select(screen, 1541);
+            typeof(RadiosControl).GetMethod("lvRadios_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(radios, new object[] { Advisor.List(screen), EventArgs.Empty });
+            Assert.Equal(1, clicks);
             Advisor.Reset();
         }
     }
@@ -398,11 +435,24 @@ namespace Tests
             member.OnReport += reports.Enqueue;
             try
             {
+                // Text service not connected: nothing is sent, the reason is shown in a box and
+                // the send can be tried again.
+                TextBox groupField = Advisor.Controls(group).OfType<TextBox>().Single();
+                groupField.Text = "1545";
+                Assert.Equal(1, Advisor.ClosingBoxes(() => Advisor.Click(group, "btnSend_Click")));
+                Assert.True(groupField.Enabled && Advisor.Controls(group).First(c => c.Name == "btnSend").Enabled);
+
+                // Local MNIS that is not running: the error stays, and no success follows.
+                RadioController.Instance.SetSystemConfiguration(SystemConfig.LOCAL_MNIS);
+                SettingsController.Instance.CaiNetwork = SettingsController.Instance.CaiGroupNetwork = 127;
+                Advisor.Click(group, "btnSend_Click");
+                Assert.False(((System.Windows.Forms.Timer)typeof(SendGroupTextMsgControl).GetField("_timer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(group)).Enabled);
+                Advisor.ControlStation();
+
                 member.Start();
                 TextUtility.Instance.Connect();
                 TextUtility.Instance.StartListen();
 
-                Advisor.Controls(group).OfType<TextBox>().Single().Text = "1545";
                 Advisor.Click(group, "btnSend_Click");
                 Assert.True(Support.Wait(() => reports.Any(r => r.StartsWith("TMS text from " + Advisor.Pc) && r.EndsWith("text \"Default group message.\""))));
 
@@ -410,6 +460,18 @@ namespace Tests
                 Assert.True(Support.Wait(() => Advisor.List(receive).Items.Count == 1));
                 ListViewItem shown = Advisor.List(receive).Items[0];
                 Assert.Equal(new[] { "1541", Advisor.TmsPort.ToString(), "Hello PC" }, new[] { shown.SubItems[1].Text, shown.SubItems[2].Text, shown.SubItems[5].Text });
+
+                // A port another program holds for itself alone: the reconnect fails, and OK stays
+                // on for another try once the result icon is gone.
+                using (Socket taken = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+                {
+                    taken.Bind(new IPEndPoint(IPAddress.Parse(Advisor.Pc), 46017));
+                    Advisor.Controls(receive).First(c => c.Name == "txPortNumber").Text = "46017";
+                    Advisor.Click(receive, "btnOk_Click");
+                    Control ok = Advisor.Controls(receive).First(c => c.Name == "btnOk");
+                    Assert.True(Support.Wait(() => ok.Visible));
+                    Assert.True(ok.Enabled);
+                }
             }
             finally
             {
@@ -458,6 +520,12 @@ namespace Tests
                 Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, request(1543));
                 Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, request(1544));
                 Assert.Equal(new[] { "1543 error 7", "1544 timeout" }, failures);
+
+                // An empty port: the request fails before it is sent, and is recorded so.
+                Advisor.Controls(screen).First(c => c.Name == "txPortNumber").Text = "";
+                Advisor.Select(screen, 1541);
+                Assert.Equal(1, Advisor.ClosingBoxes(() => Advisor.Click(screen, "btnRequest_Click")));
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1541).LocationStatus);
             }
             finally
             {
@@ -487,6 +555,22 @@ namespace Tests
                 Advisor.Select(screen, 1542);
                 Advisor.Click(screen, "btnCheck_Click");
                 Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1542).ReachabilityStatus);
+
+                // An unreachable radio, as the ping thread reports it (before the real reply, which
+                // the ping's own 200 ms pause holds back): the first step is marked failed, and the
+                // radio can be checked again.
+                Advisor.RouteThroughLocalRadio();
+                Advisor.Select(screen, 1541);
+                Advisor.Click(screen, "btnCheck_Click");
+                PingController.ErrorResultDelegate unreachable = (PingController.ErrorResultDelegate)typeof(PingController).GetField("OnUnreachableRadio", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(PingController.Instance);
+                Thread pingThread = new Thread(() => unreachable(Advisor.Remote(1541).Radio));
+                pingThread.Start();
+                pingThread.Join();
+                Application.DoEvents();
+                Assert.Equal(RadioTestStatus.Unsuccessfully_Tested, Advisor.Remote(1541).ReachabilityStatus);
+                Assert.False(Advisor.Controls(screen).OfType<WaitControl>().Single().Controls.Find("pbLoading2", true).Single().Visible);
+                Advisor.Select(screen, 1541);
+                Assert.True(Advisor.Controls(screen).First(c => c.Name == "btnCheck").Enabled);
             }
             finally
             {
@@ -514,6 +598,8 @@ namespace Tests
             RadioController.Instance.SetSystemConfiguration(SystemConfig.REMOTE_MNIS);
             DdmsServer ddms = new DdmsServer(IPAddress.Parse("127.0.7.1"), Options(Advisor.DdmsPort.ToString(), "1793,1794"));
             DdmsControl screen = Advisor.Screen<DdmsControl>();
+            // 1794 is also added by hand, so the announced 1794 is a discovery entry of its own.
+            RadioController.Instance.AddRadio(new[] { "1794" });
             try
             {
                 ddms.Start();
@@ -521,6 +607,8 @@ namespace Tests
                 Advisor.Click(screen, "btnSearch_Click");
                 Assert.True(Support.Wait(() => Advisor.Shown(screen).Length == 2));
                 Assert.Equal(new[] { "1793", "1794" }, Advisor.Shown(screen));
+                Advisor.Select(screen, 1794);
+                Assert.Equal(1794, Advisor.Controls(screen).OfType<RadiosControl>().Single().SelectedRadioAdvisor.Radio.ID);
                 Assert.Equal(IPAddress.Parse("127.0.7.2"), RadioController.Instance.StoreRemoteDiscovery.Single(r => r.Radio.ID == 1794).Radio.CaiIPAddress);
             }
             finally
@@ -583,6 +671,10 @@ namespace Tests
                 Assert.Equal(new[] { "1795", "1796" }, Advisor.Shown(screen));
                 Assert.Contains(reports, r => r.EndsWith("to \"1795.1\""));
                 Assert.Contains(reports, r => r.EndsWith("to \"1796.1\""));
+                // The subscribe button comes back, ready for another subscription.
+                Control subscribe = Advisor.Controls(screen).First(c => c.Name == "btnQuery");
+                Assert.True(Support.Wait(() => subscribe.Visible));
+                Assert.True(subscribe.Enabled);
             }
             finally
             {

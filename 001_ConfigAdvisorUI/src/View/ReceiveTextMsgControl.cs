@@ -49,11 +49,11 @@ namespace ConfigAdvisorUI.View
                 return;
             }
 
-            // Puts the panel back to its idle state. OK stays disabled until the port text changes
-            // or a disconnect is reported.
+            // Puts the panel back to its idle state. While connected, OK stays disabled until the
+            // port text changes or a disconnect is reported; after a failed reconnect it stays on.
             pbFeedback.Visible = false;
             pbFeedback.Image = Properties.Resources.wait_bars;
-            btnOk.Enabled = false;
+            btnOk.Enabled = !TextUtility.Instance.IsConnected;
             btnOk.Visible = true;
             pbFeedback.Location = new Point(162, 14);
         }
@@ -84,14 +84,17 @@ namespace ConfigAdvisorUI.View
 
             string taskNotification = string.Empty;
             pbFeedback.Visible = true;
+            // The port text is read here, on the UI thread; the task uses the copies.
+            bool valid = ValidateFields();
+            string port = txPortNumber.Text;
             // Reconnect runs off the UI thread. Control updates go back through BeginInvoke.
             Task.Factory.StartNew(() =>
                 {
-                    if (ValidateFields())
+                    if (valid)
                     {
                         // The port is set in memory before Reconnect but saved only when the
                         // reconnect raises no exception.
-                        SettingsController.Instance.TmsPort = Int32.Parse(txPortNumber.Text);
+                        SettingsController.Instance.TmsPort = Int32.Parse(port);
                         try
                         {
                             TextUtility.Instance.Reconnect();

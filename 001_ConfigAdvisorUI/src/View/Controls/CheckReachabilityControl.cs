@@ -251,6 +251,8 @@ namespace ConfigAdvisorUI.View.Controls
                 return;
             }
 
+            // The ping has ended, so the check button may come back.
+            _running = false;
             FailBeforeTest();
         }
 
@@ -387,6 +389,10 @@ namespace ConfigAdvisorUI.View.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _timerSuccess.Dispose();
             }
             base.Dispose(disposing);
         }

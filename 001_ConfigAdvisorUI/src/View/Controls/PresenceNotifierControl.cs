@@ -113,17 +113,20 @@ namespace ConfigAdvisorUI.View.Controls
             radiosControl1.Clear();
             radiosControl1.ClearRadioList();
 
+            // The fields are read here, on the UI thread; the task uses the copies.
+            bool valid = ValidateFields();
+            string ip = txIP.Text, port = txPortNumber.Text;
             // Reconnect and subscribe run on a task so the UI thread does not wait on the network.
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-                    if (ValidateFields())
+                    if (valid)
                     {
                         // Saved before reconnecting because the timer callback copies these stored
                         // values back into the boxes.
-                        Controllers.SettingsController.Instance.PNPort = int.Parse(txPortNumber.Text);
-                        Controllers.SettingsController.Instance.XRCIP = txIP.Text;
+                        Controllers.SettingsController.Instance.PNPort = int.Parse(port);
+                        Controllers.SettingsController.Instance.XRCIP = ip;
 
                         Controllers.PresenceNotifierUtility.Instance.Reconnect(IPAddress.Parse(Controllers.SettingsController.Instance.XRCIP), Controllers.SettingsController.Instance.PNPort);
                         Controllers.PresenceNotifierUtility.Instance.SendSubscribeMessageNotUnkown();
@@ -132,10 +135,10 @@ namespace ConfigAdvisorUI.View.Controls
                         _timerSearchQuery.Change(2000, Timeout.Infinite);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // On failure the timer is never armed, so the button and wait icon are
-                    // restored here instead.
+                    // restored here instead, and the reason is shown.
                     if (this.InvokeRequired)
                     {
                         this.BeginInvoke(new Action(() =>
@@ -143,6 +146,7 @@ namespace ConfigAdvisorUI.View.Controls
                                 btnQuery.Enabled = true;
                                 pbWaitQuery.Visible = false;
                                 btnQuery.Visible = true;
+                                MessageBox.Show(this, ex.Message, Properties.Resources.APPLICATION_NAME, MessageBoxButtons.OK);
                             }));
                     }
                 }
@@ -198,6 +202,7 @@ namespace ConfigAdvisorUI.View.Controls
 
             pbWaitQuery.Visible = false;
             btnQuery.Visible = true;
+            btnQuery.Enabled = true;
             txIP.Text = Controllers.SettingsController.Instance.XRCIP;
             txPortNumber.Text = Controllers.SettingsController.Instance.PNPort.ToString();
         }
