@@ -117,7 +117,7 @@ namespace ConfigAdvisorUI.View.Controls
             this.btnReceiveTextMsg.UseVisualStyleBackColor = false;
             this.btnReceiveTextMsg.Click += new System.EventHandler(this.btnReceiveTextMsg_Click);
             this.btnReceiveTextMsg.MouseLeave += new System.EventHandler(this.btnReceiveTextMsg_MouseLeave);
-            this.btnReceiveTextMsg.MouseHover += new System.EventHandler(this.btnReceiveTextMsg_MouseHovert);
+            this.btnReceiveTextMsg.MouseHover += new System.EventHandler(this.btnReceiveTextMsg_MouseHover);
             // 
             // btnSendGroupTextMsg
             // 
@@ -149,7 +149,7 @@ namespace ConfigAdvisorUI.View.Controls
             this.btnRequestLocation.Text = "REQUEST LOCATION";
             this.btnRequestLocation.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnRequestLocation.UseVisualStyleBackColor = false;
-            this.btnRequestLocation.Click += new System.EventHandler(this.btnResquestLocation_Click);
+            this.btnRequestLocation.Click += new System.EventHandler(this.btnRequestLocation_Click);
             // 
             // pbBackToMainMenu
             // 

@@ -33,7 +33,7 @@ namespace ConfigAdvisorUI.View.Controls
             // These singletons may raise events off the UI thread, so every handler below marshals
             // through BeginInvoke.
             ConfigAdvisorUI.Controllers.ArsUtility.Instance.OnServerStarted += new Controllers.ArsUtility.StatusDelegate(ArsDdms_OnServerStarted);
-            ConfigAdvisorUI.Controllers.DdmsUtility.Instance.OnConnect += new Controllers.DdmsUtility.DefaultDelegate(Ddms_OnServerConected);
+            ConfigAdvisorUI.Controllers.DdmsUtility.Instance.OnConnect += new Controllers.DdmsUtility.DefaultDelegate(Ddms_OnServerConnected);
             ConfigAdvisorUI.Controllers.DdmsUtility.Instance.OnDisconnect += new Controllers.DdmsUtility.DefaultDelegate(Instance_OnDisconnect);
             ConfigAdvisorUI.Controllers.TextUtility.Instance.OnListenerStarted += new Controllers.TextUtility.NoParametersDelegate(Instance_OnListenerStarted);
             ConfigAdvisorUI.Controllers.TextUtility.Instance.OnDisconnect += new Controllers.TextUtility.NoParametersDelegate(Instance_OnListenerStopped);
@@ -204,13 +204,13 @@ namespace ConfigAdvisorUI.View.Controls
         #endregion
 
         #region private Methods
-        void Ddms_OnServerConected()
+        void Ddms_OnServerConnected()
         {
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(new Action(() =>
                 {
-                    Ddms_OnServerConected();
+                    Ddms_OnServerConnected();
                 }));
             }
             else
@@ -344,7 +344,7 @@ namespace ConfigAdvisorUI.View.Controls
             DisplaySendGroupControl(false);
             ChangeButtonsColors(btnReceiveTextMsg);
             // Same reason as the Ars click: the hover shade must follow the selected colour.
-            btnReceiveTextMsg_MouseHovert(sender, e);
+            btnReceiveTextMsg_MouseHover(sender, e);
             if (OnReceiveTextMsgClicked != null)
             {
                 OnReceiveTextMsgClicked(this);
@@ -361,7 +361,7 @@ namespace ConfigAdvisorUI.View.Controls
                 OnSendGroupTextMsgClicked(this);
             }
         }
-        private void btnResquestLocation_Click(object sender, EventArgs e)
+        private void btnRequestLocation_Click(object sender, EventArgs e)
         {
             DisplaySendGroupControl(false);
             ChangeButtonsColors(btnRequestLocation);
@@ -513,7 +513,7 @@ namespace ConfigAdvisorUI.View.Controls
             Button btn = (Button)sender;
             pbStatusArsDdms.BackColor = btn.BackColor;
         }
-        private void btnReceiveTextMsg_MouseHovert(object sender, EventArgs e)
+        private void btnReceiveTextMsg_MouseHover(object sender, EventArgs e)
         {
             pbStatusReceiveTextMsg.BackColor = btnReceiveTextMsg.BackColor == _gray ? _statusHoverGray : _statusHoverBlue;
         }
