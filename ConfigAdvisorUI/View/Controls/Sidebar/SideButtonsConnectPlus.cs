@@ -51,8 +51,8 @@ namespace ConfigAdvisorUI.View.Controls.Sidebar
             _backImageHover = Resources.ConnectPlus_xrc_over;
             // Service events may arrive off the UI thread. Each handler below re-posts itself
             // through BeginInvoke before touching any control.
-            Controllers.PresenceNotifierUtility.Instance.OnConnect += PN_OnServerConected;
-            Controllers.PresenceNotifierUtility.Instance.OnDisconnect += PN_OnServerDisconected;
+            Controllers.PresenceNotifierUtility.Instance.OnConnect += PN_OnServerConnected;
+            Controllers.PresenceNotifierUtility.Instance.OnDisconnect += PN_OnServerDisconnected;
             Controllers.TextUtility.Instance.OnListenerStarted += Instance_OnListenerStarted;
             // The text service's disconnect is what marks the receive listener as stopped.
             Controllers.TextUtility.Instance.OnDisconnect += Instance_OnListenerStopped;
@@ -60,21 +60,21 @@ namespace ConfigAdvisorUI.View.Controls.Sidebar
             btnReceiveTextMsg.OnButtonClick += BtnReceiveTextMsg_Click;
         }       
 
-        private void PN_OnServerConected()
+        private void PN_OnServerConnected()
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action(() => PN_OnServerConected()));
+                this.BeginInvoke(new Action(() => PN_OnServerConnected()));
                 return;
             }
             SetPnStatus(true);
         }
 
-        private void PN_OnServerDisconected()
+        private void PN_OnServerDisconnected()
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new Action(() => PN_OnServerDisconected()));
+                this.BeginInvoke(new Action(() => PN_OnServerDisconnected()));
                 return;
             }
             SetPnStatus(false);
