@@ -126,7 +126,7 @@ namespace ConfigAdvisorUI.View.Controls
         /// <summary>
         /// Invoked when the Capacity Plus button is clicked.
         /// </summary>
-        private void brnCapacityPlus_Click(object sender, EventArgs e)
+        private void btnCapacityPlus_Click(object sender, EventArgs e)
         {
             RadioController.Instance.Topology = RepeaterTopology.CapacityPlus;
             this.ChangeButtonsColors(btnCapacityPlus);
@@ -251,7 +251,7 @@ namespace ConfigAdvisorUI.View.Controls
             this.btnCapacityPlus.Text = "CAPACITY PLUS";
             this.btnCapacityPlus.UseVisualStyleBackColor = false;
             this.btnCapacityPlus.EnabledChanged += new EventHandler(this.btn_EnabledChanged);
-            this.btnCapacityPlus.Click += new EventHandler(this.brnCapacityPlus_Click);
+            this.btnCapacityPlus.Click += new EventHandler(this.btnCapacityPlus_Click);
             // 
             // btnLinkedCapacityPlus
             // 
