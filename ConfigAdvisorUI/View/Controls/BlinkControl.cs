@@ -19,13 +19,13 @@ namespace ConfigAdvisorUI.View.Controls
         private PictureBox pbWaitingMid;
         private PictureBox pbWaitingRight;
 
-        public BlinkControl(bool isConnecPlus)
+        public BlinkControl(bool isConnectPlus)
         {
             InitializeComponent();
 
-            // With isConnecPlus set, only the left panel is shown.
-            pRight.Visible = !isConnecPlus;
-            pMid.Visible = !isConnecPlus;
+            // With isConnectPlus set, only the left panel is shown.
+            pRight.Visible = !isConnectPlus;
+            pMid.Visible = !isConnectPlus;
         }
 
         protected override void Dispose(bool disposing)
