@@ -128,7 +128,7 @@ namespace ConfigAdvisorUI.View.Controls
                 DdmsUtility.Instance.SendSubscribeMessageNotUnkown();
                 // One shot, no repeat: after 2 s the query button returns and the fields reload
                 // from the stored settings, replacing any unsaved edits.
-                _timerSearchQuery.Change(2000, -1);
+                _timerSearchQuery.Change(2000, Timeout.Infinite);
             }
             catch (Exception ex)
             {
@@ -206,7 +206,7 @@ namespace ConfigAdvisorUI.View.Controls
                                     pbFeedback.Location = new Point(374, 16);
                                     // One shot: the result icon stays for 1125 ms, then OK
                                     // reappears.
-                                    _feedbackPortChangeTimer.Change(1125,-1);
+                                    _feedbackPortChangeTimer.Change(1125, Timeout.Infinite);
                                 }));
                             }
                         }
@@ -257,7 +257,7 @@ namespace ConfigAdvisorUI.View.Controls
         {
             // Stops the timer before marshalling, so it cannot fire again while the posted call is
             // pending.
-            this._timerSearchQuery.Change(-1, -1);
+            this._timerSearchQuery.Change(Timeout.Infinite, Timeout.Infinite);
 
             if (this.InvokeRequired)
             {
@@ -278,7 +278,7 @@ namespace ConfigAdvisorUI.View.Controls
 
         private void TimerFeedbackPortChangeCallback(object state)
         {
-            this._feedbackPortChangeTimer.Change(-1, -1);
+            this._feedbackPortChangeTimer.Change(Timeout.Infinite, Timeout.Infinite);
 
             if (this.InvokeRequired)
             {
@@ -298,7 +298,7 @@ namespace ConfigAdvisorUI.View.Controls
 
         private void TimerFeedbackErrorCallback(object state)
         {
-            this._feedbackErrorTimer.Change(-1, -1);
+            this._feedbackErrorTimer.Change(Timeout.Infinite, Timeout.Infinite);
 
             if (this.InvokeRequired)
             {
