@@ -186,7 +186,7 @@ namespace ConfigAdvisorUI.View.Controls
         {
             if (this.InvokeRequired)
             {
-                IAsyncResult result = this.BeginInvoke(new Action(() => { Instance_OnMessageArrive(); }));
+                this.BeginInvoke(new Action(() => { Instance_OnMessageArrive(); }));
                 return;
             }
 
@@ -204,14 +204,14 @@ namespace ConfigAdvisorUI.View.Controls
         private void EnableSearch()
         {
             int first, second;
-            bool Enabled = false;
+            bool enabled = false;
             if (Int32.TryParse(txSearchStart.Text.Trim(), out first) && Int32.TryParse(txSearchEnd.Text.Trim(), out second))
             {
                 // The end value must be strictly greater than the start. For example, 100 to 100
                 // keeps the button disabled, and so does non-numeric text.
-                Enabled = second > first;
+                enabled = second > first;
             }
-            btnSearch.Enabled = Enabled;
+            btnSearch.Enabled = enabled;
         }
 
         private void btn_EnabledChanged(object sender, EventArgs e)
@@ -249,7 +249,7 @@ namespace ConfigAdvisorUI.View.Controls
 
         private void Tx_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.KeyCode == Keys.Enter))
+            if (e.KeyCode == Keys.Enter)
             {
                 if (btnOk.Enabled)
                 {
