@@ -211,12 +211,8 @@ namespace ConfigAdvisorUI.View.Controls.NonConnectPlus
         {
             if (result.IsCompleted)
             {
-                Action dispBindingRadioCombos = () =>
-                {
-                    BindingRadioCombos();
-                };
                 // Marshals to the UI thread, because BindingRadioCombos touches controls.
-                this.Invoke(dispBindingRadioCombos);
+                this.Invoke(new Action(BindingRadioCombos));
                 try
                 {
                     // Ends the load, so what it threw is shown as a radio error.
