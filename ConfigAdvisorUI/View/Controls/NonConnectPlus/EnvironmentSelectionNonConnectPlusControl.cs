@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ConfigAdvisorUI.Controllers;
 using ConfigAdvisorUI.Properties;
-using ConfigAdvisorUI.View.Controls.NonConnectPlus;
 using Garlevik.MnisUtility;
 using System.Net;
 
