@@ -106,7 +106,7 @@ namespace Tests
         {
             Support.UseRouteStandIn();
             Route.Instance.UseCache = false;
-            Route.Instance.AddRouteToSystem(new RadioRoute { ip1 = "127.0.0.0", mask = "255.0.0.0", ip2 = LocalRadio, metric = "1" }, false);
+            Route.Instance.AddRouteToSystem(new RadioRoute { destination = "127.0.0.0", mask = "255.0.0.0", gateway = LocalRadio, metric = "1" }, false);
         }
 
         /// <summary>

@@ -41,12 +41,12 @@ namespace Tests
             Route.Instance.UseCache = false;
             RadioInfo radio = new RadioInfo { ID = 5 };
             radio.LocalIPAddress = System.Net.IPAddress.Parse("127.0.2.9");
-            RadioRoute route = new RadioRoute { ip1 = "13.0.0.0", mask = "255.0.0.0", ip2 = "127.0.2.9", metric = "1" };
+            RadioRoute route = new RadioRoute { destination = "13.0.0.0", mask = "255.0.0.0", gateway = "127.0.2.9", metric = "1" };
 
             Assert.Equal(0, Route.Instance.AddRouteToSystem(route, false));
             Assert.True(Route.Instance.IsThereRouteForRadio(route));
             RadioRoute found = Route.Instance.GetRoutes(radio).Single();
-            Assert.Equal(new[] { "13.0.0.0", "255.0.0.0", "127.0.2.9", "1" }, new[] { found.ip1, found.mask, found.ip2, found.metric });
+            Assert.Equal(new[] { "13.0.0.0", "255.0.0.0", "127.0.2.9", "1" }, new[] { found.destination, found.mask, found.gateway, found.metric });
             // One route through the radio is a route for it.
             Assert.True(Route.Instance.IsThereAnyRouteForRadios(new[] { radio }));
             Assert.True(radio.RouteAdded);

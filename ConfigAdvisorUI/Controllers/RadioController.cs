@@ -415,15 +415,15 @@ namespace ConfigAdvisorUI.Controllers {
         }
 
         /// <summary>
-        /// True when some route has ip1 equal to the CAI address of the local network with host
-        /// part 0 and ip2 equal to the local IP. Without a local radio the result is false.
+        /// True when some route has destination equal to the CAI address of the local network with host
+        /// part 0 and gateway equal to the local IP. Without a local radio the result is false.
         /// </summary>
         public bool CheckLocalRadioWithRoute() {
             bool result = false;
             if (_localRadio != null) {
                 foreach (RadioRoute route in Route.Instance.GetRoutes(_localRadio)) {
-                    if (route.ip1.Equals(Pritatro.Util.GetIPAddress(_localRadio.CaiNetworkID, 0).ToString())) {
-                        if (route.ip2.Equals(_localRadio.LocalIPAddress.ToString())) {
+                    if (route.destination.Equals(Pritatro.Util.GetIPAddress(_localRadio.CaiNetworkID, 0).ToString())) {
+                        if (route.gateway.Equals(_localRadio.LocalIPAddress.ToString())) {
                             result = true;
                             break;
                         }

@@ -1,18 +1,18 @@
 namespace Garlevik.Route
 {
     /// <summary>
-    /// All fields are raw route print tokens: ip1 destination, ip2 gateway.
+    /// All fields are raw route print tokens.
     /// </summary>
     public struct RadioRoute
     {
-        public string ip1;
+        public string destination;
         public string mask;
-        public string ip2;
+        public string gateway;
         public string metric;
         
         public override string ToString()
         {
-            return "Destination: " + ip1 + " Mask: " + mask + " Gateway: " + ip2 + " Metric: " + metric;
+            return "Destination: " + destination + " Mask: " + mask + " Gateway: " + gateway + " Metric: " + metric;
         }
     }
 }

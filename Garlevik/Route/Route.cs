@@ -63,7 +63,7 @@ namespace Garlevik.Route
         /// <returns> status code of the call </returns>
         public int AddRouteToSystem(RadioRoute radioRoute, bool persistent)
         {
-            int ret = AddRoute(radioRoute.ip1, radioRoute.mask, radioRoute.ip2, radioRoute.metric, persistent);
+            int ret = AddRoute(radioRoute.destination, radioRoute.mask, radioRoute.gateway, radioRoute.metric, persistent);
             // Any nonzero status throws, so a returned value is always 0.
             if (ret!=0) throw new RouteNoAddedException();
             return ret;
@@ -152,7 +152,7 @@ namespace Garlevik.Route
                     {
                         // The flag means the destination and mask are already collected, so only
                         // their first row is kept.
-                        if (ret[j].ip1.Equals(routes[i-2]) && ret[j].mask.Equals(routes[i-1]) )
+                        if (ret[j].destination.Equals(routes[i-2]) && ret[j].mask.Equals(routes[i-1]) )
                         {
                             add=true;
                             break;
@@ -161,9 +161,9 @@ namespace Garlevik.Route
                     if (!add)
                     {
                         RadioRoute r = new RadioRoute();
-                        r.ip1 = routes[i - 2];
+                        r.destination = routes[i - 2];
                         r.mask = routes[i - 1];
-                        r.ip2 = routes[i];
+                        r.gateway = routes[i];
                         // Tokens are split on spaces only, so a line-ending token still carries
                         // the newline; i+1 is skipped and i+2 read as metric.
                         r.metric = routes[i + 2].Replace(System.Environment.NewLine, string.Empty);
@@ -213,12 +213,12 @@ namespace Garlevik.Route
             foreach (RadioRoute route in routes)
             {
                 newRoute = new RadioRoute();
-                ip = route.ip1;
+                ip = route.destination;
                 dotPosition = ip.IndexOf(".");
                 ip = ip.Substring(dotPosition, ip.Length - dotPosition);
-                newRoute.ip1 = ""+netID+ip;
+                newRoute.destination = ""+netID+ip;
                 newRoute.mask = route.mask;
-                newRoute.ip2 = route.ip2;
+                newRoute.gateway = route.gateway;
                 newRoute.metric = route.metric;
                 // A failing add throws here, leaving the remaining old routes deleted and not
                 // re-added.
@@ -233,7 +233,7 @@ namespace Garlevik.Route
         {
             foreach (RadioRoute route in routes)
             {
-                this.DeleteRoute(route.ip1, route.mask, false);
+                this.DeleteRoute(route.destination, route.mask, false);
             }
         }
 
@@ -243,11 +243,11 @@ namespace Garlevik.Route
             bool ret = false;
 
             // The route's gateway selects the rows; the metric is not compared.
-            List<RadioRoute> retRoutes = GetRoutes(route.ip2, RoutePrint());
+            List<RadioRoute> retRoutes = GetRoutes(route.gateway, RoutePrint());
 
             foreach (RadioRoute r in retRoutes)
             {
-                if (r.ip1 == route.ip1 && r.ip2 == route.ip2 && r.mask == route.mask)
+                if (r.destination == route.destination && r.gateway == route.gateway && r.mask == route.mask)
                 {
                     ret = true;
                     break;
@@ -259,28 +259,28 @@ namespace Garlevik.Route
 
         #region Route Commands Calls and euqivalent methods
         /// <summary> Utility method for issuing a route add</summary>
-        public int AddRoute(string ip1, string mask, String ip2, bool persistent)
+        public int AddRoute(string destination, string mask, String gateway, bool persistent)
         {
             // Metric defaults to "1".
-            return this.AddRoute(ip1, mask, ip2, "1", persistent);
+            return this.AddRoute(destination, mask, gateway, "1", persistent);
         }
 
         /// <summary> Adds a route to the windows routing table</summary>
-        /// <param name="ip1"> ip to route</param>
+        /// <param name="destination"> ip to route</param>
         /// <param name="mask"> Mask of the destination</param>
-        /// <param name="ip2"> Gateway</param>
+        /// <param name="gateway"> Gateway</param>
         /// <param name="metric"> metric</param>
         /// <param name="persistent"> is it persistent?</param>
         /// <returns> status code of the call</returns>
-        public int AddRoute(string ip1, string mask, String ip2, string metric, bool persistent)
+        public int AddRoute(string destination, string mask, String gateway, string metric, bool persistent)
         {
-            return RouteCommand(true, persistent, ip1, mask, ip2, metric);
+            return RouteCommand(true, persistent, destination, mask, gateway, metric);
         }
 
         /// <summary> Utility method for issuing a route delete</summary>
-        public int DeleteRoute(String ip1, String mask, bool persistent)
+        public int DeleteRoute(String destination, String mask, bool persistent)
         {
-            return RouteCommand(false, persistent, ip1, mask, string.Empty, string.Empty);
+            return RouteCommand(false, persistent, destination, mask, string.Empty, string.Empty);
         }
 
         /// <summary>
@@ -325,23 +325,23 @@ namespace Garlevik.Route
         /// </summary>
         /// <param name="add"></param>
         /// <param name="persistent"></param>
-        /// <param name="ip1"></param>
+        /// <param name="destination"></param>
         /// <param name="mask"></param>
-        /// <param name="ip2"></param>
+        /// <param name="gateway"></param>
         /// <param name="metric"></param>
         /// <returns></returns>
-        private static int RouteCommand(bool add, bool persistent, string ip1, string mask, string ip2, string metric)
+        private static int RouteCommand(bool add, bool persistent, string destination, string mask, string gateway, string metric)
         {
             string resultStr = string.Empty;
-            // Spaces are stripped so each part stays one argument; ip1, mask and ip2 must not be
+            // Spaces are stripped so each part stays one argument; destination, mask and gateway must not be
             // null.
-            ip1 = ip1.Replace(" ", string.Empty);
+            destination = destination.Replace(" ", string.Empty);
             mask = mask.Replace(" ", string.Empty);
-            ip2 = ip2.Replace(" ", string.Empty);
+            gateway = gateway.Replace(" ", string.Empty);
             // Deletes pass an empty metric, so they also get "metric 1" appended.
             metric = !string.IsNullOrEmpty(metric) ? metric.Replace(" ", string.Empty) : "1";
             string cmd = string.Empty;
-            cmd = (persistent ? "-p " : string.Empty) + (add ? "add" : "delete") + " " + ip1 + " mask " + mask + " " + ip2 + " metric " + metric;
+            cmd = (persistent ? "-p " : string.Empty) + (add ? "add" : "delete") + " " + destination + " mask " + mask + " " + gateway + " metric " + metric;
             return Pritatro.Util.ExecuteCommand("route", cmd, out resultStr);
         }
 

@@ -147,24 +147,24 @@ namespace RoutesConfig.View.Controls
             RadioRoute route = new RadioRoute();
             
             route.mask = mask;
-            route.ip2 = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
+            route.gateway = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
             route.metric = "1";
 
-            route.ip1 = $"{_CaiNetworkID}.0.0.0";
+            route.destination = $"{_CaiNetworkID}.0.0.0";
             // Setting Checked does not raise Click, so syncing the boxes here never adds or
             // removes a system route.
             cbCAI.Checked = Route.Instance.IsThereRouteForRadio(route);
 
             // A box whose network would pass 126 (127 is loopback) cannot be used.
-            route.ip1 = $"{_CaiNetworkID + 1}.0.0.0";
+            route.destination = $"{_CaiNetworkID + 1}.0.0.0";
             cbCAI1.Checked = Route.Instance.IsThereRouteForRadio(route);
             cbCAI1.Enabled = _CaiNetworkID + 1 <= CAI_NETWORK_MAXIMUM_VALUE;
 
-            route.ip1 = $"{_CaiNetworkID + 2}.0.0.0";
+            route.destination = $"{_CaiNetworkID + 2}.0.0.0";
             cbCAI2.Checked = Route.Instance.IsThereRouteForRadio(route);
             cbCAI2.Enabled = _CaiNetworkID + 2 <= CAI_NETWORK_MAXIMUM_VALUE;
 
-            route.ip1 = $"{_CaiGroupNetworkID}.0.0.0";
+            route.destination = $"{_CaiGroupNetworkID}.0.0.0";
             cbCAIGroup.Checked = Route.Instance.IsThereRouteForRadio(route);
         }
 
@@ -198,9 +198,9 @@ namespace RoutesConfig.View.Controls
 
             RadioRoute route = new RadioRoute();
 
-            route.ip1 = $"{_CaiNetworkID}.0.0.0";
+            route.destination = $"{_CaiNetworkID}.0.0.0";
             route.mask = mask;
-            route.ip2 = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
+            route.gateway = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
             route.metric = "1";
             if (cbCAI.CheckState == CheckState.Checked)
             {
@@ -208,7 +208,7 @@ namespace RoutesConfig.View.Controls
                 {
                     // A matching route already exists for this radio. It is added again only when
                     // the user answers Yes.
-                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.ip1} {route.mask} {route.ip2}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.destination} {route.mask} {route.gateway}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         Route.Instance.AddRouteToSystem(route, false);
                     }
@@ -222,7 +222,7 @@ namespace RoutesConfig.View.Controls
             {
                 // Removal is keyed by destination and mask only, so it removes the route whatever
                 // gateway it uses.
-                Route.Instance.RemoveRouteFromSystem(route.ip1, route.mask);
+                Route.Instance.RemoveRouteFromSystem(route.destination, route.mask);
             }
         }
 
@@ -233,16 +233,16 @@ namespace RoutesConfig.View.Controls
 
             RadioRoute route = new RadioRoute();
 
-            route.ip1 = $"{_CaiNetworkID + 1}.0.0.0";
+            route.destination = $"{_CaiNetworkID + 1}.0.0.0";
             route.mask = mask;           
-            route.ip2 = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
+            route.gateway = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
             route.metric = "1";
 
             if (cbCAI1.CheckState == CheckState.Checked)
             {
                 if (Route.Instance.IsThereRouteForRadio(route))
                 {
-                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.ip1} {route.mask} {route.ip2}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.destination} {route.mask} {route.gateway}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         Route.Instance.AddRouteToSystem(route, false);
                     }
@@ -254,7 +254,7 @@ namespace RoutesConfig.View.Controls
             }
             else
             {
-                Route.Instance.RemoveRouteFromSystem(route.ip1, route.mask);
+                Route.Instance.RemoveRouteFromSystem(route.destination, route.mask);
             }
         }
 
@@ -265,15 +265,15 @@ namespace RoutesConfig.View.Controls
 
             RadioRoute route = new RadioRoute();
 
-            route.ip1 = $"{_CaiNetworkID + 2}.0.0.0";
+            route.destination = $"{_CaiNetworkID + 2}.0.0.0";
             route.mask = mask;
-            route.ip2 = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
+            route.gateway = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
             route.metric = "1";
             if (cbCAI2.CheckState == CheckState.Checked)
             {
                 if (Route.Instance.IsThereRouteForRadio(route))
                 {
-                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.ip1} {route.mask} {route.ip2}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.destination} {route.mask} {route.gateway}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         Route.Instance.AddRouteToSystem(route, false);
                     }
@@ -285,7 +285,7 @@ namespace RoutesConfig.View.Controls
             }
             else
             {
-                Route.Instance.RemoveRouteFromSystem(route.ip1, route.mask);
+                Route.Instance.RemoveRouteFromSystem(route.destination, route.mask);
             }
         }
 
@@ -296,15 +296,15 @@ namespace RoutesConfig.View.Controls
 
             RadioRoute route = new RadioRoute();
 
-            route.ip1 = $"{_CaiGroupNetworkID}.0.0.0";
+            route.destination = $"{_CaiGroupNetworkID}.0.0.0";
             route.mask = mask;
-            route.ip2 = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
+            route.gateway = this.radiosControl1.SelectedRadio.LocalIPAddress.ToString();
             route.metric = "1";
             if (cbCAIGroup.CheckState == CheckState.Checked)
             {
                 if (Route.Instance.IsThereRouteForRadio(route))
                 {
-                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.ip1} {route.mask} {route.ip2}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                    if (MessageBox.Show(this, String.Format(Resources.MSG_ROUTE_OVERLAPPING_CUSTOM, $"{route.destination} {route.mask} {route.gateway}"), Resources.APPLICATION_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         Route.Instance.AddRouteToSystem(route, false);
                     }
@@ -316,7 +316,7 @@ namespace RoutesConfig.View.Controls
             }
             else
             {
-                Route.Instance.RemoveRouteFromSystem(route.ip1, route.mask);
+                Route.Instance.RemoveRouteFromSystem(route.destination, route.mask);
             }
         }
 
