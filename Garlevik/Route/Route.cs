@@ -147,18 +147,18 @@ namespace Garlevik.Route
                     !routes[i - 1].Equals(Route.IP_ZERO) && !routes[i - 2].Equals(Route.IP_ZERO))
                 {
                     // If there are repeated routes, only add and print the first one
-                    bool add=false;
+                    bool repeated=false;
                     for (int j = 0; j < ret.Count; j++) 
                     {
                         // The flag means the destination and mask are already collected, so only
                         // their first row is kept.
                         if (ret[j].destination.Equals(routes[i-2]) && ret[j].mask.Equals(routes[i-1]) )
                         {
-                            add=true;
+                            repeated=true;
                             break;
                         }
                     }
-                    if (!add)
+                    if (!repeated)
                     {
                         RadioRoute r = new RadioRoute();
                         r.destination = routes[i - 2];
@@ -298,7 +298,7 @@ namespace Garlevik.Route
                 {
                     char[] arr = new char[1];
                     // Splits on the space character only; line breaks stay inside tokens.
-                    arr[0] = (char)32;
+                    arr[0] = ' ';
                     string routePrint = RoutePrintFull();
                     _routeCache.Clear();
                     _routeCache.AddRange(routePrint.Split(arr, StringSplitOptions.RemoveEmptyEntries));                
@@ -314,9 +314,7 @@ namespace Garlevik.Route
         private string RoutePrintFull()
         {
             string resultStr = string.Empty;
-            string cmd = string.Empty;
-            cmd = "print";
-            Pritatro.Util.ExecuteCommand("route", cmd, out resultStr);
+            Pritatro.Util.ExecuteCommand("route", "print", out resultStr);
             return resultStr;
         }
 
@@ -340,8 +338,7 @@ namespace Garlevik.Route
             gateway = gateway.Replace(" ", string.Empty);
             // Deletes pass an empty metric, so they also get "metric 1" appended.
             metric = !string.IsNullOrEmpty(metric) ? metric.Replace(" ", string.Empty) : "1";
-            string cmd = string.Empty;
-            cmd = (persistent ? "-p " : string.Empty) + (add ? "add" : "delete") + " " + destination + " mask " + mask + " " + gateway + " metric " + metric;
+            string cmd = (persistent ? "-p " : string.Empty) + (add ? "add" : "delete") + " " + destination + " mask " + mask + " " + gateway + " metric " + metric;
             return Pritatro.Util.ExecuteCommand("route", cmd, out resultStr);
         }
 
