@@ -7,7 +7,7 @@ namespace Garlevik.Tms.Controller {
     
     public class TmsController {
         
-        private const string DEBUG_CATEGORY = "TMP Controller";
+        private const string DEBUG_CATEGORY = "TMS Controller";
         
         /// <summary>
         /// Keyed by sequence number; each value is an object array of callback and tag.
@@ -108,15 +108,15 @@ namespace Garlevik.Tms.Controller {
             try {
                 // When not connected, nothing is sent and false is returned.
                 if (this.Connected) {
-                    byte seqnumb;
+                    byte sequenceNumber;
                     if ((callback != null)) {
                         requestAck = true;
                     }
-                    seqnumb = this._tms.Send(radioID, msg, requestAck);
+                    sequenceNumber = this._tms.Send(radioID, msg, requestAck);
                     if ((requestAck == true)) {
                         // Sequence numbers wrap, so an entry still pending under the same number
                         // is an older message's and is replaced.
-                        this.waitingAck[seqnumb] = new object[] {
+                        this.waitingAck[sequenceNumber] = new object[] {
                                     callback,
                                     tag};
                     }
@@ -133,20 +133,20 @@ namespace Garlevik.Tms.Controller {
             bool requestAck = false;
             try {
                 if (this.Connected) {
-                    byte seqnumb;
+                    byte sequenceNumber;
                     if ((callback != null)) {
                         requestAck = true;
                     }
-                    seqnumb = this._tms.SendConnectPlusIndividualMessage(address, radioID, subject, msg, requestAck);
+                    sequenceNumber = this._tms.SendConnectPlusIndividualMessage(address, radioID, subject, msg, requestAck);
                     if ((requestAck == true)) {
-                        this.waitingAck[seqnumb] = new object[] {
+                        this.waitingAck[sequenceNumber] = new object[] {
                                     callback,
                                     tag};
                     }
                     // A delivery notice can be awaited without an acknowledgment, and both can
                     // share one sequence number; an older entry under the same number is replaced.
                     if ((deliveredCallback != null)) {
-                        this.waitingDelivered[seqnumb] = new object[] {
+                        this.waitingDelivered[sequenceNumber] = new object[] {
                                     deliveredCallback,
                                     tag};
                     }
@@ -187,7 +187,7 @@ namespace Garlevik.Tms.Controller {
             // Drops any earlier socket before opening a new one.
             this.Disconnect();
             this._tms = new Tms(caiNetworkID, caiGroupNetworkID);
-            this._tms.OnMessageReceived += new Garlevik.Tms.MessageReceivedDelegate(this.TmpOnMessageReceived);
+            this._tms.OnMessageReceived += new Garlevik.Tms.MessageReceivedDelegate(this.TmsOnMessageReceived);
             this._tms.Connect(ip, localPort, destinationPort);
             this._connected = true;
         }
@@ -206,7 +206,7 @@ namespace Garlevik.Tms.Controller {
         }
         
         /// <param name="message"></param>
-        private void TmpOnMessageReceived(Message message) {
+        private void TmsOnMessageReceived(Message message) {
             // Incoming messages that ask for it are acknowledged before being dispatched.
             if (((message.PduType == PduTypeEnum.Message) 
                         && ((message != null) 
@@ -220,13 +220,13 @@ namespace Garlevik.Tms.Controller {
                 // A pending delivery is matched also when nothing subscribes to OnMessageReceived.
                 if (((this.OnMessageReceived != null) 
                             || this.waitingDelivered.ContainsKey(message.SequenceNumber))) {
-                    object tag;
+                    object entry;
                     // A message whose sequence number matches a pending delivery goes only to the
                     // delivery callback, not to OnMessageReceived.
-                    if (this.waitingDelivered.TryGetValue(message.SequenceNumber, out tag)) {
-                        object[] obj = ((object[])(tag));
-                        if ((obj[0] != null)) {
-                            ((OnMessageDelivered)(obj[0]))(message, obj[1]);
+                    if (this.waitingDelivered.TryGetValue(message.SequenceNumber, out entry)) {
+                        object[] callbackAndTag = ((object[])(entry));
+                        if ((callbackAndTag[0] != null)) {
+                            ((OnMessageDelivered)(callbackAndTag[0]))(message, callbackAndTag[1]);
                             // Removed after the first match, so each delivery callback runs at
                             // most once.
                             this.waitingDelivered.Remove(message.SequenceNumber);
@@ -242,15 +242,15 @@ namespace Garlevik.Tms.Controller {
         /// <param name="message"></param>
         private void InvokeAck(Message message) {
             System.Int32 radioId;
-            byte networdId;
+            byte networkId;
             // The sender's network and radio IDs are extracted here but not used for matching,
             // which is by sequence number alone.
-            Pritatro.Util.GetNetwordIDAndGarlevikID(message.FromIPAddress, out networdId, out radioId);
-            object tag;
-            if (this.waitingAck.TryGetValue(message.SequenceNumber, out tag)) {
-                object[] obj = ((object[])(tag));
-                if ((obj[0] != null)) {
-                    ((OnMessageAck)(obj[0]))(obj[1]);
+            Pritatro.Util.GetNetwordIDAndGarlevikID(message.FromIPAddress, out networkId, out radioId);
+            object entry;
+            if (this.waitingAck.TryGetValue(message.SequenceNumber, out entry)) {
+                object[] callbackAndTag = ((object[])(entry));
+                if ((callbackAndTag[0] != null)) {
+                    ((OnMessageAck)(callbackAndTag[0]))(callbackAndTag[1]);
                     // Entries are removed only when the callback runs; unmatched ones stay until
                     // ClearWaitingAckList.
                     this.waitingAck.Remove(message.SequenceNumber);
