@@ -234,11 +234,11 @@ namespace Garlevik.Tms {
             this.Address = new byte[0];
         }
         
-        public Message(PduTypeEnum type, bool Control) {
+        public Message(PduTypeEnum type, bool control) {
             this.Address = new byte[0];
             switch (type) {
                 case PduTypeEnum.Message:
-                    if (Control) {
+                    if (control) {
                         // The type in the low nibble is 0 for both values; 0x40 is the
                         // acknowledgment request bit and 0x10 the control bit.
                         this.FirstHeader = 0x50;
