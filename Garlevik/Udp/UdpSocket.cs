@@ -82,7 +82,7 @@ namespace Garlevik.Udp
 		{
 			try
 			{
-				int intlen = 0;
+				int sentLength = 0;
 
 				if (data != null)
 				{
@@ -90,17 +90,17 @@ namespace Garlevik.Udp
 					// through Client.Connect, as IsConnected reads it) and throws if none was set.
 					if (ipEndPoint == null)
 					{
-						intlen = _udpClient.Client.Send(data);
+						sentLength = _udpClient.Client.Send(data);
 					}
 					else
 					{
-						intlen = _udpClient.Send(data, data.Length, ipEndPoint);
+						sentLength = _udpClient.Send(data, data.Length, ipEndPoint);
 					}
 
 
 					// A short send is raised as an exception, so false is returned only for null
 					// data.
-					if (intlen != data.Length)
+					if (sentLength != data.Length)
 					{
 						throw new UdpSocketSendDataException();
 					}
