@@ -1,5 +1,6 @@
 // The TCP side shared by the DDMS server and XRC presence server stand-ins (DdmsServer.cs,
-// XrcServer.cs): PnMessages framed as 004 frames them, a two-byte length then the message.
+// XrcServer.cs): PnMessages framed as PresenceNotifierClient frames them, a two-byte length
+// then the message.
 using System;
 using System.Collections.Generic;
 using System.Linq;
