@@ -36,7 +36,7 @@ namespace Stubs
                 {
                     Text(MessageBodyTags.RadioID, radio.ToString()),
                     Text(MessageBodyTags.Type, _type),
-                    new Tlv(MessageBodyTags.OBCapability, (ushort)1, new[] { _capability })
+                    new Tlv(MessageBodyTags.OBCapability, 1, new[] { _capability })
                 }
             });
         }

@@ -34,7 +34,7 @@ namespace Stubs
                 request.DialogID,
                 Text(MessageBodyTags.SOURCE_IP_TAG, radio.ToString()),
                 Text(MessageBodyTags.EVENT_TYPE_TAG, ((int)EventType.ET_RADIO_STATE_ON).ToString()),
-                new Tlv(MessageBodyTags.PAYLOAD_TAG, (ushort)1, new[] { _smartPower })));
+                new Tlv(MessageBodyTags.PAYLOAD_TAG, 1, new[] { _smartPower })));
         }
     }
 }

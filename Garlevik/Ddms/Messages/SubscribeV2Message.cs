@@ -15,9 +15,9 @@ namespace Garlevik.Ddms.Messages
         {
             // As the reliable subscription: expires int.MaxValue in this message's byte order,
             // every entity ("*"), buffering on ("1").
-            base.addTlv(new Tlv(MessageBodyTags.Expires, (ushort)4, int.MaxValue, base.ByteOrder));
-            base.addTlv(new Tlv(MessageBodyTags.DeviceID, (ushort)2, "*"));
-            base.addTlv(new Tlv(MessageBodyTags.Event, (ushort)2, "1"));
+            base.addTlv(new Tlv(MessageBodyTags.Expires, 4, int.MaxValue, base.ByteOrder));
+            base.addTlv(new Tlv(MessageBodyTags.DeviceID, 2, "*"));
+            base.addTlv(new Tlv(MessageBodyTags.Event, 2, "1"));
         }
     }
 }
