@@ -10,6 +10,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using Garlevik;
+using Garlevik.Xcmp;
 using Garlevik.Xcmp.Messages;
 using Garlevik.Xnl.Messages;
 using Pritatro;
@@ -46,7 +47,7 @@ namespace Stubs
         /// accelerometer and serial-flash (pass|fail), hex (accept|refuse).
         /// </summary>
         public Radio(IDictionary<string, string> options)
-            : base(IPAddress.Parse(options["ip"]), options.ContainsKey("port") ? int.Parse(options["port"]) : 8002)
+            : base(IPAddress.Parse(options["ip"]), options.ContainsKey("port") ? int.Parse(options["port"]) : Xcmp.DEFAULT_PORT)
         {
             _ip = IPAddress.Parse(options["ip"]);
             _id = int.Parse(options["id"]);
