@@ -354,16 +354,16 @@ namespace Garlevik.MnisUtility
             string filePath = GetMnisProgramDataPath() + "\\" + MNIS_GW_DEFAULT;
 
             string value = string.Empty;
-            string ls = string.Empty;
+            string xml = string.Empty;
 
             // The whole file is read into memory first, so the file handle is released before
             // parsing starts.
-            using (StreamReader str = new StreamReader(filePath))
+            using (StreamReader file = new StreamReader(filePath))
             {
-                ls = str.ReadToEnd();
+                xml = file.ReadToEnd();
             }
 
-            using (XmlReader reader = XmlReader.Create(new StringReader(ls)))
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml)))
             {
                 while (reader.Read())
                 {
@@ -392,14 +392,14 @@ namespace Garlevik.MnisUtility
         /// </summary>
         private static void ReadMnisFields(string filename)
         {
-            string ls = string.Empty;
+            string xml = string.Empty;
 
-            using (StreamReader str = new StreamReader(filename))
+            using (StreamReader file = new StreamReader(filename))
             {
-                ls = str.ReadToEnd();
+                xml = file.ReadToEnd();
             }
 
-            using (XmlReader reader = XmlReader.Create(new StringReader(ls)))
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml)))
             {
                 while (reader.Read())
                 {
@@ -432,14 +432,14 @@ namespace Garlevik.MnisUtility
                         (reader.Name.Equals("tunnel_configuration")) &&
                         (reader.HasAttributes))
                     {
-                        string v = reader.GetAttribute("ip");
+                        string ip = reader.GetAttribute("ip");
                         // IPAddress.Parse throws on a malformed value, and the exception ends the
                         // whole read. Elements after this one are then never parsed.
-                        _tunnelIp = IPAddress.Parse(v);
+                        _tunnelIp = IPAddress.Parse(ip);
 
                         // The local address is derived from the tunnel address text through
                         // Pritatro.Util.PreviousIP.
-                        _localIp = IPAddress.Parse(Pritatro.Util.PreviousIP(v));
+                        _localIp = IPAddress.Parse(Pritatro.Util.PreviousIP(ip));
                     }
                     else if ((reader.NodeType == XmlNodeType.Element) &&
                         (reader.Name.Equals("lrrp_server_port")) &&
