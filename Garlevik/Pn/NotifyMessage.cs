@@ -11,10 +11,10 @@ namespace Garlevik.Pn2Watcher.Messages
     {
         // Constructors...
         public NotifyMessage()
-            : base((PnMessageEnum)2)
+            : base(PnMessageEnum.Notify)
         {
             // Every constructor chains here, so this byte order applies to all notify messages.
-            base.ByteOrder = (ByteOrder)2;
+            base.ByteOrder = ByteOrder.Pritatro;
         }
 
         public NotifyMessage(ushort dialogID, Tlv entities, Tlv events, Tlv attribute)

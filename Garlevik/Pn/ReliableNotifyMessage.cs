@@ -7,9 +7,9 @@ namespace Garlevik.Pn2Watcher.Messages
     {
         // Constructors...
         public ReliableNotifyMessage()
-            : base((PnMessageEnum)4)
+            : base(PnMessageEnum.ReliableNotify)
         {
-            base.ByteOrder = (ByteOrder)2;
+            base.ByteOrder = ByteOrder.Pritatro;
         }
 
         public ReliableNotifyMessage(ushort dialogID, Tlv subscriptionState, Tlv entities, Tlv events, Tlv attribute)

@@ -7,9 +7,9 @@ namespace Garlevik.Pn2Watcher.Messages
     {
         // Constructors...
         public ReliableSubscribeMessage()
-            : base((PnMessageEnum)3)
+            : base(PnMessageEnum.ReliableSubscribe)
         {
-            base.ByteOrder = (ByteOrder)2;
+            base.ByteOrder = ByteOrder.Pritatro;
         }
 
         public ReliableSubscribeMessage(ushort dialogID, Tlv entities, Tlv events)
@@ -35,20 +35,20 @@ namespace Garlevik.Pn2Watcher.Messages
             // The subscription number is int.MaxValue, declared as 4 bytes and written in this
             // message's byte order.
             Tlv subscriptionNumber = new Tlv(
-                (MessageBodyTags)1,
+                MessageBodyTags.Expires,
                 (ushort)4,
                 int.MaxValue,
                 base.ByteOrder);
 
             // The "*" entity subscribes to every entity.
             Tlv entity = new Tlv(
-                (MessageBodyTags)10,
+                MessageBodyTags.DeviceID,
                 (ushort)2,
                 "*");
 
             // "1" turns buffering on.
             Tlv buffering = new Tlv(
-                (MessageBodyTags)2,
+                MessageBodyTags.Event,
                 (ushort)2,
                 "1");
 

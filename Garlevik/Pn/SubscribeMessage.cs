@@ -7,9 +7,9 @@ namespace Garlevik.Pn2Watcher.Messages
     {
         // Constructors...
         public SubscribeMessage()
-            : base((PnMessageEnum)1)
+            : base(PnMessageEnum.Subscribe)
         {
-            base.ByteOrder = (ByteOrder)2;
+            base.ByteOrder = ByteOrder.Pritatro;
         }
 
         /// <summary>
