@@ -32,29 +32,29 @@ namespace Garlevik.Pn2Watcher.Messages
         // Public Methods
         public void CreateSubscribeMessageNotUnknown()
         {
-            // The subscription number is int.MaxValue, declared as 4 bytes and written in this
+            // Expires is int.MaxValue, declared as 4 bytes and written in this
             // message's byte order.
-            Tlv subscriptionNumber = new Tlv(
+            Tlv expires = new Tlv(
                 MessageBodyTags.Expires,
-                (ushort)4,
+                4,
                 int.MaxValue,
                 base.ByteOrder);
 
             // The "*" entity subscribes to every entity.
             Tlv entity = new Tlv(
                 MessageBodyTags.DeviceID,
-                (ushort)2,
+                2,
                 "*");
 
-            // "1" turns buffering on.
-            Tlv buffering = new Tlv(
+            // Event "1" is EventType.ET_RADIO_STATE_ON.
+            Tlv events = new Tlv(
                 MessageBodyTags.Event,
-                (ushort)2,
+                2,
                 "1");
 
-            base.addTlv(subscriptionNumber);
+            base.addTlv(expires);
             base.addTlv(entity);
-            base.addTlv(buffering);
+            base.addTlv(events);
         }
     }
 }
