@@ -89,10 +89,10 @@ namespace Garlevik.PresenceNotifier
                 !MessageID.Equals(PnMessageEnum.UpdateMobility))
             {
                 // DialogID follows ByteOrder, as the length prefix does.
-                Byte[] verByte = BitConverter.GetBytes(DialogID);
-                Pritatro.Util.ReverseBytes(verByte, ByteOrder);
-                Array.Copy(verByte, 0, msg, count, verByte.Length);
-                count += verByte.Length;
+                Byte[] dialogIdBytes = BitConverter.GetBytes(DialogID);
+                Pritatro.Util.ReverseBytes(dialogIdBytes, ByteOrder);
+                Array.Copy(dialogIdBytes, 0, msg, count, dialogIdBytes.Length);
+                count += dialogIdBytes.Length;
             }
 
             if (MessageBody != null)
@@ -118,7 +118,7 @@ namespace Garlevik.PresenceNotifier
             PnMessage pnMessage = new PnMessage();
             pnMessage.ByteOrder = byteOrder;
             // The header is read in byteOrder, as ToByteArray writes it.
-            int count = (int)Pritatro.Util.Read(pnMessage, data, 0, byteOrder, false);
+            int count = Pritatro.Util.Read(pnMessage, data, 0, byteOrder, false);
 
             //grab the tlvs from the rest of the data
             while (count < data.Length)
@@ -154,11 +154,11 @@ namespace Garlevik.PresenceNotifier
                         Array.Copy(data, count, valueArray, 0, length);
                         Tlv tlv;
 
-                        switch ((uint)tag)
+                        switch (tag)
                         {
-                            case (uint)MessageBodyTags.Expires:
-                            case (uint)MessageBodyTags.SubscriptionState:
-                            case (uint)MessageBodyTags.TCPPortNumber:
+                            case MessageBodyTags.Expires:
+                            case MessageBodyTags.SubscriptionState:
+                            case MessageBodyTags.TCPPortNumber:
                                 // The value is turned from byteOrder into little-endian, then
                                 // zero-padded on the right to four bytes. For example, the Pritatro
                                 // bytes 0x1F 0x90 become 0x90 0x1F 0x00 0x00, which is 8080.
