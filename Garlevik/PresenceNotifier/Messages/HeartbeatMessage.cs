@@ -72,10 +72,10 @@ namespace Garlevik.PresenceNotifier.Messages
             : base(PnMessageEnum.Heartbeat)
         {
             // Since the MessageBody needs to be in Unicode, convert the strings back and forth...
-            byte[] unknownCode = Encoding.Default.GetBytes(bodyText.ToString().ToUpper());
+            byte[] nameBytes = Encoding.Default.GetBytes(bodyText.ToString().ToUpper());
             // The enum name is stored as UTF-16. For example, PING becomes 8 bytes, so BodyLength
             // is 8.
-            BodyText = Encoding.Convert(Encoding.Default, Encoding.Unicode, unknownCode);
+            BodyText = Encoding.Convert(Encoding.Default, Encoding.Unicode, nameBytes);
 
             byte bodyLength;
             // The parse fails once the body exceeds 255 bytes, which is the most a one-byte length
@@ -138,7 +138,7 @@ namespace Garlevik.PresenceNotifier.Messages
             count++;
 
             // If BodyText is shorter than BodyLength, the bytes that are not copied stay zero.
-            Array.Copy(BodyText, 0, msg, count, Math.Min((int)BodyLength, BodyText.Length));
+            Array.Copy(BodyText, 0, msg, count, Math.Min(BodyLength, BodyText.Length));
             count += BodyLength;
 
             return msg;
