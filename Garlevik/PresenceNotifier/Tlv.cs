@@ -32,7 +32,7 @@ namespace Garlevik.PresenceNotifier
     public enum TlvSubscriptionState : uint
     {
         SubscriptionRejected = 0x01,
-        SubscriptionAccpted = 0x02,
+        SubscriptionAccepted = 0x02,
         SubscriptionTerminated = 0x03,
         SubscriptionRefresh = 0x04,
     }
@@ -96,9 +96,9 @@ namespace Garlevik.PresenceNotifier
             this.Value = new byte[length];
             // Each char becomes two UTF-16 bytes, so Value can be longer than Length. For example,
             // "AB" gives four bytes.
-            Byte[] utf8 = new Byte[value.Length * 2];
-            Buffer.BlockCopy(value.ToCharArray(), 0, utf8, 0, utf8.Length);
-            this.Value = utf8;
+            Byte[] utf16 = new Byte[value.Length * 2];
+            Buffer.BlockCopy(value.ToCharArray(), 0, utf16, 0, utf16.Length);
+            this.Value = utf16;
         }
 
         public Tlv(MessageBodyTags tag, int value)
