@@ -10,7 +10,6 @@ using System.Net.Sockets;
 using System.Text;
 
 using Garlevik.Xcmp;
-using Garlevik.Xcmp.Messages;
 
 namespace Garlevik.Controller 
 {
@@ -190,7 +189,7 @@ namespace Garlevik.Controller
                     // Bits 8–15 of the identifier, e.g. 0x0701 gives 7.
                     int subID = ((connectedDevice.LogicalIdentifier >> 8) & 0xFF);
 
-                    if (subID == 0x7) // 0x7 is the Addressable Device for GOB
+                    if (subID == (int)DeviceType.GOB) // the Addressable Device for GOB
                     {
                         gobAddress = connectedDevice.XNLAddress;
                         break;
@@ -275,7 +274,7 @@ namespace Garlevik.Controller
                             ri.SerialNumber = msg.SerialNumber.Replace("\0", string.Empty);
 
                             localState = LocalState.RadioFWVersion;
-                            xcmp.DeviceDiscovery.SendVerInfoRequest(VerInfoDeviceType.Radio, (ushort)0);
+                            xcmp.DeviceDiscovery.SendVerInfoRequest(VerInfoDeviceType.Radio, 0);
                             break;
                         case StatusCondition.ModelNumber:
                             break;
@@ -340,7 +339,7 @@ namespace Garlevik.Controller
                     XcmpDataBroadcast dataBroadcast = (XcmpDataBroadcast)message;
                     if (dataBroadcast.DataPayload.PayloadLength > 0)
                     {
-                        if (dataBroadcast.DataPayload.Payload[0] == 0x08)
+                        if (dataBroadcast.DataPayload.Payload[0] == (byte)GobFlashMessageType.GetActiveApp)
                         {
                             // A payload starting with 0x08 carries the active app. A second byte
                             // of 0x01 gives GobBootLoader, and any other value gives ThirdParty.
@@ -453,7 +452,6 @@ namespace Garlevik.Controller
             // Matches vendor 0CAD with product ids 1020–1027, plus Bluetooth PAN devices when
             // asked. [_] makes the underscore literal in WQL LIKE. Keys are upper-cased names.
             Dictionary<string, RadioInfo> radioDictionary = new Dictionary<string, RadioInfo>();
-            string path = string.Empty;
             string vendorProductID = string.Empty;
 
             string query = "SELECT PNPDeviceID, Name, Service FROM Win32_PnPEntity WHERE PNPDeviceID LIKE '%VID[_]0CAD&PID[_]102[0-7]%'";
