@@ -7,9 +7,9 @@ namespace Garlevik.Pn2Watcher.Messages
     {
         // Constructors...
         public ReliableSubscribeMessage()
-            : base((PnMessageEnum)3)
+            : base(PnMessageEnum.ReliableSubscribe)
         {
-            base.ByteOrder = (ByteOrder)2;
+            base.ByteOrder = ByteOrder.Pritatro;
         }
 
         public ReliableSubscribeMessage(ushort dialogID, Tlv entities, Tlv events)
@@ -32,29 +32,29 @@ namespace Garlevik.Pn2Watcher.Messages
         // Public Methods
         public void CreateSubscribeMessageNotUnknown()
         {
-            // The subscription number is int.MaxValue, declared as 4 bytes and written in this
+            // Expires is int.MaxValue, declared as 4 bytes and written in this
             // message's byte order.
-            Tlv subscriptionNumber = new Tlv(
-                (MessageBodyTags)1,
-                (ushort)4,
+            Tlv expires = new Tlv(
+                MessageBodyTags.Expires,
+                4,
                 int.MaxValue,
                 base.ByteOrder);
 
             // The "*" entity subscribes to every entity.
             Tlv entity = new Tlv(
-                (MessageBodyTags)10,
-                (ushort)2,
+                MessageBodyTags.DeviceID,
+                2,
                 "*");
 
-            // "1" turns buffering on.
-            Tlv buffering = new Tlv(
-                (MessageBodyTags)2,
-                (ushort)2,
+            // Event "1" is EventType.ET_RADIO_STATE_ON.
+            Tlv events = new Tlv(
+                MessageBodyTags.Event,
+                2,
                 "1");
 
-            base.addTlv(subscriptionNumber);
+            base.addTlv(expires);
             base.addTlv(entity);
-            base.addTlv(buffering);
+            base.addTlv(events);
         }
     }
 }
