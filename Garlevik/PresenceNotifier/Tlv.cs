@@ -32,7 +32,7 @@ namespace Garlevik.PresenceNotifier
     public enum TlvSubscriptionState : uint
     {
         SubscriptionRejected = 0x01,
-        SubscriptionAccepted = 0x02,
+        SubscriptionAccpted = 0x02,
         SubscriptionTerminated = 0x03,
         SubscriptionRefresh = 0x04,
     }
