@@ -74,7 +74,7 @@ namespace ConfigAdvisorUI.Controllers
             }
         }
 
-        public void SendSubscribeMessageNotUnkown()
+        public void SendSubscribeMessageNotUnknown()
         {
             if (Garlevik.Ddms.DdmsClient.Instance != null)
             {

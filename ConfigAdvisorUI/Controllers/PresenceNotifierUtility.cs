@@ -68,7 +68,7 @@ namespace ConfigAdvisorUI.Controllers
             // no listener sends no subscription.
             if (OnConnect != null)
             {
-                SendSubscribeMessageNotUnkown();
+                SendSubscribeMessageNotUnknown();
                 OnConnect();
             }
         }
@@ -104,7 +104,7 @@ namespace ConfigAdvisorUI.Controllers
             }
         }
 
-        public void SendSubscribeMessageNotUnkown()
+        public void SendSubscribeMessageNotUnknown()
         {
             if (Pn2Watcher.Instance != null)
             {

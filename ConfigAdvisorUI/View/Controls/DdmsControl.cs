@@ -125,7 +125,7 @@ namespace ConfigAdvisorUI.View.Controls
 
             try
             {
-                DdmsUtility.Instance.SendSubscribeMessageNotUnkown();
+                DdmsUtility.Instance.SendSubscribeMessageNotUnknown();
                 // One shot, no repeat: after 2 s the query button returns and the fields reload
                 // from the stored settings, replacing any unsaved edits.
                 _timerSearchQuery.Change(2000, -1);

@@ -129,7 +129,7 @@ namespace ConfigAdvisorUI.View.Controls
                         Controllers.SettingsController.Instance.XRCIP = ip;
 
                         Controllers.PresenceNotifierUtility.Instance.Reconnect(IPAddress.Parse(Controllers.SettingsController.Instance.XRCIP), Controllers.SettingsController.Instance.PNPort);
-                        Controllers.PresenceNotifierUtility.Instance.SendSubscribeMessageNotUnkown();
+                        Controllers.PresenceNotifierUtility.Instance.SendSubscribeMessageNotUnknown();
 
                         // Due in 2000 ms with an infinite period, so it fires once.
                         _timerSearchQuery.Change(2000, Timeout.Infinite);
