@@ -407,7 +407,7 @@ namespace ConfigAdvisorUI.View
                     switch (_environmentNonConnectPlusControl.Environment)
                     {
                         case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusControlStation); break;
-                        case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusLocalMins); break;
+                        case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusLocalMnis); break;
                         case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusRemoteMnis); break;
                     }
                     break;

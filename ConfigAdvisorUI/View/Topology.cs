@@ -13,7 +13,7 @@ namespace ConfigAdvisorUI.View
         /// cast integer values.
         /// </summary>
         LinkedCapacityPlusControlStation,
-        LinkedCapacityPlusLocalMins,
+        LinkedCapacityPlusLocalMnis,
         LinkedCapacityPlusRemoteMnis,
 
         CapacityPlusControlStation,

@@ -62,7 +62,7 @@ namespace ConfigAdvisorUI.View.Controls
                     _backImage = ConfigAdvisorUI.Properties.Resources.LINKEDC_radio;
                     _backImageHover = ConfigAdvisorUI.Properties.Resources.LINKEDC_radio_over;
                     break;
-                case Topology.LinkedCapacityPlusLocalMins:
+                case Topology.LinkedCapacityPlusLocalMnis:
                     _backImage = ConfigAdvisorUI.Properties.Resources.LINKEDC_localMnis;
                     _backImageHover = ConfigAdvisorUI.Properties.Resources.LINKEDC_localMnis_over;
                     break;
