@@ -491,15 +491,15 @@ namespace ConfigAdvisorUI.View
         {
             DisplayControl(new BlinkControl(true));
             _nextControl = _environmentConnectPlusControl;
-            // A period of -1 makes the timer fire once only.
-            _timerBlink.Change(BLINK_TIMEOUT, -1);
+            // An infinite period makes the timer fire once only.
+            _timerBlink.Change(BLINK_TIMEOUT, Timeout.Infinite);
         }
 
         private void btnNonConnectPlus_Click()
         {
             DisplayControl(new BlinkControl(false));
             _nextControl = _environmentNonConnectPlusControl;
-            _timerBlink.Change(BLINK_TIMEOUT, -1);
+            _timerBlink.Change(BLINK_TIMEOUT, Timeout.Infinite);
         }
         #endregion
 

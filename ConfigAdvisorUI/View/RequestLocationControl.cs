@@ -251,9 +251,9 @@ namespace ConfigAdvisorUI.View
                 RadioTestStatus.Successfully_Tested);
             _running = false;
             _waitControl.DisplayErrorImages(false, false);
-            // One-shot: due in 1250 ms with period -1, so the wait panel closes itself shortly
+            // One-shot: due in 1250 ms, never repeated, so the wait panel closes itself shortly
             // after a success. Failures leave it open with the close button instead.
-            _timerSuccess.Change(1250, -1);
+            _timerSuccess.Change(1250, Timeout.Infinite);
             RadiosControl.FillList();
         }
 
@@ -311,7 +311,7 @@ namespace ConfigAdvisorUI.View
             // Stop the one-shot timer before anything else, so it cannot fire again while the
             // removal is queued. The call runs a second time after BeginInvoke re-enters on the UI
             // thread, which has no further effect.
-            _timerSuccess.Change(-1, -1);
+            _timerSuccess.Change(Timeout.Infinite, Timeout.Infinite);
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(new Action(() =>
