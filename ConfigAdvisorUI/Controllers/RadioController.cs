@@ -226,7 +226,7 @@ namespace ConfigAdvisorUI.Controllers {
 
         /// <summary>
         /// Rereads the MNIS config first. True only when both CAI IDs match and the status is
-        /// neither CONSOLE_CONFIG nor 99999.
+        /// neither CONSOLE_CONFIG nor Unknown.
         /// </summary>
         public bool ValidateMnisServiceForSettingsScreen(byte caiNetwork, byte caiGroupNetwork) {
             MnisUtility.ReadMnisConfig();
@@ -234,7 +234,7 @@ namespace ConfigAdvisorUI.Controllers {
 
             if (MnisUtility.CaiNetworkID.Equals(caiNetwork)) {
                 if (MnisUtility.CaiGroupNetworkID.Equals(caiGroupNetwork)) {
-                    if (status != MnisStatus.CONSOLE_CONFIG & (int)status != 99999) {
+                    if (status != MnisStatus.CONSOLE_CONFIG & status != MnisStatus.Unknown) {
                         return true;
                     }
                 }
