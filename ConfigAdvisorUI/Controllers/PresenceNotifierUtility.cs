@@ -128,7 +128,7 @@ namespace ConfigAdvisorUI.Controllers
 
                     foreach (Tlv tlv in message.MessageBody)
                     {
-                        switch ((MessageBodyTags)tlv.Tag)
+                        switch (tlv.Tag)
                         {
                             // Any event other than radio power-on drops the whole message, even if
                             // its source tag was already read.

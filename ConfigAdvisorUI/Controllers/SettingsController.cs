@@ -28,8 +28,8 @@ namespace ConfigAdvisorUI.Controllers {
         /// <summary>
         /// Defaults 12 and 225 fall inside the ranges Validate accepts (1–126 and 225–239).
         /// </summary>
-        private byte _caiNetwork = Convert.ToByte(12);
-        private byte _caiGroupNetwork = Convert.ToByte(225);
+        private byte _caiNetwork = 12;
+        private byte _caiGroupNetwork = 225;
         private string _mnisIP = string.Empty;
         private string _ddmsIP = IPAddress.Loopback.ToString();
         private string _xrcIP = "";

@@ -77,7 +77,6 @@ namespace ConfigAdvisorUI.View.Actions
             // control and sit above its other children.
             waitControl.Dock = DockStyle.Fill;
 
-            var systemConfiguration = RadioController.Instance.SystemConfiguration;
             waitControl.ShowClose = false;
             waitControl.DisplayPictureBoxes(RadioController.Instance.SystemConfiguration);
             waitControl.BringToFront();
