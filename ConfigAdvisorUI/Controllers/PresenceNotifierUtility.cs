@@ -68,7 +68,7 @@ namespace ConfigAdvisorUI.Controllers
             // no listener sends no subscription.
             if (OnConnect != null)
             {
-                SendSubscribeMessageNotUnkown();
+                SendSubscribeMessageNotUnknown();
                 OnConnect();
             }
         }
@@ -104,7 +104,7 @@ namespace ConfigAdvisorUI.Controllers
             }
         }
 
-        public void SendSubscribeMessageNotUnkown()
+        public void SendSubscribeMessageNotUnknown()
         {
             if (Pn2Watcher.Instance != null)
             {
@@ -128,7 +128,7 @@ namespace ConfigAdvisorUI.Controllers
 
                     foreach (Tlv tlv in message.MessageBody)
                     {
-                        switch ((MessageBodyTags)tlv.Tag)
+                        switch (tlv.Tag)
                         {
                             // Any event other than radio power-on drops the whole message, even if
                             // its source tag was already read.

@@ -339,7 +339,7 @@ namespace ConfigAdvisorUI.View
             _arsControl.UpdateRadiosList();
 
             btnActiveTips.Visible = true;
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis screen logs radios discovered by the Automatic Registration Service (ARS). Configuration Advisor will automatically turn ARS on when it is possible and start listening for the registration messages sent by radios in the field. In addition, an option to query presence is available.\\par\r\nTo configure radios to send registration messages, use GARLEVIK CPS. Go to Network -> Services in order to set ARS ID and Port.\\par\r\nP.S.: Reboot a radio usually does it send a registration message.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.ARS);
 
             // Control station is never a remote MNIS setup. This clears any flag left over from an
             // earlier remote MNIS session.
@@ -382,7 +382,7 @@ namespace ConfigAdvisorUI.View
             DisplayControl(_ddmsControl);
 
             btnActiveTips.Visible = true;
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nThis screen logs radios discovered by the Device Discovery and Mobility Service (DDMS). Configuration Advisor will automatically turn DDMS on when it is possible.\\par\r\nUse GARLEVIK DDMS Administrative Client in order to configure DDMS.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.DDMS);
 
             _sideActionsButtonsControl.SetButtonChoosed(SideActionsButtonsNonConnectPlusControl.Buttons.Ddms);
             // The ARS button is blocked on MNIS environments. Only the control station path
@@ -407,7 +407,7 @@ namespace ConfigAdvisorUI.View
                     switch (_environmentNonConnectPlusControl.Environment)
                     {
                         case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusControlStation); break;
-                        case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusLocalMins); break;
+                        case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusLocalMnis); break;
                         case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: _sideActionsButtonsControl.SetBackImage(Topology.LinkedCapacityPlusRemoteMnis); break;
                     }
                     break;
@@ -459,7 +459,7 @@ namespace ConfigAdvisorUI.View
             _pnControl.UpdateRadiosList();
 
             btnActiveTips.Visible = true;
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nConfiguration Advisor subscribes into XRC in order to receive radio presence information from it.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.XRC_PN);
 
             _pnControl.SetIP(SettingsController.Instance.XRCIP);
             DisplayControl(_pnControl);
@@ -491,15 +491,15 @@ namespace ConfigAdvisorUI.View
         {
             DisplayControl(new BlinkControl(true));
             _nextControl = _environmentConnectPlusControl;
-            // A period of -1 makes the timer fire once only.
-            _timerBlink.Change(BLINK_TIMEOUT, -1);
+            // An infinite period makes the timer fire once only.
+            _timerBlink.Change(BLINK_TIMEOUT, Timeout.Infinite);
         }
 
         private void btnNonConnectPlus_Click()
         {
             DisplayControl(new BlinkControl(false));
             _nextControl = _environmentNonConnectPlusControl;
-            _timerBlink.Change(BLINK_TIMEOUT, -1);
+            _timerBlink.Change(BLINK_TIMEOUT, Timeout.Infinite);
         }
         #endregion
 
@@ -510,7 +510,7 @@ namespace ConfigAdvisorUI.View
             _pnControl.SetIP(SettingsController.Instance.XRCIP);
             DisplayControl(_pnControl);
 
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nConfiguration Advisor subscribes into XRC in order to receive radio presence information from it.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.XRC_PN);
         }
 
         private void CP_SideActionsButtonsControl_OnSendIndividualTextMsgClicked(UserControl c)
@@ -518,7 +518,7 @@ namespace ConfigAdvisorUI.View
             _sendTextMsgControl.UpdateRadiosList();
             DisplayControl(_sendTextMsgControl);
 
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nThis test aims to check if Configuration Advisor can send a text message to a radio in the field through XRC.\\par\r\nIf an error occurs between the Configuration Advisor and XRC, please check:\\cf2\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj\\cf0 XRC is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The \\b network connection\\b0  between Configuration Advisor and XRC is configured correctly.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between XRC and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same site as XRC.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is registered in the XRC.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.XRC_SEND_TEXT_MESSAGE);
         }
 
         /// <summary>
@@ -550,7 +550,7 @@ namespace ConfigAdvisorUI.View
             _receiveTextMsgControl.ShowPortTextField(false);
             DisplayControl(_receiveTextMsgControl);
 
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nThe table on this screen logs text messages sent from radios in the field through XRC.\\par\r\nIf you send a message to XRC and it does not appear in the table, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj XRC is powered on and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}The \\b network connection\\b0  between Configuration Advisor and XRC is configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}Configuration Advisor is registered in the XRC.\\par\r\n\\pard\\sl360\\slmult1\\cf3\\highlight4 - Group messages are never forwarded by XRC to the application. Only messages sent to dispatch id are forwarded.\\highlight0\\line\\highlight4 - A message is forwarded to the last application that sends a text message to, or a service availability for, the radio. Multiple applications cannot receive text messages from the same radio.\\highlight0\\line\\highlight4 - If TMS IP Message Forward option is configured in XRC, only the application listening at the specified IP address and port will receive text messages.\\cf0\\highlight0\\par\r\n\r\n}");
+            tipsControl1.DisplayTip(TipsText.XRC_RECEIVE_TEXT_MESSAGE);
         }
 
         //request location through xrc
@@ -559,7 +559,7 @@ namespace ConfigAdvisorUI.View
             _requestLocationControl.UpdateRadiosList();
             DisplayControl(_requestLocationControl);
 
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nThis test aims to check if Configuration Advisor can request and receive location messages from radios in the field through XRC.\\par\r\nIf an error occurs between the Configuration Advisor and XRC, please check:\\cf2\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj\\cf0 XRC is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The \\b network connection\\b0  between Configuration Advisor and XRC is configured correctly.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between XRC and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same site as XRC.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is registered in the XRC.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is configured as a \\b GPS Capable Radio\\b0  in Connect Plus Network Manager.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.XRC_REQUEST_LOCATION);
         }
         #endregion
 
@@ -593,7 +593,7 @@ namespace ConfigAdvisorUI.View
             _ddmsControl.SetIP(SettingsController.Instance.DdmsIP);
             DisplayControl(_ddmsControl);
 
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20\r\nThis screen logs radios discovered by the Device Discovery and Mobility Service (DDMS). Configuration Advisor will automatically turn DDMS on when it is possible.\\par\r\nUse GARLEVIK DDMS Administrative Client in order to configure DDMS.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.DDMS);
         }
 
         private void SideActionsButtonsControl_OnArsClicked(UserControl c)
@@ -601,7 +601,7 @@ namespace ConfigAdvisorUI.View
             _arsControl.UpdateRadiosList();
             DisplayControl(_arsControl);
 
-            tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis screen logs radios discovered by the Automatic Registration Service (ARS). Configuration Advisor will automatically turn ARS on when it is possible and start listening for the registration messages sent by radios in the field. In addition, an option to query presence is available.\\par\r\nTo configure radios to send registration messages, use GARLEVIK CPS. Go to Network -> Services in order to set ARS ID and Port.\\par\r\nP.S.: Reboot a radio usually does it send a registration message.\\par\r\n}");
+            tipsControl1.DisplayTip(TipsText.ARS);
         }
 
         private void SideActionsButtonsControl_OnCheckReachabilityClicked(UserControl c)
@@ -611,8 +611,8 @@ namespace ConfigAdvisorUI.View
             // text.
             switch (_environmentNonConnectPlusControl.Environment)
             {
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis test aims to check if Configuration Advisor can reach a radio in the field using a local radio as a gateway to the CAI network. A local radio is a radio plugged into the computer\\rquote s USB port or connected to it through Bluetooth.\\par\r\nIf an error occurs between the Configuration Advisor and the local radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The local radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The computer correctly installed the radio and an \\b IP connection\\b0  was established.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining the local radio as a gateway to the CAI network.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between the local and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as the local radio (an easy way to check this, is press PTT button and see if they are communicating with each other).\\par\r\n{\\pntext\\f2\\'B7\\tab}The input settings (CAI Network and CAI Group Network) are correct.\\f0\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis test aims to check if Configuration Advisor can reach a radio in the field using MNIS as a gateway to the CAI network.\\par\r\nIf an error occurs between the Configuration Advisor and MNIS, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n\\pard\\fi4\\sl360\\slmult1\\qj If an error occurs between MNIS and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n{\\pntext\\f2\\'B7\\tab}MNIS is configured correctly.\\fs22\\par\r\n}"); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip(TipsText.SUBSCRIBER_CHECK_REACHABILITY); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip(TipsText.LOCAL_MNIS_CHECK_REACHABILITY); break;
                 default: tipsControl1.DisplayTip(string.Empty); break;
             }
             _reachabilityControl.UpdateRadiosList();
@@ -623,9 +623,9 @@ namespace ConfigAdvisorUI.View
         {
             switch (_environmentNonConnectPlusControl.Environment)
             {
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 This test aims to check if Configuration Advisor can send a text message to a radio in the field using a local radio as a gateway to the CAI network. A local radio is a radio plugged into the computer\\rquote s USB port or connected to it through Bluetooth.\\par\r\nIf an error occurs between the Configuration Advisor and the local radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The local radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The computer correctly installed the radio and an \\b IP connection\\b0  was established.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between the local and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as the local radio (an easy way to check this, is press PTT button and see if they are communicating with each other).\\par\r\n{\\pntext\\f2\\'B7\\tab}The input settings (CAI Network, CAI Group Network and \\b TMS port\\b0 ) are correct.\\par\r\n{\\pntext\\f2\\'B7\\tab}The CPS option \\ldblquote\\b Forward to PC\\b0\\rdblquote  is correctly enabled in the local radio.\\f0\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis test aims to check if Configuration Advisor can send a text message to a radio in the field using MNIS as a gateway to the CAI network.\\par\r\nIf an error occurs between the Configuration Advisor and MNIS, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj\\tx360\\tx720 MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between MNIS and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n{\\pntext\\f2\\'B7\\tab}MNIS is configured correctly.\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 This test aims to check if Configuration Advisor can send a text message to a radio in the field using MNIS as a gateway to the CAI network.\\par\r\nIf an error occurs between the Configuration Advisor and MNIS, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between MNIS and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n{\\pntext\\f2\\'B7\\tab}MNIS is configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}\\cf1 The option \\ldblquote\\b Forwarding Rules\\b0\\rdblquote  is correctly configured in MNIS Configuration Utility.\\f0\\par\r\n}"); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip(TipsText.SUBSCRIBER_SEND_TEXT_MESSAGE); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip(TipsText.LOCAL_MNIS_SEND_TEXT_MESSAGE); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: tipsControl1.DisplayTip(TipsText.REMOTE_MNIS_SEND_TEXT_MESSAGE); break;
                 default: tipsControl1.DisplayTip(string.Empty); break;
             }
             _sendTextMsgControl.UpdateRadiosList();
@@ -639,9 +639,9 @@ namespace ConfigAdvisorUI.View
             _receiveTextMsgControl.ShowPortTextField(true);
             switch (_environmentNonConnectPlusControl.Environment)
             {
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 The table on this screen logs text messages sent from radios in the field to a local radio used as a gateway to the CAI network. A local radio is a radio plugged into the computer\\rquote s USB port or connected to it through Bluetooth.\\par\r\nIf you send a message to the local radio and it does not appear in the table, please check:\\par\r\n\\pard{\\pntext\\f0 1.\\tab}{\\*\\pn\\pnlvlbody\\pnf0\\pnindent0\\pnstart1\\pndec{\\pntxta.}}\r\n\\fi-360\\li720\\sl360\\slmult1\\qj The local radio is powered on.\\par\r\n{\\pntext\\f0 2.\\tab}The computer correctly installed the radio and an \\b IP connection\\b0  was established.\\par\r\n{\\pntext\\f0 3.\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as the local radio (an easy way to check this, is press PTT button and see if they are communicating with each other).\\par\r\n{\\pntext\\f0 4.\\tab}The input settings (CAI Network, CAI Group Network and \\b port\\b0 ) are correct.\\par\r\n{\\pntext\\f0 5.\\tab}The CPS option \\ldblquote\\b Foward to PC\\b0\\rdblquote  is correctly enabled in the local radio.\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThe table on this screen logs text messages sent from radios in the field to MNIS used as a gateway to the CAI network.\\par\r\n\\f1 If you send a message to MNIS and it does not appear in the table, please check\\f0 :\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 The table on this screen logs text messages sent from radios in the field to MNIS used as a gateway to the CAI network.\\par\r\nIf you send a message to MNIS and it does not appear in the table, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n{\\pntext\\f2\\'B7\\tab}MNIS is configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}The option \\ldblquote\\b Forwarding Rules\\b0\\rdblquote  is correctly configured in MNIS Configuration Utility.\\cf1\\f0\\par\r\n}"); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip(TipsText.SUBSCRIBER_RECEIVE_TEXT_MESSAGE); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip(TipsText.LOCAL_MNIS_RECEIVE_TEXT_MESSAGE); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: tipsControl1.DisplayTip(TipsText.REMOTE_MNIS_RECEIVE_TEXT_MESSAGE); break;
                 default: tipsControl1.DisplayTip(string.Empty); break;
             }
             // The port is refreshed on every entry, so a port changed in the settings is used the
@@ -654,9 +654,9 @@ namespace ConfigAdvisorUI.View
         {
             switch (_environmentNonConnectPlusControl.Environment)
             {
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 This test aims to check if Configuration Advisor can request and receive location messages from radios in the field using a local radio as a gateway to the CAI network. A local radio is a radio plugged into the computer\\rquote s USB port or connected to it through Bluetooth.\\par\r\nIf an error occurs between the Configuration Advisor and the local radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The local radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The computer correctly installed the radio and an \\b IP connection\\b0  was established.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between the local and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as the local radio (an easy way to check this, is press PTT button and see if they are communicating with each other).\\par\r\n{\\pntext\\f2\\'B7\\tab}The input settings (CAI Network, CAI Group Network and \\b LRRP port\\b0 ) are correct.\\par\r\n{\\pntext\\f2\\'B7\\tab}The CPS option \\ldblquote\\b Forward to PC\\b0\\rdblquote  is correctly enabled in the local radio.\\f0\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 \r\nThis test aims to check if Configuration Advisor can request and receive location messages from radios in the field using MNIS as a gateway to the CAI network.\\par\r\nIf an error occurs between the Configuration Advisor and MNIS, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between MNIS and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n{\\pntext\\f2\\'B7\\tab}MNIS is configured correctly.\\par\r\n}"); break;
-                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: tipsControl1.DisplayTip("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Arial;}}\r\n{\\*\\generator Msftedit 5.41.21.2510;}\\viewkind4\\uc1\\pard\\li-540\\sl360\\slmult1\\qj\\lang9\\fs20 This test aims to check if Configuration Advisor can request and receive location messages from radios in the field using MNIS as a gateway to the CAI network.\\par\r\nIf an error occurs between the Configuration Advisor and MNIS, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj MNIS is running and configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}There is a \\b network route\\b0  defining MNIS as a gateway to the CAI network.\\par\r\n\\pard\\sl360\\slmult1\\qj If an error occurs between MNIS and the remote radio, please check:\\par\r\n\\pard{\\pntext\\f2\\'B7\\tab}{\\*\\pn\\pnlvlblt\\pnf2\\pnindent360{\\pntxtb\\'B7}}\\fi-360\\li720\\sl360\\slmult1\\qj The remote radio is powered on.\\par\r\n{\\pntext\\f2\\'B7\\tab}The remote radio is in the same \\b CAI Network and CAI Group Network\\b0  as MNIS.\\par\r\n{\\pntext\\f2\\'B7\\tab}MNIS is configured correctly.\\par\r\n{\\pntext\\f2\\'B7\\tab}The option \\ldblquote\\b Forwarding Rules\\b0\\rdblquote  is correctly configured in MNIS Configuration Utility.\\cf1\\f0\\par\r\n}"); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.ControlStation: tipsControl1.DisplayTip(TipsText.SUBSCRIBER_REQUEST_LOCATION); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.LocalMnis: tipsControl1.DisplayTip(TipsText.LOCAL_MNIS_REQUEST_LOCATION); break;
+                case EnvironmentSelectionNonConnectPlusControl.ConfigEnvironment.RemoteMnis: tipsControl1.DisplayTip(TipsText.REMOTE_MNIS_REQUEST_LOCATION); break;
                 default: tipsControl1.DisplayTip(string.Empty); break;
             }
             _requestLocationControl.UpdateRadiosList();
