@@ -63,7 +63,7 @@ namespace RoutesConfig.Controller
 
 		public void GetCurrentRadioInfo(RadioInfo radio)
 		{
-			RadioInfoController.Instance.GetRadioXcmpInfo(radio, 8002);
+			RadioInfoController.Instance.GetRadioXcmpInfo(radio, RadioInfoController.XnlPort);
 		}
 
 		public ICollection<RadioInfo> GetRadiosInfo()
