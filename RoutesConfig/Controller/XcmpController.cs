@@ -300,7 +300,7 @@ namespace RoutesConfig.Controller
 			return RadioInfoController.Instance.GetGobAddress(radio.SysmapArray);
 		}
 
-		private void StartTimerExpirer(int sec, Status status)
+		private void StartTimerExpirer(int milliseconds, Status status)
 		{
 			// A one-shot timer whose due time is in milliseconds, so 5000 is five seconds. It
 			// fires once, disconnects and reports the given status.
@@ -309,7 +309,7 @@ namespace RoutesConfig.Controller
 					_transactionTimer.Dispose();
 					Disconnect();					
 					UpdateStatus(status);
-				}, null, sec, System.Threading.Timeout.Infinite);
+				}, null, milliseconds, System.Threading.Timeout.Infinite);
 		}
 
 		private void Connect()
@@ -700,9 +700,9 @@ namespace RoutesConfig.Controller
 
 			if (broadcast.DataPayload.PayloadLength > 0)
 			{
-				var status = broadcast.DataPayload.Payload[0];
+				var messageType = broadcast.DataPayload.Payload[0];
 
-				switch ((GobFlashMessageType)status)
+				switch ((GobFlashMessageType)messageType)
 				{
 					case GobFlashMessageType.StartAppRequest:
 					case GobFlashMessageType.ResetToAppResult:
@@ -874,7 +874,7 @@ namespace RoutesConfig.Controller
 				else if (_nextAction == Status.SettingBeginAddress || 
 					_nextAction == Status.UpdateBeginAddressOnly)
 				{
-					ResquestSetBeginAddress(msg);
+					RequestSetBeginAddress(msg);
 				}
 				else if (_nextAction == Status.BeginFactoryTest)
 				{
@@ -919,7 +919,7 @@ namespace RoutesConfig.Controller
 			t.Start();
 		}
 
-		private void ResquestSetBeginAddress(XcmpDataReply msg)
+		private void RequestSetBeginAddress(XcmpDataReply msg)
 		{
 			// Sends the base opposite to _activeBeginAddress. For example, an active OseBase sends
 			// TpaBase, and anything else sends OseBase.
