@@ -44,7 +44,7 @@ namespace RoutesConfig.View.Controls
             this.lblRadioID = new System.Windows.Forms.Label();
             this.pnlDetectingRadios = new System.Windows.Forms.Panel();
             this.lblDetectRadios = new System.Windows.Forms.Label();
-            this.pbWait = new System.Windows.Forms. PictureBox();
+            this.pbWait = new System.Windows.Forms.PictureBox();
             this.radiosControl1 = new RadiosControl();
             this.lblRadioInfo = new System.Windows.Forms.Label();
             this.lblConnectedRadios = new System.Windows.Forms.Label();
