@@ -98,7 +98,7 @@ namespace Pritatro
             return new IPAddress(new byte[] { net, (byte)(id >> 16), (byte)(id >> 8), (byte)id });
         }
 
-        public static void GetNetwordIDAndGarlevikID(IPAddress address, out byte networkId, out int radioId)
+        public static void GetNetworkIDAndGarlevikID(IPAddress address, out byte networkId, out int radioId)
         {
             byte[] bytes = address.GetAddressBytes();
             networkId = bytes[0];

@@ -259,7 +259,7 @@ namespace ConfigAdvisorUI.Controllers
             {
                 byte net;
                 int id;
-                Util.GetNetwordIDAndGarlevikID(msg.FromIPAddress, out net, out id);
+                Util.GetNetworkIDAndGarlevikID(msg.FromIPAddress, out net, out id);
                 radioID = id.ToString();
             }
             if (OnMessageArrive != null)

@@ -355,7 +355,7 @@ namespace Garlevik.Controller
                     XcmpDevInitStatus devInfo = (XcmpDevInitStatus)message;
                     if (devInfo.DeviceStatusInfo != null && devInfo.DeviceStatusInfo.DevType == DeviceType.Radio)
                     {
-                        byte radioKind = devInfo.DeviceStatusInfo.GetDeviceDecriptorValue(XcmpDeviceAttribute.RadioType);
+                        byte radioKind = devInfo.DeviceStatusInfo.GetDeviceDescriptorValue(XcmpDeviceAttribute.RadioType);
                         // A descriptor of 0 means MOBILE, and any other value means PORTABLE.
                         if (radioKind == 0)
                         {

@@ -245,7 +245,7 @@ namespace Garlevik.Tms.Controller {
             byte networkId;
             // The sender's network and radio IDs are extracted here but not used for matching,
             // which is by sequence number alone.
-            Pritatro.Util.GetNetwordIDAndGarlevikID(message.FromIPAddress, out networkId, out radioId);
+            Pritatro.Util.GetNetworkIDAndGarlevikID(message.FromIPAddress, out networkId, out radioId);
             object entry;
             if (this.waitingAck.TryGetValue(message.SequenceNumber, out entry)) {
                 object[] callbackAndTag = ((object[])(entry));

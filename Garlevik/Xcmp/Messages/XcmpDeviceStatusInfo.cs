@@ -34,7 +34,7 @@ namespace Garlevik.Xcmp.Messages
         /// <summary>
         /// The value of the given attribute; 0 when the device does not list it.
         /// </summary>
-        public byte GetDeviceDecriptorValue(XcmpDeviceAttribute attribute)
+        public byte GetDeviceDescriptorValue(XcmpDeviceAttribute attribute)
         {
             for (int i = 0; i + 1 < Descriptors.Length; i += 2)
             {
